@@ -687,7 +687,7 @@ public class AICombat : MonoBehaviour {
 								AI_Animator.SetLayerWeight (4, 0.85f);
 								AI_HealthScript.BlockCounter2 = 0;
 								BlockTimer = 0;
-								RandomBlockChanceTimer = Random.Range (0, 100) / 100;
+								RandomBlockChanceTimer = Random.Range (0, 100) / 100f;
 								BlockTimer = 0;
 							}
 						} else if (!AI_Animator.GetBool ("BlockUp")) {
@@ -907,7 +907,7 @@ public class AICombat : MonoBehaviour {
 				}
 				//COUNTER
 				BlockTimer += Time.deltaTime;
-				RandomBlockChanceTimer = (Random.Range (0, 100) / 100) * -2;
+				RandomBlockChanceTimer = (Random.Range (0, 100) / 100f) * -2;
 				if (BlockTimer > 3 - RandomBlockChanceTimer) {
 					AI_Animator.SetBool ("BlockUp", false);
 					BlockTimer = 0;

@@ -44,7 +44,7 @@ public class CheckOnline : MonoBehaviour {
     /// <summary>
     /// Same check as Start; keep the two bodies in step.
     /// </summary>
-    void ApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
         if (ObscuredPrefs.GetInt("NoCommercial") == 0)
         {

@@ -267,9 +267,8 @@ public class Controller : MonoBehaviour {
         ResetDodge();
 		PlayerAnimator.GetComponent<HealthScript>().BlockCounter2 = 0;
 		if (!NoPunchesKnockedOn){
-        // Uses the same body-hook states and values (8 and 11) as SwipeRLow, so a downward swipe
-        // and SwipeRLow queue the same punches.
-        if (PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("LeftHookBody") || PlayerAnimator.GetInteger("Attack") == 8)
+        // The body hook, alternating between 9 and 12 as AICombat.SwipeDown does.
+        if (PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("LeftHookBody") || PlayerAnimator.GetInteger("Attack") == 9)
         {
             LastPunchLeftBool = true;
         }
@@ -277,12 +276,12 @@ public class Controller : MonoBehaviour {
 
         if (!LastPunchLeftBool)
         {
-            PlayerAnimator.SetInteger("Attack", 8);
+            PlayerAnimator.SetInteger("Attack", 9);
             LastPunchLeftBool = true;
         }
         else
         {
-            PlayerAnimator.SetInteger("Attack", 11);
+            PlayerAnimator.SetInteger("Attack", 12);
             LastPunchLeftBool ^= true;
         }
 		}

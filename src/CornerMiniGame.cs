@@ -908,16 +908,16 @@ public class CornerMiniGame : MonoBehaviour {
                     //AI REWARD
                     if(SubmissionEventInt == 1)
                     {
-                        Player_1.GetComponent<Tackle>().EndGroundDelay(1.95f);
+                        Player_2.GetComponent<Tackle>().EndGroundDelay(1.95f);
                         
                     }
                     if(SubmissionEventInt == 4)
                     {
-                        Player_1.GetComponent<Tackle>().EndGroundDelay(0.75f);
+                        Player_2.GetComponent<Tackle>().EndGroundDelay(0.75f);
                     }
                     if(SubmissionEventInt == 5)
                     {
-                        Player_1.GetComponent<Tackle>().EndGroundDelay(0.75f);
+                        Player_2.GetComponent<Tackle>().EndGroundDelay(0.75f);
                     }
                     if(SubmissionEventInt == 0)
                     {

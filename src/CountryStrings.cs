@@ -20,11 +20,11 @@ public class CountryStrings : MonoBehaviour {
             case ("AX"): CountryString = "Aland Islands";                       break;
             case ("AL"): CountryString = "Albania";                             break;
             case ("DZ"): CountryString = "Algeria";                             break;
-            case ("AS"): CountryString = "American Samoa\t";                    break;
+            case ("AS"): CountryString = "American Samoa";                      break;
             case ("AD"): CountryString = "Andorra";                             break;
-            case ("AO"): CountryString = "Angola\t";                            break;
+            case ("AO"): CountryString = "Angola";                              break;
             case ("AI"): CountryString = "Anguilla";                            break;
-            case ("AQ"): CountryString = "Antarctica\t";                        break;
+            case ("AQ"): CountryString = "Antarctica";                          break;
             case ("AG"): CountryString = "Antigua and Barbuda";                 break;
             case ("AR"): CountryString = "Argentina";                           break;
             case ("AM"): CountryString = "Armenia";                             break;
@@ -103,7 +103,7 @@ public class CountryStrings : MonoBehaviour {
             case ("GI"): CountryString = "Gibraltar";                           break;
             case ("GR"): CountryString = "Greece";                              break;
             case ("GL"): CountryString = "Greenland";                           break;
-            case ("GD"): CountryString = "Grenada2";                            break;
+            case ("GD"): CountryString = "Grenada";                             break;
             case ("GP"): CountryString = "Guadeloupe";                          break;
             case ("GU"): CountryString = "Guam";                                break;
             case ("GT"): CountryString = "Guatemala";                           break;

@@ -131,10 +131,11 @@ public class Custom_Clothes : MonoBehaviour
 
 		void LoadMySavedPlayer(string SaveFileName)
 		{
-			// With no save file, GlovesName keeps its earlier value.
+			// With no save file, GlovesName and ShortsName keep their earlier values.
 			if (ES2.Exists(SaveFileName + ".txt"))
 			{
 				GlovesName = ES2.Load<string>(SaveFileName + ".txt?tag=Gloves_Name");
+				ShortsName = ES2.Load<string>(SaveFileName + ".txt?tag=Shorts_Name");
 				PlayerMesh_KB.materials[1].mainTexture = Resources.Load("Gloves/" + GlovesName) as Texture;
 				PlayerMesh_MT.materials[1].mainTexture = Resources.Load("Gloves/" + GlovesName) as Texture;
 			}

@@ -1385,9 +1385,8 @@ public class HealthScript : MonoBehaviour {
             if (GettingUPCounter < GettingUPMAx)
             {
                 float GettingUPFloat = (8.5f/GettingUPMAx);
-                // The int overload of Random.Range excludes the upper bound, so this is Range(0,
-                // 2000) divided by 2000 and then truncated.
-                int GettingUP_Randomization = (int)(UnityEngine.Random.Range(0, 2000) / 2000f);
+                // 0 or 1 extra count; the int overload of Random.Range excludes the upper bound.
+                int GettingUP_Randomization = UnityEngine.Random.Range(0, 2);
                 countDownS.GettingUPInt = (int)GettingUPFloat + ((int)GettingUPFloat * GettingUPCounter) + GettingUP_Randomization;
             }
             else
@@ -1743,7 +1742,7 @@ public class HealthScript : MonoBehaviour {
                         {
 
                             Hits_30_InRow_Gives_SpecialPunch_Counter = 0;
-                            if (AIBool == false)
+                            if (AIBool == true)
                             {
                                 SuperPunchBtn1.SetActive(true);
                                 PlayParticleSound();
@@ -1780,7 +1779,7 @@ public class HealthScript : MonoBehaviour {
                         {
 
                             Hits_30_Gives_extra_Combo_Counter = 0;
-                            if (AIBool == false)
+                            if (AIBool == true)
                             {
                                 SuperPunchBtn2.SetActive(true);
 
@@ -2189,7 +2188,7 @@ public class HealthScript : MonoBehaviour {
                         {
                             CutNoseCounter++;
                         }
-                        if (CutNoseCounter < CutNose.Length - 1)
+                        if (CutNoseCounter < CutNose.Length)
                         {
                             StartCutTexture = CutTexture.AlphaBlend(StartCutTexture, CutNose[CutNoseCounter]); //Basic Texture + cut Texture//
                             PlayerMeshM.materials[0].SetTexture("_Overlay", StartCutTexture);
@@ -2236,7 +2235,7 @@ public class HealthScript : MonoBehaviour {
                     float GetSomeRAndomFeces = UnityEngine.Random.Range(0f, 1000f);
                     if (GetSomeRAndomFeces < CutFaceFloat)
                     {
-                        if (CutRightBodyCounter < CutRightBody.Length - 1)
+                        if (CutRightBodyCounter < CutRightBody.Length)
                         {
                             StartCutTexture = CutTexture.AlphaBlend(StartCutTexture, CutRightBody[CutRightBodyCounter]); //Basic Texture + cut Texture//
                             PlayerMeshM.materials[0].SetTexture("_Overlay", StartCutTexture);
@@ -2539,7 +2538,7 @@ public class HealthScript : MonoBehaviour {
                         {
                             CutNoseCounter++;
                         }
-                        if (CutNoseCounter < CutNose.Length - 1)
+                        if (CutNoseCounter < CutNose.Length)
                         {
                             StartCutTexture = CutTexture.AlphaBlend(StartCutTexture, CutNose[CutNoseCounter]); //Basic Texture + cut Texture//
                             PlayerMeshM.materials[0].SetTexture("_Overlay", StartCutTexture);
@@ -2564,7 +2563,7 @@ public class HealthScript : MonoBehaviour {
 
                     if (RightBodyBool == true)
                     {
-                        if (CutRightBodyCounter < CutRightBody.Length - 1)
+                        if (CutRightBodyCounter < CutRightBody.Length)
                         {
                             StartCutTexture = CutTexture.AlphaBlend(StartCutTexture, CutRightBody[CutRightBodyCounter]); //Basic Texture + cut Texture//
                             PlayerMeshM.materials[0].SetTexture("_Overlay", StartCutTexture);

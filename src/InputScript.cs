@@ -631,8 +631,8 @@ public class InputScript : MonoBehaviour {
 	public void SuperBtn2(){
 		
 		if( AI_Bool == false){
-			// Here the counter is set on the opponent's script, not this one.
-			OtherPlayerAnimC.GetComponent<InputScript>().NoDodgeCounter = 3;
+			// As in SuperBtn1, a NoDodgeCounter of 3 holds off the next two SendDodge calls on this script.
+			NoDodgeCounter = 3;
 		}
 		
 		if(SuperBtn2Int == 1){
@@ -1628,11 +1628,9 @@ public class InputScript : MonoBehaviour {
 			}
 		}
 		
-			// Sucess = 0.45 + StartEnergy / energy, capped at 1. It drops below 1 only when energy
-			// is more than about 1.82 times StartEnergy. StartEnergy 100 with energy 200 gives
-			// 0.45 + 0.5 = 0.95. Energy 50 gives 2.45, which is capped to 1. Energy 0 with a
-			// positive StartEnergy divides to infinity and is also capped to 1.
-			float Sucess = 0.45f + ( GetComponent<HealthScript>().StartEnergy / GetComponent<HealthScript>().energy );
+			// Sucess = 0.45 + energy / StartEnergy, capped at 1: full stamina hits fully, and
+			// below about 55 percent of StartEnergy the damage shrinks with the stamina left.
+			float Sucess = 0.45f + ( GetComponent<HealthScript>().energy / GetComponent<HealthScript>().StartEnergy );
 		
 			if(Sucess > 1f){
 				Sucess = 1f;

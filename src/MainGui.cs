@@ -413,11 +413,9 @@ public class MainGui : MonoBehaviour
         // A stored 0 becomes 1, which keeps the division below from dividing by zero.
         if (prev_Mathces == 0)
             prev_Mathces = 1;
-        // Both operands are int, so this divides before the float conversion and truncates. For
-        // example, 3 / 2 stores 1.0 and 1 / 4 stores 0.0, which zeroes both scores scaled by it
-        // below.
-        float day_Cycles = daycycle / prev_Mathces;
-        Temp = Temp * ((int)day_Cycles);
+        // A float ratio: 3 / 2 is 1.5 and 1 / 4 is 0.25, which scale both scores below.
+        float day_Cycles = (float)daycycle / prev_Mathces;
+        Temp = (int)(Temp * day_Cycles);
         Social.ReportScore(Temp, "CgkIufiHweIGEAIQEA", (bool success) =>
         {
         });
@@ -427,7 +425,7 @@ public class MainGui : MonoBehaviour
         // Each win counts 25 points before the day cycle factor. For example, 6 wins at factor 1
         // gives 150.
         Winss = Winss * 25;
-        Winss = Winss * ((int)day_Cycles);
+        Winss = (int)(Winss * day_Cycles);
         // This posts to the same leaderboard id as the ratio-based score above.
         Social.ReportScore(Winss, "CgkIufiHweIGEAIQEA", (bool success) =>
         {
@@ -442,6 +440,9 @@ public class MainGui : MonoBehaviour
 
     public void Authenticate()
     {
+        // The multiplayer upload sends the signed-in player's name and the device's country code.
+        ES2.Save(Social.localUser.userName, "My_Multiplayer_Fighter.txt?tag=GooglePlayName");
+        ES2.Save(System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName, "My_Multiplayer_Fighter.txt?tag=CountryCode");
     }
 
     IEnumerator DleayLoginAgain()
@@ -452,6 +453,7 @@ public class MainGui : MonoBehaviour
 
     public void Login2()
     {
+        TryLogin();
     }
 
 }

@@ -282,7 +282,7 @@ public class Moves_Custom : MonoBehaviour
                 }
                 if (fighterStats_Script.QuickFight && fighterStats_Script.WeightClassString == "Middleweight")
                 {
-                    Light_Weight_list.Add(AllAvaibleFighters[i]);
+                    Middle_Weight_list.Add(AllAvaibleFighters[i]);
                 }
             }
             // With a single fighter, swiping would only reload the same one, so both swipe buttons
@@ -623,7 +623,7 @@ public class Moves_Custom : MonoBehaviour
                             KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
                             StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-                            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+                            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
                             AllBtns_Sequences[Selected_StandupBtn].SetActive(true);
                             AllBtns_Sequences[Selected_StandupBtn].GetComponent<UI_Sequence>().BlizzardFunc();
 
@@ -734,7 +734,7 @@ public class Moves_Custom : MonoBehaviour
                             KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
                             StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-                            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+                            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
                             AllBtns_Sequences[Selected_StandupBtn].SetActive(true);
                             AllBtns_Sequences[Selected_StandupBtn].GetComponent<UI_Sequence>().BlizzardFunc();
 
@@ -1251,7 +1251,7 @@ public class Moves_Custom : MonoBehaviour
             KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
             StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
             All_StandUp_Btns[ButtonInt].GetComponent<Image>().color = Color.white;
             if (Compare_Move_String == "Clinch" || Compare_Move_String == "Knee Clinch")
             {
@@ -1347,7 +1347,7 @@ public class Moves_Custom : MonoBehaviour
             KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
             StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
             All_StandUp_Btns[ButtonInt].GetComponent<Image>().color = Color.white;
             if (Compare_Move_String == "Clinch" || Compare_Move_String == "Knee Clinch")
             {

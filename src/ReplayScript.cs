@@ -45,10 +45,18 @@ public class ReplayScript : MonoBehaviour {
 
 	}
 
+	/// <summary>
+	/// The replay shows each camera for a second, then StartCelebration runs on to LastCam.
+	/// </summary>
 	IEnumerator StartFirstCam()
 	{
 		yield return new WaitForSeconds (2.5f);
 		Debug.Log ("FirstCam");
+		MainCamera.SetActive (false);
+		ReplayCam1.SetActive (true);
+		Invoke ("SecondCam", 1f);
+		Invoke ("ThirdCam", 2f);
+		StartCoroutine (StartCelebration ());
 	}
 
 	/// <summary>

@@ -250,11 +250,10 @@ public class SelectionScene : MonoBehaviour
                 Player2Counter = 8;
                 Player2SwipeL();
             }
-            // Falls back to defaults when Player 1 was not restored; the first line sets
-            // Player2Counter, so Player 1's swipe steps from its current counter.
+            // Falls back to defaults when Player 1 was not restored.
             if (FighterInt == 0 || P1 == string.Empty) //if QF Gamemode gets loaded, before any fighter was seleccted
             {
-                Player2Counter = 8;
+                Player1Counter = 8;
                 Player1SwipeL();
                 Player2Counter = 8;
                 Player2SwipeL();
@@ -992,8 +991,8 @@ public class SelectionScene : MonoBehaviour
 			else
 			{
 				// Example: ShouldHave 1560, total 1000, Event 3 gives 1560 - 1000 / 7 * 1.75 / 3,
-				// about 1477, so the roll lands between roughly 1477 and 1560.
-				ShouldHaveMin = ShouldHave - TotalHPpower_Player2 / 7 * 1.75f / Event; // this one only decreased the chance of going back to low values (50) so that the ShouldHave can be up to 900 after 2 hours
+				// about 1477, so the roll lands between roughly 1477 and 1560. The first event (0) divides by 1.
+				ShouldHaveMin = ShouldHave - TotalHPpower_Player2 / 7 * 1.75f / Mathf.Max(Event, 1); // this one only decreased the chance of going back to low values (50) so that the ShouldHave can be up to 900 after 2 hours
 			}
 			
 			// Random.Range with float arguments; if the minimum ends up above the maximum the

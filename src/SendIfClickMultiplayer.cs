@@ -9,7 +9,7 @@ public class SendIfClickMultiplayer : MonoBehaviour {
 
 	//This services is called when Button Are Pressed:
 	public void MultiplayerPressed() {
-		ScrollGO.GetComponent<ScrollScript>().LoadLevelIfClicked();
-		ObscuredPrefs.SetString("MultiplayerEvent", this.name);
+		// TEST_LoadLevelIfClicked saves MultiplayerEvent as the int its readers load.
+		ScrollGO.GetComponent<ScrollScript>().TEST_LoadLevelIfClicked();
 	}
 }

@@ -199,7 +199,6 @@ public class SpawnScript : MonoBehaviour {
 			GetComponent<Load_Moves>().Load_CustomFighter(Script_Prefab_Player1,Player1,Player2, false);
 			
 			CreatePlayer2("NikiGeneric");
-			GetComponent<Load_Moves>().Load_CustomFighter(Script_Prefab_Player1,Player1,Player2, false);
 		}	
 		
 		if(Script_Prefab_Player1.WeightClassString == "Middleweight")
@@ -1530,9 +1529,8 @@ public class SpawnScript : MonoBehaviour {
 			
 			int Tournament_StrengthUp = ObscuredPrefs.GetInt("Player2_Tournament_Strength");
 			
-			// Tournament_StrengthUp / 100 is integer division, so values below 100 add nothing.
-			// Each stage adds at least 10 percent.
-			float IncreaseF =  TotalStrengthP1/TotalStrength * (1 + ((0.1f + (Tournament_StrengthUp/100)) * CheckTournamentStage));
+			// Each stage adds 10 percent plus Tournament_StrengthUp percent.
+			float IncreaseF =  TotalStrengthP1/TotalStrength * (1 + ((0.1f + (Tournament_StrengthUp/100f)) * CheckTournamentStage));
 			
 			
 			HealthP2 = Script_Prefab_Player2.Health * IncreaseF;

@@ -1697,13 +1697,13 @@ public class TutorialScript : MonoBehaviour
     public void LoadLevel()
     {
 
-        // This reads FirstTimeTutorialEnded, a different key from CompletedTutorial. While it
-        // reads 0, the player is sent to Customization; any other value sends them to MainMenu.
-        // This method never writes that key.
+        // This reads FirstTimeTutorialEnded, a different key from CompletedTutorial. The first
+        // end sends the player to Customization and sets it; later ends go to MainMenu.
         int Check10KIfFirstTimeBool = ObscuredPrefs.GetInt("FirstTimeTutorialEnded"); ;
 
         if (Check10KIfFirstTimeBool == 0)
         {
+            ObscuredPrefs.SetInt("FirstTimeTutorialEnded", 1);
             SceneManager.LoadScene("Customization");
 
         }

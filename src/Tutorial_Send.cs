@@ -63,8 +63,7 @@ public class Tutorial_Send : MonoBehaviour
     }
     
     /// <summary>
-    /// Punches ignore SecondStageBool and reuse the first-stage movement callbacks: Jab to Forward,
-    /// Hook to Backward, Uppercut to Right, BodyPunch to Left.
+    /// Punches go to the punch lesson's handlers: Jab, Hook, Uppercut and BodyPunch.
     /// </summary>
     public void Tutorial_Send_PunchString(string PunchString)
     {
@@ -72,19 +71,19 @@ public class Tutorial_Send : MonoBehaviour
         {
             if (PunchString == "Jab")
             {
-                TutorialGO.GetComponent<TutorialScript>().RecieveResult_Moevemnt_Forward_1();
+                TutorialGO.GetComponent<TutorialScript>().Tutorial_Jab();
             }
             if (PunchString == "Hook")
             {
-                TutorialGO.GetComponent<TutorialScript>().RecieveResult_Moevemnt_Backward_1();
+                TutorialGO.GetComponent<TutorialScript>().TutorialHooks();
             }
             if (PunchString == "Uppercut")
             {
-                TutorialGO.GetComponent<TutorialScript>().RecieveResult_Moevemnt_Right_1();
+                TutorialGO.GetComponent<TutorialScript>().Tutorial_UpperCut();
             }
             if (PunchString == "BodyPunch")
             {
-                TutorialGO.GetComponent<TutorialScript>().RecieveResult_Moevemnt_Left_1();
+                TutorialGO.GetComponent<TutorialScript>().TutorialBodyPunches();
             }
 
         }

@@ -216,11 +216,10 @@ public class Unboxing : MonoBehaviour
 	public void CollectItems ()
 	{
 		if (!UnboxingRewardSystemBool) {
-			// Re-reads the tables using CurrentStageCounter / 5, e.g. stage 7 gives index 1 and
-			// stage 10 gives index 2.
-			Gold_Int = Gold [Career_Script.CurrentStageCounter / 5];
-			AbillityesInt = AbillityPoints [Career_Script.CurrentStageCounter / 5];
-			Boost_Int = Boost [Career_Script.CurrentStageCounter / 5];
+			// Re-reads the tables at the index the reward was shown from.
+			Gold_Int = Gold [(Career_Script.CurrentStageCounter - 1) / 5 + 1];
+			AbillityesInt = AbillityPoints [(Career_Script.CurrentStageCounter - 1) / 5 + 1];
+			Boost_Int = Boost [(Career_Script.CurrentStageCounter - 1) / 5 + 1];
 		} else {
 			//nothing
 		}

@@ -983,21 +983,21 @@ public class UploadDB : MonoBehaviour {
 							if(PlayerPrefsValue == "_TATTOOS"){
 								EasySaveOtherCounterInt += 1;
 							}
-							//unlockables
-							
-							if(EasySaveOtherCounterInt == 1){
+							//unlockables; the section markers themselves are not items
+							bool SectionMarker = PlayerPrefsValue == "_SHORTS" || PlayerPrefsValue == "_HAIRS" || PlayerPrefsValue == "_TATTOOS";
+							if(EasySaveOtherCounterInt == 1 && !SectionMarker){
 								ES2.Save<string>(PlayerPrefsValue, "ALL_MY_GLOVES.txt?tag=" + PlayerPrefsValue);
 							}
 							
-							if(EasySaveOtherCounterInt == 2){
+							if(EasySaveOtherCounterInt == 2 && !SectionMarker){
 								ES2.Save<string>(PlayerPrefsValue, "ALL_MY_SHORTS.txt?tag=" + PlayerPrefsValue);
 							}
 							
 							
-							if(EasySaveOtherCounterInt == 3){
+							if(EasySaveOtherCounterInt == 3 && !SectionMarker){
 								ES2.Save<string>(PlayerPrefsValue, "ALL_MY_HAIRS.txt?tag=" + PlayerPrefsValue);
 							}
-							if(EasySaveOtherCounterInt == 4){
+							if(EasySaveOtherCounterInt == 4 && !SectionMarker){
 								ES2.Save<string>(PlayerPrefsValue, "ALL_MY_TATTOO.txt?tag=" + PlayerPrefsValue);
 							}
 							

@@ -147,6 +147,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 			
 			if (firstonlinecheck == 0) {
 				LoadFighter_Stats ();
+				AllInfosCollected = 0;
 				if (ES2.Exists ("My_Multiplayer_Fighter.txt?tag=CountryCode") == true) {
 					AllInfosCollected += 1;
 				}
@@ -182,7 +183,8 @@ public class UploadDBMultiplayer : MonoBehaviour {
 					if (ES2.Exists ("My_Multiplayer_Fighter.txt?tag=GooglePlayName") == true) {
 						LoadFighter_Stats ();
 						WWWForm form = new WWWForm();
-											
+						// As in FirstTime: the update goes to the signed-in player's record.
+						GooglePlayID = ES2.Load <string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName");
 						form.AddField("GooglePlayID", GooglePlayID);
 						form.AddField("MultiplayerFighter", FightersString);
 						
@@ -744,7 +746,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 						
 						
 						
-						if (Image_Player1 != null) {
+						if (Image_Player1 != null && Image_Player2 != null) {
 							if (ES2.Exists ("MultiplayerOpponent.txt?tag=AvatarURL") == true) {
 								Image_Player2.GetComponent <GetImageScript> ().GetImage (ES2.Load <string> ("MultiplayerOpponent.txt?tag=AvatarURL"));
 							}

@@ -1,0 +1,152 @@
+// The command interpreter of the start (one command a line):
+//   call OBJECT Component.Method [arg]   a UI press or an engine event, by reflection
+//   wait SECONDS | key NAME | touch tap X Y | touch swipe X1 Y1 X2 Y2 | scene NAME | show | quit
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host {
+	public static class Commands {
+		const int SwipeMoves = 4;   // Moved frames between a swipe's Began and Ended
+
+		// What the start does with a line: Execute it, then 1 s of frames (not after wait, show,
+		// quit or an empty line). False on quit.
+		public static bool Run (string line) {
+			string verb = Split (line, 1)[0];
+			if (verb == "quit") return false;
+			Execute (line);
+			if (verb != "" && verb != "wait" && verb != "show") Engine.Run (1f);
+			return true;
+		}
+
+		// Does exactly the command (touch steps the frames its phases need). A malformed command,
+		// or an object, component or method that is not there, throws ArgumentException; an
+		// exception inside the game's method is logged as the engine logs one.
+		public static void Execute (string line) {
+			string[] w = Split (line, 4);
+			switch (w[0]) {
+			case "": case "quit": return;
+			case "call":
+				if (w[2] == null) throw new ArgumentException ("call OBJECT Component.Method [arg]");
+				Call (w[1], w[2], w[3]); return;
+			case "wait": Engine.Run (Num (w[1])); return;
+			case "key": Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), w[1], true)); return;
+			case "scene": Engine.LoadScene (w[1]); return;
+			case "show": foreach (string s in Screen ()) Console.WriteLine (s); return;
+			case "touch":
+				string[] t = Split (line, 7);
+				if (t[1] == "tap") Touches (new Vector2 (Num (t[2]), Num (t[3])), new Vector2 (Num (t[2]), Num (t[3])), 0);
+				else if (t[1] == "swipe") Touches (new Vector2 (Num (t[2]), Num (t[3])), new Vector2 (Num (t[4]), Num (t[5])), SwipeMoves);
+				else throw new ArgumentException ("touch tap X Y | touch swipe X1 Y1 X2 Y2");
+				return;
+			}
+			throw new ArgumentException ("unknown command: " + line);
+		}
+
+		// One finger: Began at a, `moves` Moved frames to b, Ended at b; one phase a frame.
+		static void Touches (Vector2 a, Vector2 b, int moves) {
+			Vector2 last = a;
+			Touch (a, Vector2.zero, TouchPhase.Began);
+			for (int i = 1; i <= moves; i++) {
+				Vector2 p = a + (b - a) * (i / (float)moves);
+				Touch (p, p - last, TouchPhase.Moved);
+				last = p;
+			}
+			Touch (b, b - last, TouchPhase.Ended);
+			Input.SetTouches ();
+		}
+		static void Touch (Vector2 p, Vector2 delta, TouchPhase phase) {
+			Input.SetTouches (new Touch { fingerId = 0, position = p, deltaPosition = delta, phase = phase });
+			Engine.Step ();
+		}
+
+		// The "screen": every active, enabled Text that shows something, with its object path.
+		public static List<string> Screen () {
+			var lines = new List<string> ();
+			foreach (GameObject go in Engine.SceneObjects ()) {
+				if (!go.activeInHierarchy) continue;
+				foreach (Text t in go.GetComponents<Text> ())
+					if (t.enabled && !string.IsNullOrEmpty (t.text)) lines.Add (Path (go) + ": " + t.text);
+			}
+			return lines;
+		}
+
+		public static string Path (GameObject go) {
+			string p = go.name;
+			for (Transform t = go.transform.parent; t != null; t = t.parent) p = t.name + "/" + p;
+			return p;
+		}
+
+		// A scene object (active or not) by name or by the end of its path "a/b/c"; active ones first.
+		public static GameObject Find (string nameOrPath) {
+			GameObject inactive = null;
+			foreach (GameObject go in Engine.SceneObjects ()) {
+				string p = Path (go);
+				if (p == nameOrPath || p.EndsWith ("/" + nameOrPath)) {
+					if (go.activeInHierarchy) return go;
+					if (inactive == null) inactive = go;
+				}
+			}
+			if (inactive == null) throw new ArgumentException ("no object " + nameOrPath);
+			return inactive;
+		}
+
+		public static void Call (string objectName, string componentMethod, string arg) {
+			GameObject go = Find (objectName);
+			int dot = componentMethod.LastIndexOf ('.');
+			if (dot < 0) throw new ArgumentException ("call OBJECT Component.Method [arg]");
+			string compName = componentMethod.Substring (0, dot), method = componentMethod.Substring (dot + 1);
+			Component comp = go.GetComponent (compName);
+			if (comp == null) throw new ArgumentException (objectName + " has no " + compName);
+			int n = arg == null ? 0 : 1;
+			MethodInfo mi = null;
+			for (Type t = comp.GetType (); mi == null && t != null; t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == method && m.GetParameters ().Length == n) { mi = m; break; }
+			if (mi == null) throw new ArgumentException (compName + " has no " + method + " with " + n + " argument(s)");
+			object[] args = n == 0 ? null : new[] { Convert (arg, mi.GetParameters ()[0].ParameterType) };
+			try {
+				object r = mi.Invoke (comp, args);
+				if (r is IEnumerator && comp is MonoBehaviour) ((MonoBehaviour)comp).StartCoroutine ((IEnumerator)r);
+			} catch (TargetInvocationException e) {
+				Debug.LogException (e.InnerException);
+			}
+		}
+
+		// The argument as the parameter's type: int, float, bool, string, an enum, or a scene
+		// object (by name or path) for GameObject and component parameters.
+		static object Convert (string arg, Type type) {
+			if (type == typeof (string)) return arg;
+			if (type.IsEnum) return Enum.Parse (type, arg, true);
+			if (type == typeof (GameObject)) return Find (arg);
+			if (typeof (Component).IsAssignableFrom (type)) return Find (arg).GetComponent (type);
+			return System.Convert.ChangeType (arg, type, CultureInfo.InvariantCulture);
+		}
+
+		static float Num (string s) {
+			float f;
+			if (s == null || !float.TryParse (s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) throw new ArgumentException ("not a number: " + s);
+			return f;
+		}
+
+		// The line in at most n words; the last one keeps the rest of the line; missing ones are null
+		// (the first is "" for an empty line). "quoted words" keep their spaces.
+		static string[] Split (string line, int n) {
+			var w = new string[n];
+			string rest = (line ?? "").Trim ();
+			for (int i = 0; i < n && rest != ""; i++) {
+				if (i == n - 1) { w[i] = rest.Trim ('"'); break; }
+				int end;
+				if (rest[0] == '"') { end = rest.IndexOf ('"', 1); if (end < 0) end = rest.Length; w[i] = rest.Substring (1, Math.Max (0, end - 1)); end++; }
+				else { end = rest.IndexOf (' '); if (end < 0) end = rest.Length; w[i] = rest.Substring (0, end); }
+				rest = end < rest.Length ? rest.Substring (end).Trim () : "";
+			}
+			if (w[0] == null) w[0] = "";
+			return w;
+		}
+	}
+}

@@ -1,0 +1,46 @@
+// Stand-in for UnityEngine (engine not rebuilt): Mathf, float math helpers.
+using System;
+
+namespace UnityEngine {
+	public static class Mathf {
+		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = PI / 180f;
+		public const float Rad2Deg = 180f / PI;
+		public const float Infinity = float.PositiveInfinity;
+		public static float Abs (float f) { return Math.Abs (f); }
+		public static float Max (float a, float b) { return a > b ? a : b; }
+		public static int Max (int a, int b) { return a > b ? a : b; }
+		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
+		public static float Sin (float f) { return (float)Math.Sin (f); }
+		public static float Cos (float f) { return (float)Math.Cos (f); }
+		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
+		// Unity rounds halves to even.
+		public static float Round (float f) { return (float)Math.Round (f); }
+		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
+		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
+		public static float SmoothDamp (float current, float target, ref float currentVelocity, float smoothTime) {
+			return SmoothDamp (current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
+		}
+		// Unity's critically damped spring (Game Programming Gems 4, 1.10).
+		public static float SmoothDamp (float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime) {
+			smoothTime = Max (0.0001f, smoothTime);
+			float omega = 2f / smoothTime;
+			float x = omega * deltaTime;
+			float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
+			float change = current - target;
+			float originalTo = target;
+			float maxChange = maxSpeed * smoothTime;
+			change = Clamp (change, -maxChange, maxChange);
+			target = current - change;
+			float temp = (currentVelocity + omega * change) * deltaTime;
+			currentVelocity = (currentVelocity - omega * temp) * exp;
+			float output = target + (change + temp) * exp;
+			if (originalTo - current > 0f == output > originalTo) {
+				output = originalTo;
+				currentVelocity = deltaTime > 0f ? (output - originalTo) / deltaTime : 0f;
+			}
+			return output;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+// Stand-in for UnityEngine (engine not rebuilt): Vector2, a 2D vector value.
+using System;
+
+namespace UnityEngine {
+	public struct Vector2 : IEquatable<Vector2> {
+		public float x, y;
+		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		public static Vector2 zero { get { return new Vector2 (0, 0); } }
+		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
+		public Vector2 normalized { get { Vector2 v = this; v.Normalize (); return v; } }
+		public void Normalize () {
+			float m = magnitude;
+			if (m > 1E-05f) { x /= m; y /= m; } else { x = 0; y = 0; }
+		}
+		public static Vector2 Lerp (Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01 (t); return new Vector2 (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
+		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
+		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
+		public static Vector2 operator - (Vector2 a) { return new Vector2 (-a.x, -a.y); }
+		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
+		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
+		public static bool operator == (Vector2 a, Vector2 b) { return (a - b).magnitude < 1E-05f; }
+		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
+		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
+		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
+		public bool Equals (Vector2 o) { return x == o.x && y == o.y; }
+		public override bool Equals (object o) { return o is Vector2 && Equals ((Vector2)o); }
+		public override int GetHashCode () { return HashCode.Combine (x, y); }
+		public override string ToString () { return string.Format ("({0:F1}, {1:F1})", x, y); }
+	}
+}
