@@ -16,7 +16,7 @@ namespace Host {
 		// What the start does with a line: Execute it, then 1 s of frames (not after wait, show,
 		// quit or an empty line). False on quit.
 		public static bool Run (string line) {
-			string verb = Split (line, 1)[0];
+			string verb = Split (line, 2)[0];
 			if (verb == "quit") return false;
 			Execute (line);
 			if (verb != "" && verb != "wait" && verb != "show") Engine.Run (1f);
@@ -28,11 +28,11 @@ namespace Host {
 		// exception inside the game's method is logged as the engine logs one.
 		public static void Execute (string line) {
 			string[] w = Split (line, 4);
+			if (Array.IndexOf (new[] { "", "quit", "show", "call", "wait", "key", "scene", "touch" }, w[0]) < 0) throw new ArgumentException ("unknown command: " + line);
+			if (w[1] == null && w[0] != "" && w[0] != "show" && w[0] != "quit") throw new ArgumentException (w[0] + ": missing argument");
 			switch (w[0]) {
 			case "": case "quit": return;
-			case "call":
-				if (w[2] == null) throw new ArgumentException ("call OBJECT Component.Method [arg]");
-				Call (w[1], w[2], w[3]); return;
+			case "call": Call (w[1], w[2] ?? "", w[3]); return;
 			case "wait": Engine.Run (Num (w[1])); return;
 			case "key": Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), w[1], true)); return;
 			case "scene": Engine.LoadScene (w[1]); return;
@@ -44,7 +44,6 @@ namespace Host {
 				else throw new ArgumentException ("touch tap X Y | touch swipe X1 Y1 X2 Y2");
 				return;
 			}
-			throw new ArgumentException ("unknown command: " + line);
 		}
 
 		// One finger: Began at a, `moves` Moved frames to b, Ended at b; one phase a frame.

@@ -1,10 +1,241 @@
-// The fight scenes: MMA_GameScene and Tutorial.
+// The fight scenes: MMA_GameScene, and Tutorial (the same scene with TutorialBool set and the
+// TutorialScript lessons). Layout per the fight scripts' GetComponent calls (see the notes of the
+// fight classes): one game-logic object, two fighters with hitboxes, the cameras, the ring centre,
+// the corner mini game and the UI that the scripts look into.
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace Host {
 	static class FightScenes {
 		public static void Register () {
+			Game.Scene ("MMA_GameScene", () => Build (false));
+			Game.Scene ("Tutorial", () => Build (true));
+		}
+
+		static readonly Type[] Btn = { typeof (Image), typeof (Button) };
+		static readonly Type[] Img = { typeof (Image) };
+
+		static void Build (bool tutorial) {
+			var controller = Resources.Load<RuntimeAnimatorController> (Prefabs.FightController);
+			GameObject ui = B.Obj ("Canvas", typeof (Canvas));
+
+			// The game logic.
+			GameObject logic = B.Obj ("GameLogic", typeof (AudioSource), typeof (Controller), typeof (TouchScript), typeof (RoundTimer),
+				typeof (RoundPoints), typeof (WinningByPoints), typeof (Ending), typeof (WinScript), typeof (ReplayScript), typeof (SkipScript),
+				typeof (HintsScript), typeof (ComboBarsScript), typeof (Load_Moves), typeof (SpawnScript), typeof (StartScript));
+			GameObject sounds = B.Obj ("Sounds", typeof (AudioSource), typeof (Sounds));
+			B.Obj ("Announcer", typeof (AudioSource), typeof (Announcer));
+			GameObject cam = B.Obj ("Main Camera", typeof (Camera), typeof (Animator), typeof (ColorCorrectionCurves), typeof (CameraScript));
+			GameObject mid = B.Obj ("RingMiddle", typeof (MidPosition));
+			GameObject joystick = B.Child (ui, "JoyStick", typeof (Image));
+
+			// The fighters: root components, hitboxes (hands and lower legs), and the parts SpawnScript moves onto the model.
+			GameObject p1 = Fighter ("Player1", controller, false), p2 = Fighter ("Player2", controller, true);
+			// Red corner and blue corner, facing each other across the ring centre.
+			p1.transform.position = new Vector3 (-1.5f, 0, 0); p1.transform.eulerAngles = new Vector3 (0, 90, 0);
+			p2.transform.position = new Vector3 (1.5f, 0, 0); p2.transform.eulerAngles = new Vector3 (0, 270, 0);
+			Pair (p1, p2, ui);
+			Pair (p2, p1, ui);
+			B.Add<AIMovement> (p2).OtherPlayer = p1;
+			p2.GetComponent<AIMovement> ().AI_AnimC = p2.GetComponent<Animator> ();
+			p2.GetComponent<AIMovement> ().RingMiddle = mid.transform;
+			AICombat ai = B.Add<AICombat> (p2);
+			ai.AI_Animator = p2.GetComponent<Animator> (); ai.Player1Animator = p1.GetComponent<Animator> ();
+			ai.AI_Inputscript = p2.GetComponent<InputScript> (); ai.TackleScript = p2.GetComponent<Tackle> ();
+			ai.playerLookAtScript = p1.GetComponent<LookAtScript> (); ai.JoyStickGO = joystick;
+			ai.StartTackleDistance = 1.5f;
+			foreach (GameObject p in new[] { p1, p2 }) p.GetComponent<InputScript> ().AI_CombatScript = ai;
+			mid.GetComponent<MidPosition> ().Player1 = p1; mid.GetComponent<MidPosition> ().Player2 = p2;
+
+			// Cameras and camera-side helpers.
+			CameraScript cs = cam.GetComponent<CameraScript> ();
+			cs.Player1 = p1; cs.Player2 = p2; cs.HeadPlayer1 = p1; cs.HeadPlayer2 = p2;
+			cs.CamShakeAnimator = cam.GetComponent<Animator> ();
+			cs.SpeedOfCam = 3;
+			GameObject getUp = B.Obj ("GettingUpCam", typeof (Camera), typeof (GettingUpCam));
+			getUp.GetComponent<GettingUpCam> ().Player1HeadGO = p1; getUp.GetComponent<GettingUpCam> ().Player2HeadGO = p2;
+
+			// The corner mini game (clinch, ground and submission meter); it hides itself in Awake.
+			GameObject mini = B.Obj ("CornerMiniGame", typeof (CornerMiniGame));
+			CornerMiniGame cm = mini.GetComponent<CornerMiniGame> ();
+			cm.Player_1 = p1; cm.Player_2 = p2; cm.MainCamScript = cs;
+			cm.ProgressBarImg = B.Img (mini, "ProgressBar");
+			cm.ProgressBarImg.rectTransform.sizeDelta = new Vector2 (60, 400);
+			cm.IntervallGet = 20; cm.Interval = 0.25f; cm.HardTime = 1; cm.TutorialBool = tutorial;
+
+			// Buttons and bars shared by both fighters' scripts.
+			GameObject attackBtns = B.Child (ui, "AttackButtons"), groundBtns = B.Child (ui, "GroundButtons"), groundPassiv = B.Child (ui, "GroundButtonsPassiv");
+			GameObject groundBar = B.Child (ui, "GroundBar", typeof (Image));
+			foreach (GameObject p in new[] { p1, p2 }) {
+				Tackle t = p.GetComponent<Tackle> ();
+				t.AllButtonsGO = attackBtns; t.GroundBarGO = groundBar; t.GroundBtnsGO = groundBtns; t.GroundPassivGO = groundPassiv;
+			}
+			cm.GroundButtons = groundBtns;
+
+			StartScript start = logic.GetComponent<StartScript> ();
+			start.Player1 = p1; start.Player2 = p2; start.GameLogicGO = logic; start.JoyStickGO = joystick;
+			start.SoundsGO = start.SoundGo = sounds; start.MainCamera = cam; start.PlayerMId_Script = mid.GetComponent<MidPosition> ();
+			start.GroundBtns1 = groundBtns; start.AllGround_PassivGO = groundPassiv; start.AttackBtns = start.AttackBtnsGO = attackBtns;
+			start.TutorialBool = tutorial;
+			start.WarmingUpList.AddRange (new[] { 1, 2, 3, 4 });
+			start.OptionsS = B.Off (B.Child (ui, "Options", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
+			start.JoystickShowS = B.Off (B.Child (ui, "QuitBorder", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
+			start.OptionsS.JoyStickGO = start.JoystickShowS.JoyStickGO = joystick;
+			start.Ring_Mesh = B.Obj ("Ring", typeof (MeshRenderer)).GetComponent<MeshRenderer> ();
+			start.Commercial_ADMOB_GO = B.Obj ("Banner", typeof (MyBannerAds));
+			start.VolumetricFogGO = B.Obj ("Fog", typeof (VolumetricFog));
+			B.Objs (start, null, new[] { typeof (Camera), typeof (Animator) }, "RedCornerCam", "BlueCornerCam", "RedCornerStart", "BlueCornerStart", "FirstStartCam", "NextRoundCamGO");
+			B.Objs (start, null, new[] { typeof (Animator) }, "LogoTransitionGO", "MMA_Coach1", "MMA_Coach2", "MMA_Coach3", "MMA_Coach4");
+			start.SkipBtn = B.Child (ui, "Skip", Btn);
+			SpawnScript spawn = logic.GetComponent<SpawnScript> ();
+			spawn.Player1 = p1; spawn.Player2 = p2; spawn.TutorialBool = tutorial; spawn.AI_CornerMinigame = cm;
+			spawn.soundScript = sounds.GetComponent<Sounds> ();
+			spawn.Player1Text = new[] { B.Txt (ui, "Player1Name") };
+			spawn.Player2Text = new[] { B.Txt (ui, "Player2Name") };
+			spawn.EntyFee_Int.AddRange (new[] { 0, 50, 100, 200, 400 });
+			spawn.GlasGO = B.Obj ("Glas");
+			logic.GetComponent<Load_Moves> ().CornerMiniGame_GO = mini;
+			Controller c = logic.GetComponent<Controller> ();
+			c.PlayerAnimator = p1.GetComponent<Animator> (); c.OtherPlayerAnimC = p2.GetComponent<Animator> ();
+			c.MyHealthScript = p1.GetComponent<HealthScript> (); c.LookAtPlayer2Script = p1.GetComponent<LookAtScript> ();
+			c.OtherPlayerInputScript = p2.GetComponent<InputScript> (); c.JoyStickGO = joystick; c.TutorialBool = tutorial;
+			c.CamScript = c.camScript = cs;
+			c.Player1Collider = Hitboxes (p1); c.Player2Collider = Hitboxes (p2);
+			B.Objs (c, ui, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
+			c.ClinchStayPos = ai.ClinchStayPos = B.Obj ("ClinchStayPos").transform;
+			c.TackleFinalPos = B.Obj ("TackleFinalPos").transform;
+			TouchScript touch = logic.GetComponent<TouchScript> ();
+			touch.TutorialBool = touch.No_Tutorial_Punches = touch.No_BigSwipeBool = tutorial;
+			// The round clock waits for the fight start (StartScript enables it) at 3:00.
+			RoundTimer timer = B.Disabled (logic.GetComponent<RoundTimer> ());
+			timer.GameLogicGO = logic; timer.SoundsGO = sounds; timer.SpeedTime = 2.25f; timer.TimeInt = 3;
+			timer.RoundTimerText = B.Txt (ui, "RoundTimer"); timer.RoundsText = B.Txt (ui, "Rounds");
+			RoundPoints points = logic.GetComponent<RoundPoints> ();
+			GameObject score = B.Child (ui, "ScoreBoard");
+			points.ScoreBoardGO = score;
+			// Up to twelve rounds; each round's score appears when the round is scored.
+			points.RoundsTextPlayer1 = new Text[12]; points.RoundsTextPlayer2 = new Text[12];
+			for (int i = 0; i < 12; i++) {
+				points.RoundsTextPlayer1[i] = B.Txt (score, "Player1Round" + (i + 1)); B.Off (points.RoundsTextPlayer1[i].gameObject);
+				points.RoundsTextPlayer2[i] = B.Txt (score, "Player2Round" + (i + 1)); B.Off (points.RoundsTextPlayer2[i].gameObject);
+			}
+			points.Player1Name = B.Txt (score, "Player1Name"); points.Player2Name = B.Txt (score, "Player2Name");
+			WinningByPoints wbp = logic.GetComponent<WinningByPoints> ();
+			wbp.Player1 = p1; wbp.Player2 = p2; wbp.MainCamera = cam; wbp.SoundsGO = sounds; wbp.GameLogicGO = logic; wbp.JoyStickGO = joystick; wbp.MiniGameGO = mini;
+			wbp.WinBoardGO = B.Off (B.Child (ui, "WinBoard", typeof (WinBoard)));
+			WinBoard board = wbp.WinBoardGO.GetComponent<WinBoard> ();
+			board.PointsBorderGO = B.Child (wbp.WinBoardGO, "Points");
+			board.Player1PointsText = B.Txt (board.PointsBorderGO, "Player1Points"); board.Player2PointsText = B.Txt (board.PointsBorderGO, "Player2Points");
+			WinScript win = logic.GetComponent<WinScript> ();
+			win.Player1 = p1; win.Player2 = p2; win.OldCarema = cam; win.SoundGO = sounds;
+			ReplayScript replay = logic.GetComponent<ReplayScript> ();
+			replay.Player1 = p1; replay.Player2 = p2; replay.MainCamera = cam; replay.SoundsGO = sounds;
+			replay.WhooshSoundsGO = B.Obj ("WhooshSounds", typeof (AudioSource), typeof (Sounds));
+			replay.BoxingLogo = B.Obj ("BoxingLogo", typeof (Animator));
+			foreach (string n in new[] { "ReplayCam1", "ReplayCam2", "ReplayCam3" }) {
+				GameObject rc = B.Obj (n, typeof (Camera), typeof (ReplayCams));
+				ReplayCams r = rc.GetComponent<ReplayCams> ();
+				r.Player1 = p1; r.Player2 = p2; r.Player1Head = p1; r.Player2Head = p2;
+				B.Set (replay, n, rc);
+			}
+			logic.GetComponent<Ending> ().ExitLoadLevel = B.Child (ui, "Exit", typeof (AudioSource), typeof (LoadLevel)).GetComponent<LoadLevel> ();
+
+			GameObject countDown = B.Obj ("CountDown", typeof (AudioSource), typeof (CountDown));
+			countDown.GetComponent<CountDown> ().Player1HealthScript = p1.GetComponent<HealthScript> ();
+			countDown.GetComponent<CountDown> ().Player2HealthScript = p2.GetComponent<HealthScript> ();
+			GameObject options = B.Obj ("AI_Options", typeof (AI_Options));
+			options.GetComponent<AI_Options> ().AI_PlayerGO = p2;
+			foreach (GameObject p in new[] { p1, p2 }) {
+				HealthScript h = p.GetComponent<HealthScript> ();
+				h.MainCamGO = cam; h.GettingUpCamGO = getUp;
+				h.P1_HealthScript = p1.GetComponent<HealthScript> (); h.P2_HealthScript = p2.GetComponent<HealthScript> ();
+			}
+			RandomRage rage = B.Obj ("RandomRage", typeof (AudioSource), typeof (RandomRage)).GetComponent<RandomRage> ();
+			rage.Player1 = p1; rage.Player2 = p2; rage.MainCamGO = cam; rage.SoundsGO = sounds; rage.TutorialBool = tutorial;
+			rage.Interval = 10; rage.RandomRangePercentage = 20; rage.AddDamageValue = 1.5f;
+			rage.RageBGImage = B.Child (ui, "RageBG", typeof (Image), typeof (Animator));
+
+			if (tutorial) Tutorial (logic, p1, p2, cam, mini, ui, rage.gameObject);
+		}
+
+		static GameObject Fighter (string name, RuntimeAnimatorController controller, bool ai) {
+			GameObject p = B.Obj (name, typeof (Animator), typeof (CapsuleCollider), typeof (Rigidbody), typeof (AudioSource),
+				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities));
+			p.GetComponent<Animator> ().runtimeAnimatorController = controller;
+			p.GetComponent<SpecialAbillities> ().AIBool = ai;
+			InputScript input = p.GetComponent<InputScript> ();
+			input.MyLeftHand = Hitbox (p, "LeftHand"); input.MyRightHand = Hitbox (p, "RightHand");
+			input.MyLeftLegLow = Hitbox (p, "LeftLegLow"); input.MyRightLegLow = Hitbox (p, "RightLegLow");
+			// The basic move table (ids 0..44) that the attacks read energy cost and knockout value from.
+			GameObject table = B.Child (p, "MoveTable");
+			input.MoveList = new System.Collections.Generic.List<Moves> ();
+			for (int i = 0; i < 45; i++) {
+				Moves m = B.Child (table, "Move" + i, typeof (Moves)).GetComponent<Moves> ();
+				m.Name = "Move" + i; m.Attack_Int = i; m.EnergyCost = 4 + i % 6; m.KnockoutValue = 1 + i % 4; m.BaseDamage = 20 + i % 10;
+				input.MoveList.Add (m);
+			}
+			return p;
+		}
+		static HitScript Hitbox (GameObject p, string name) {
+			return B.Child (p, name, typeof (CapsuleCollider), typeof (HitScript)).GetComponent<HitScript> ();
+		}
+		static GameObject[] Hitboxes (GameObject p) {
+			InputScript i = p.GetComponent<InputScript> ();
+			return new[] { i.MyLeftHand.gameObject, i.MyRightHand.gameObject, i.MyLeftLegLow.gameObject, i.MyRightLegLow.gameObject };
+		}
+
+		// A fighter's references to itself and to its opponent, and its own UI parts.
+		static void Pair (GameObject me, GameObject other, GameObject ui) {
+			HealthScript h = me.GetComponent<HealthScript> ();
+			InputScript i = me.GetComponent<InputScript> ();
+			h.PlayerAnimator = i.PlayerAnimator = me.GetComponent<Animator> ();
+			h.StaminaRegenerationCruve = new AnimationCurve (new Keyframe (0, 1.5f), new Keyframe (1, 0.5f));   // faster when tired
+			h.lifePercentage = 100; h.SuperPunchIntervall = 3;
+			h.OtherPlayerAnimC = i.OtherPlayerAnimC = other.GetComponent<Animator> ();
+			h.Other_Inputscript = other.GetComponent<InputScript> ();
+			h.this_InpustScript = i;
+			i.HealthScript = h; i.LookAtScript = me.GetComponent<LookAtScript> ();
+			GameObject bars = B.Child (ui, me.name + "Bars");
+			h.LifeBar = B.Img (bars, "LifeBar"); h.EnergyBar = B.Img (bars, "EnergyBar"); h.EnergyPoolBar = B.Img (bars, "EnergyPoolBar");
+			h.KickBarOtherPlayer = B.Img (bars, "KickBar"); h.GroundBarImage = B.Img (bars, "GroundBar"); h.BodyImage = B.Img (bars, "Body");
+			foreach (Image bar in new[] { h.LifeBar, h.EnergyBar, h.EnergyPoolBar, h.KickBarOtherPlayer, h.GroundBarImage }) bar.rectTransform.sizeDelta = new Vector2 (400, 30);
+			h.HealthBGBorder = B.Child (bars, "HealthBG", typeof (Image)).GetComponent<RectTransform> ();
+			h.LifeText = B.Txt (bars, "Life"); h.EnergyText = B.Txt (bars, "Energy");
+			h.CherringSoundGO = B.Child (me, "Cheering", typeof (AudioSource), typeof (PlaySingleAudio));
+			h.CriticalSoundGO = B.Child (me, "CriticalSound", typeof (AudioSource), typeof (PlaySingleAudio));
+			h.WaterDropsAnimC = B.Child (me, "WaterDrops", typeof (Animator)).GetComponent<Animator> ();
+			h.BloodDropsAnimC = B.Child (me, "BloodDrops", typeof (Animator)).GetComponent<Animator> ();
+			h.LogoTransition = B.Child (me, "LogoTransition", typeof (Animator));
+			GameObject btns = B.Child (ui, me.name + "Specials");
+			B.Objs (h, btns, Btn, "SuperPunchBtn1", "SuperPunchBtn2", "SuperPunchBtn3", "SuperGroundBtn1", "SuperGroundBtn2", "SuperGroundBtn3",
+				"SuperGroundBtn1_Passiv", "SuperGroundBtn2_Passiv", "SuperGroundBtn3_Passiv");
+			i.SuperPunchBtn1 = h.SuperPunchBtn1; i.SuperPunchBtn2 = h.SuperPunchBtn2; i.SuperPunchBtn3 = h.SuperPunchBtn3;
+			B.Objs (i, btns, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
+			i.KnockDownSoundGO = B.Child (me, "KnockDownSound", typeof (AudioSource));
+			i.ComboImgs = new[] { B.Img (btns, "Combo1"), B.Img (btns, "Combo2"), B.Img (btns, "Combo3") };
+			foreach (string n in new[] { "Ground Elbow Left", "Ground Elbow Right" }) h.Elbow_Images.Add (Resources.Load<Sprite> ("GroundSprites/" + n));
+			foreach (string n in new[] { "Left Hammer", "Right Hammer" }) h.Hammer_Images.Add (Resources.Load<Sprite> ("GroundSprites/" + n));
+			foreach (string n in new[] { "Armbar", "Kneebar", "Guitine" }) h.SubmissionImage.Add (Resources.Load<Sprite> ("GroundSprites/" + n));
+			SpecialAbillities s = me.GetComponent<SpecialAbillities> ();
+			s.MyInputScript = i; s.My_HealthScript = h; s.Other_InputScript = other.GetComponent<InputScript> (); s.Other_HealthScript = other.GetComponent<HealthScript> ();
+		}
+
+		// The tutorial's lessons: TutorialScript with the hint objects it shows, and Tutorial_Send reporting the moves.
+		static void Tutorial (GameObject logic, GameObject p1, GameObject p2, GameObject cam, GameObject mini, GameObject ui, GameObject rage) {
+			GameObject lessons = B.Obj ("Tutorial", typeof (AudioSource), typeof (PlaySingleAudio), typeof (TutorialScript), typeof (Tutorial_Send));
+			TutorialScript t = lessons.GetComponent<TutorialScript> ();
+			t.Player1GO = p1; t.Player2GO = p2; t.ControllerGO = logic; t.Main_Cam = cam; t.MinibarGO = mini; t.Rage_SoundGO = rage; t.SoundGO = lessons;
+			Tutorial_Send send = lessons.GetComponent<Tutorial_Send> ();
+			send.TutorialBool = true; send.TutorialGO = lessons;
+			B.Objs (t, B.Child (ui, "Lessons"), Btn, "ATTACK_Btn1", "Block_GO1", "BodyPunches_Bool", "Elbow_GO", "Hammer_GO", "Hook_GO", "Jabs_GO",
+				"MiniBarBtnGO", "Special_Move_GO1", "Special_Move_GO2", "Susbmission_GO", "Uppercut_GO", "WalkBackwardGO", "WalkBackwardGO_BIG",
+				"WalkForwardGO", "WalkForwardGO_BIG", "WalkLeftGO", "WalkLeftGO_BIG", "WalkRightGO", "WalkRightGO_BIG");
+			t.JoyStick_Off_Check_Quit_GO = logic.GetComponent<StartScript> ().JoystickShowS;
+			foreach (HealthScript h in new[] { p1.GetComponent<HealthScript> (), p2.GetComponent<HealthScript> () }) h.Tutorial_GO = lessons;
+			mini.GetComponent<CornerMiniGame> ().TutorialGO = lessons;
+			rage.GetComponent<RandomRage> ().TutorialGO = lessons;
+			logic.GetComponent<TouchScript> ().TutorialSendScript = send;
 		}
 	}
 }

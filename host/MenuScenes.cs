@@ -36,9 +36,12 @@ namespace Host {
 			return B.Child (canvas, name, typeof (Text), typeof (T));
 		}
 
+		// A model holder: the scripts put the fighter's model under it and rebind its Animator.
+		static GameObject Holder (string name) { return B.Obj (name, typeof (Animator)); }
+
 		// A model holder with a fighter model in it (as the scene's preview stand holds one).
 		static GameObject Stand (string name, string mesh = "Base") {
-			GameObject holder = B.Obj (name);
+			GameObject holder = Holder (name);
 			((GameObject)UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("PrefabMeshes/" + mesh))).transform.SetParent (holder.transform, false);
 			return holder;
 		}
@@ -47,7 +50,7 @@ namespace Host {
 
 		// The boost counter (Boosts on a Text) with its animated button.
 		static GameObject BoostsObj () {
-			GameObject boosts = B.Obj ("Boosts", typeof (Text), typeof (PlaySingleAudio), typeof (Boosts));
+			GameObject boosts = B.Obj ("Boosts", typeof (Text), typeof (AudioSource), typeof (PlaySingleAudio), typeof (Boosts));
 			boosts.GetComponent<Boosts> ().BoostBtnGO = B.Obj ("BoostBtn", typeof (Image), typeof (Button), typeof (Animator));
 			return boosts;
 		}
@@ -67,7 +70,7 @@ namespace Host {
 			LoadLevel load = Loader ();
 			GameObject career = B.Obj ("Career", typeof (LoadCustomPlayers), typeof (CareerStageSwiping), typeof (CareerSpecialAbillities), typeof (global::Career));
 			global::Career c = career.GetComponent<global::Career> ();
-			c.Player1GO = B.Obj ("Player1");
+			c.Player1GO = Holder ("Player1");
 			c.PortraitPos = B.Obj ("PortraitPos");
 			c.SelectionPos = B.Obj ("SelectionPos");
 			GameObject gold = Hud<GlobalGoldScript> ("Gold"), points = Hud<GlobalAbillityPoints> ("AbillityPoints"), tickets = Hud<GlobalTrainingTickets> ("TrainingTickets");
@@ -84,7 +87,7 @@ namespace Host {
 			u.Show_Object1 = B.Child (reward, "Reward1", typeof (Animator)); u.Show_Object2 = B.Child (reward, "Reward2", typeof (Animator)); u.Show_Object3 = B.Child (reward, "Reward3", typeof (Animator));
 			B.Obj ("OpenReward", typeof (Button), typeof (ShowGameObject)).GetComponent<ShowGameObject> ().ShowGameObjectGO = new[] { reward };
 			B.Obj ("Hints", typeof (Hints_AbillityShow));
-			GameObject training = B.Obj ("Training", typeof (PlaySingleAudio), typeof (Abillity_Script), typeof (TrainingPoints));
+			GameObject training = B.Obj ("Training", typeof (AudioSource), typeof (PlaySingleAudio), typeof (Abillity_Script), typeof (TrainingPoints));
 			training.GetComponent<Abillity_Script> ().GlobalAbillityPoints = points;
 			training.GetComponent<TrainingPoints> ().GlobalTraining_Tickets_GO = tickets;
 			foreach (string stat in new[] { "Power", "Stamina", "Speed", "Health", "Defense" })
@@ -92,7 +95,7 @@ namespace Host {
 			B.Obj ("AdManager", typeof (AdManager));
 			// The career fighter picker: its own LoadCustomPlayers and model stand; StartCareer opens the fight.
 			GameObject picker = B.Obj ("CareerSelection", typeof (LoadCustomPlayers));
-			B.Disabled (picker.AddComponent<CareerSelection> ()).Player1GO = B.Obj ("CareerSelectionPlayer1");
+			B.Disabled (picker.AddComponent<CareerSelection> ()).Player1GO = Holder ("CareerSelectionPlayer1");
 			B.Obj ("StartCareer", typeof (AudioSource), typeof (StartCareer));
 		}
 
@@ -101,8 +104,8 @@ namespace Host {
 			LoadLevel load = Loader ();
 			GameObject boosts = BoostsObj ();
 			Load_Career_Fighters f = B.Obj ("CareerFighters", typeof (Load_Career_Fighters)).GetComponent<Load_Career_Fighters> ();
-			f.Player1GO = B.Obj ("Player1");
-			f.Player2GO = B.Obj ("Player2");
+			f.Player1GO = Holder ("Player1");
+			f.Player2GO = Holder ("Player2");
 			f.RecalcBoosts = boosts;
 			boosts.GetComponent<Boosts> ().SelectionScript = f.gameObject;
 			load.Career_Load_Script = f;
@@ -115,7 +118,8 @@ namespace Host {
 			Create_CustomizeCharacter c = custom.GetComponent<Create_CustomizeCharacter> ();
 			c.Player1GO = Stand ("Player1");
 			c.TestDummyGO = B.Obj ("TestDummy", typeof (FighterStats));
-			c.WeightImageList = new[] { B.Img (B.Obj ("WeightClasses"), "LW"), B.Img (GameObject.Find ("WeightClasses"), "MW"), B.Img (GameObject.Find ("WeightClasses"), "HW") };
+			GameObject classes = B.Obj ("WeightClasses");
+			c.WeightImageList = new[] { B.Img (classes, "LW"), B.Img (classes, "MW"), B.Img (classes, "HW") };
 			SkinnedMeshRenderer mesh = c.Player1GO.transform.FindDeepChild ("Mesh").GetComponent<SkinnedMeshRenderer> ();
 			foreach (MonoBehaviour m in custom.GetComponents<MonoBehaviour> ()) {
 				var body = m as Customize_Body;
@@ -131,12 +135,12 @@ namespace Host {
 		// The move shop: stand-up moves (Moves_Custom) and ground moves (GroundMoves) of a fighter.
 		static void MovesShop () {
 			Loader ();
-			GameObject shop = B.Obj ("MovesShop", typeof (LoadCustomPlayers), typeof (PlaySingleAudio), typeof (Moves_Custom), typeof (GroundMoves));
+			GameObject shop = B.Obj ("MovesShop", typeof (LoadCustomPlayers), typeof (AudioSource), typeof (PlaySingleAudio), typeof (Moves_Custom), typeof (GroundMoves));
 			Moves_Custom m = shop.GetComponent<Moves_Custom> ();
-			m.Player1GO = B.Obj ("Player1", typeof (Animator));
+			m.Player1GO = Holder ("Player1");
 			m.GlobalGold_GO = Hud<GlobalGoldScript> ("Gold");
 			m.GlobalSilverGo = Hud<GlobalExpScript> ("Silver");
-			m.BeepSoundGO = B.Obj ("Beep", typeof (PlaySingleAudio));
+			m.BeepSoundGO = B.Obj ("Beep", typeof (AudioSource), typeof (PlaySingleAudio));
 			foreach (FighterStats.FightingStyle st in Enum.GetValues (typeof (FighterStats.FightingStyle))) {
 				m.AllStyles.Add (Prefab ("Styles/" + st));
 				m.ALL_Styles_Images.Add (new Sprite { name = st.ToString () });
@@ -158,10 +162,26 @@ namespace Host {
 			LoadLevel load = Loader ();
 			GameObject boosts = BoostsObj ();
 			GameObject sel = B.Obj ("Selection", typeof (LoadCustomPlayers), typeof (CountryStrings), typeof (LoadSpecialAbilities));
+			// The ability panels: 19 ability icons, six slots and an info panel per ability for each side.
+			LoadSpecialAbilities abil = sel.GetComponent<LoadSpecialAbilities> ();
+			GameObject panel = B.Obj ("Abilities", typeof (Canvas));
+			for (int i = 0; i < 19; i++) {
+				var icon = new Sprite { name = "Ability" + i };
+				abil.AbillitesSprite.Add (icon);
+				foreach (var infos in new[] { abil.Player1Infos, abil.Player2Infos }) {
+					GameObject info = B.Off (B.Child (panel, (infos == abil.Player1Infos ? "Player1Info" : "Player2Info") + i, typeof (Image)));
+					info.GetComponent<Image> ().sprite = icon;
+					infos.Add (info);
+				}
+			}
+			for (int i = 0; i < 6; i++) {
+				abil.Player1Abilites.Add (B.Child (panel, "Player1Ability" + i, typeof (Image), typeof (Button)));
+				abil.Player2Abilites.Add (B.Child (panel, "Player2Ability" + i, typeof (Image), typeof (Button)));
+			}
 			SelectionScene s = B.Disabled (sel.AddComponent<SelectionScene> ());
 			s.MultiplayerBool = multiplayer;
-			s.Player1GO = B.Obj ("Player1");
-			s.Player2GO = B.Obj ("Player2");
+			s.Player1GO = Holder ("Player1");
+			s.Player2GO = Holder ("Player2");
 			s.RecalcBoosts = boosts;
 			boosts.GetComponent<Boosts> ().SelectionScript = sel;
 			load.SelectionScript = s;
@@ -172,7 +192,7 @@ namespace Host {
 		static void ChallengePicker () {
 			Loader ();
 			GameObject picker = B.Obj ("ChallengeSelection", typeof (ChallengeSelection), typeof (LoadCustomPlayers));
-			picker.GetComponent<ChallengeSelection> ().Player1GO = B.Obj ("Player1");
+			picker.GetComponent<ChallengeSelection> ().Player1GO = Holder ("Player1");
 		}
 
 		// The challenge ladder or tournament tree (ChallengeScript): seven stages of fighters per class.
@@ -191,9 +211,10 @@ namespace Host {
 				c.Challenge_Btns_List.Add (B.Child (ui, "Stage" + i, typeof (Image), typeof (Button), typeof (Animator)));
 				c.Stars_List.Add (B.Child (ui, "Star" + i, typeof (Image)));
 			}
-			for (int i = 0; i < 8; i++) { c.Tournament_Stage1_Names.Add (B.Txt (ui, "Round1Name" + i)); c.Tournament_Stage1_List.Add (B.Child (ui, "Round1Slot" + i, typeof (Image))); }
-			for (int i = 0; i < 4; i++) { c.Tournament_Stage2_Names.Add (B.Txt (ui, "Round2Name" + i)); c.Tournament_Stage2_List.Add (B.Child (ui, "Round2Slot" + i, typeof (Image))); }
-			for (int i = 0; i < 2; i++) { c.Tournament_Stage3_Names.Add (B.Txt (ui, "Round3Name" + i)); c.Tournament_Stage3_List.Add (B.Child (ui, "Round3Slot" + i, typeof (Image))); }
+			// The tournament tree's name plates (8, 4 and 2 fighters); the code fills its fighter lists.
+			for (int i = 0; i < 8; i++) c.Tournament_Stage1_Names.Add (B.Txt (ui, "Round1Name" + i));
+			for (int i = 0; i < 4; i++) c.Tournament_Stage2_Names.Add (B.Txt (ui, "Round2Name" + i));
+			for (int i = 0; i < 2; i++) c.Tournament_Stage3_Names.Add (B.Txt (ui, "Round3Name" + i));
 			string[][] classes = { new[] { "Alex", "HoshinoGeneric", "Floyd", "NikiGeneric" }, new[] { "BrunoGeneric", "KenjiGeneric", "MarcoGeneric" }, new[] { "IvanGeneric", "SamGeneric", "TariqGeneric" } };
 			var lists = new[] { c.Challange_Fighters_LW, c.Challange_Fighters_MW, c.Challange_Fighters_HW };
 			for (int k = 0; k < 3; k++)
@@ -208,7 +229,7 @@ namespace Host {
 			Loader ();
 			GameObject boosts = BoostsObj ();
 			Show_Your_Fighter s = B.Obj ("ShowFighter", typeof (Show_Your_Fighter)).GetComponent<Show_Your_Fighter> ();
-			s.Player1GO = B.Obj ("Player1");
+			s.Player1GO = Holder ("Player1");
 			s.RecalcBoosts = boosts;
 			boosts.GetComponent<Boosts> ().SelectionScript = s.gameObject;
 		}
@@ -231,8 +252,8 @@ namespace Host {
 				sc.EntyFee_Int.Add (fee[i]); sc.Gold_Prices_Int.Add (gold[i]); sc.Abillity_Int.Add (points[i]);
 				sc.EntyFee.Add (B.Txt (ev, "EntryFee")); sc.GoldPrice.Add (B.Txt (ev, "Gold")); sc.AbillityPoints.Add (B.Txt (ev, "AbillityPoints"));
 			}
-			scroll.GetComponent<ScrollScript> ().GlobalGoldScript = Hud<GlobalGoldScript> ("Gold");
-			scroll.GetComponent<ScrollScript> ().BeepSoundGO = B.Obj ("Beep", typeof (PlaySingleAudio));
+			sc.GlobalGoldScript = Hud<GlobalGoldScript> ("Gold");
+			sc.BeepSoundGO = sc.BtnClickGo = B.Obj ("Beep", typeof (AudioSource), typeof (PlaySingleAudio));
 			B.Obj ("Fight", typeof (Button), typeof (SendIfClickMultiplayer)).GetComponent<SendIfClickMultiplayer> ().ScrollGO = scroll;
 		}
 	}

@@ -15,7 +15,7 @@ namespace Host {
 		// Fills the game components on the given objects (the ones a builder made):
 		// engine objects get a blank placeholder (Placeholders/<script type>/<field>), game-script
 		// fields the scene's only component of that type (left null when none or several), arrays
-		// and lists an empty one; strings and values stay.
+		// and lists an empty one, engine value classes (AnimationCurve...) a new one, strings ""; set values stay.
 		public static void Fill (List<GameObject> objects) {
 			var scripts = new List<MonoBehaviour> ();
 			foreach (GameObject go in objects)
@@ -33,6 +33,18 @@ namespace Host {
 			}
 		}
 
+		// A new serialized engine value (AnimationCurve, UnityEvent): its constructor without
+		// arguments, or with an empty params array.
+		static object EngineValue (Type type) {
+			if (!type.IsClass || type.Assembly != typeof (GameObject).Assembly) return null;
+			foreach (ConstructorInfo c in type.GetConstructors ()) {
+				ParameterInfo[] ps = c.GetParameters ();
+				if (ps.Length == 0) return c.Invoke (null);
+				if (ps.Length == 1 && ps[0].IsDefined (typeof (ParamArrayAttribute), false)) return c.Invoke (new object[] { Array.CreateInstance (ps[0].ParameterType.GetElementType (), 0) });
+			}
+			return null;
+		}
+
 		static bool Serialized (FieldInfo f) {
 			if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
 			if (f.IsPublic) return true;
@@ -46,9 +58,10 @@ namespace Host {
 
 		// Placeholder objects go to Placeholders/<script type>/<field name>.
 		static object Make (Type type, string name, List<MonoBehaviour> scripts, MonoBehaviour owner, ref GameObject root, ref GameObject group) {
+			if (type == typeof (string)) return "";   // a saved scene holds "" for a string never typed in
 			if (type.IsArray) return Array.CreateInstance (type.GetElementType (), 0);
 			if (type.IsGenericType && type.GetGenericTypeDefinition () == typeof (List<>)) return Activator.CreateInstance (type);
-			if (!typeof (UnityEngine.Object).IsAssignableFrom (type)) return null;
+			if (!typeof (UnityEngine.Object).IsAssignableFrom (type)) return EngineValue (type);
 			if (type.Assembly == GameAssembly) {
 				Component only = null;
 				foreach (MonoBehaviour m in scripts)

@@ -72,6 +72,7 @@ namespace UnityEngine.Purchasing {
 		static readonly List<string> approved = new List<string> ();
 
 		public static void Approve (string productId) { approved.Add (productId); }
+		internal static void Reset () { approved.Clear (); }
 
 		internal class Store : IStoreController, IExtensionProvider, IAppleExtensions {
 			readonly IStoreListener listener;

@@ -33,7 +33,8 @@ namespace UnityEngine {
 			}
 		}
 
-		static readonly LocalUser user = new LocalUser ();
+		static LocalUser user = new LocalUser ();
+		internal static void Reset () { user = new LocalUser (); ReportedProgress.Clear (); ReportedScores.Clear (); }
 		public static ILocalUser localUser { get { return user; } }
 
 		/// <summary>Test-readable: every achievement progress reported while signed in (achievement id, percent), in order.</summary>

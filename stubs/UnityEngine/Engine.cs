@@ -46,6 +46,9 @@ namespace UnityEngine {
 			ActiveScene = "";
 			Log.Clear ();
 			Time.Reset ();
+			Random.Reset ();
+			Social.Reset ();
+			Purchasing.TestStore.Reset ();
 			Input.Reset ();
 			Resources.Reset ();
 			Screen.SetResolution (1920, 1080, true);
