@@ -17,6 +17,13 @@ namespace Host {
 				zip.DownloadPanelGO = panel;
 				zip.ProgressDownloadBar = B.Img (panel, "ProgressBar");
 				zip.ProgressText = B.Txt (panel, "ProgressText");
+				// The image sequences (My_Download), from the content pack's download server.
+				My_Download seq = B.Child (canvas, "SequencePanel", typeof (My_Download)).GetComponent<My_Download> ();
+				seq.ProgressDownloadBar = B.Img (seq.gameObject, "SequenceBar");
+				seq.ProgressText = B.Txt (seq.gameObject, "SequenceText");
+				seq.ProjectFolderString = "MuayThai2Sequences";
+				seq.SubFolderOnServer.AddRange (new[] { "Big_Bolt", "Boost" });
+				seq.SubfolderFileCount.AddRange (new[] { 20, 20 });
 			});
 		}
 	}

@@ -28,7 +28,8 @@ namespace Host {
 			B.Obj ("Announcer", typeof (AudioSource), typeof (Announcer));
 			GameObject cam = B.Obj ("Main Camera", typeof (Camera), typeof (Animator), typeof (ColorCorrectionCurves), typeof (CameraScript));
 			GameObject mid = B.Obj ("RingMiddle", typeof (MidPosition));
-			GameObject joystick = B.Child (ui, "JoyStick", typeof (Image));
+			GameObject joystick = B.Child (ui, "JoyStick", typeof (Image), typeof (UltimateJoystick));
+			joystick.GetComponent<UltimateJoystick> ().joystickName = "Movement";
 
 			// The fighters: root components, hitboxes (hands and lower legs), and the parts SpawnScript moves onto the model.
 			GameObject p1 = Fighter ("Player1", controller, false), p2 = Fighter ("Player2", controller, true);
@@ -37,6 +38,10 @@ namespace Host {
 			p2.transform.position = new Vector3 (1.5f, 0, 0); p2.transform.eulerAngles = new Vector3 (0, 270, 0);
 			Pair (p1, p2, ui);
 			Pair (p2, p1, ui);
+			// The special buttons on screen are the player's (hidden until earned): player 2's HealthScript
+			// shows them when the player lands hits, player 1's InputScript throws their moves.
+			foreach (string n in new[] { "SuperPunchBtn1", "SuperPunchBtn2", "SuperPunchBtn3" })
+				B.Set (p2.GetComponent<HealthScript> (), n, B.Off ((GameObject)typeof (HealthScript).GetField (n).GetValue (p1.GetComponent<HealthScript> ())));
 			B.Add<AIMovement> (p2).OtherPlayer = p1;
 			p2.GetComponent<AIMovement> ().AI_AnimC = p2.GetComponent<Animator> ();
 			p2.GetComponent<AIMovement> ().RingMiddle = mid.transform;
@@ -65,8 +70,9 @@ namespace Host {
 			cm.IntervallGet = 20; cm.Interval = 0.25f; cm.HardTime = 1; cm.TutorialBool = tutorial;
 
 			// Buttons and bars shared by both fighters' scripts.
-			GameObject attackBtns = B.Child (ui, "AttackButtons"), groundBtns = B.Child (ui, "GroundButtons"), groundPassiv = B.Child (ui, "GroundButtonsPassiv");
-			GameObject groundBar = B.Child (ui, "GroundBar", typeof (Image));
+			// The ground buttons and bar show only on the ground (Tackle).
+			GameObject attackBtns = B.Child (ui, "AttackButtons"), groundBtns = B.Off (B.Child (ui, "GroundButtons")), groundPassiv = B.Off (B.Child (ui, "GroundButtonsPassiv"));
+			GameObject groundBar = B.Off (B.Child (ui, "GroundBar", typeof (Image)));
 			foreach (GameObject p in new[] { p1, p2 }) {
 				Tackle t = p.GetComponent<Tackle> ();
 				t.AllButtonsGO = attackBtns; t.GroundBarGO = groundBar; t.GroundBtnsGO = groundBtns; t.GroundPassivGO = groundPassiv;
@@ -80,7 +86,7 @@ namespace Host {
 			start.TutorialBool = tutorial;
 			start.WarmingUpList.AddRange (new[] { 1, 2, 3, 4 });
 			start.OptionsS = B.Off (B.Child (ui, "Options", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
-			start.JoystickShowS = B.Off (B.Child (ui, "QuitBorder", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
+			start.JoystickShowS = B.Off (B.Child (ui, "QuitBorder", typeof (JoyStickShow), typeof (pauseGame), typeof (EXITgame))).GetComponent<JoyStickShow> ();
 			start.OptionsS.JoyStickGO = start.JoystickShowS.JoyStickGO = joystick;
 			start.Ring_Mesh = B.Obj ("Ring", typeof (MeshRenderer)).GetComponent<MeshRenderer> ();
 			start.Commercial_ADMOB_GO = B.Obj ("Banner", typeof (MyBannerAds));
@@ -113,7 +119,7 @@ namespace Host {
 			timer.RoundTimerText = B.Txt (ui, "RoundTimer"); timer.RoundsText = B.Txt (ui, "Rounds");
 			RoundPoints points = logic.GetComponent<RoundPoints> ();
 			GameObject score = B.Child (ui, "ScoreBoard");
-			points.ScoreBoardGO = score;
+			points.ScoreBoardGO = start.ScoreGO = score;   // shown at each round's end, hidden when the fight starts
 			// Up to twelve rounds; each round's score appears when the round is scored.
 			points.RoundsTextPlayer1 = new Text[12]; points.RoundsTextPlayer2 = new Text[12];
 			for (int i = 0; i < 12; i++) {
@@ -123,14 +129,17 @@ namespace Host {
 			points.Player1Name = B.Txt (score, "Player1Name"); points.Player2Name = B.Txt (score, "Player2Name");
 			WinningByPoints wbp = logic.GetComponent<WinningByPoints> ();
 			wbp.Player1 = p1; wbp.Player2 = p2; wbp.MainCamera = cam; wbp.SoundsGO = sounds; wbp.GameLogicGO = logic; wbp.JoyStickGO = joystick; wbp.MiniGameGO = mini;
-			wbp.WinBoardGO = B.Off (B.Child (ui, "WinBoard", typeof (WinBoard)));
+			// The win board (with its exit button) is on the last win camera: WinScript turns the zoom
+			// camera on after the replay, then this one.
+			GameObject winCam1 = B.Off (B.Obj ("WinCamera1", typeof (Camera))), winCam2 = B.Off (B.Obj ("WinCamera2", typeof (Camera)));
+			wbp.WinBoardGO = B.Child (winCam2, "WinBoard", typeof (WinBoard));
 			WinBoard board = wbp.WinBoardGO.GetComponent<WinBoard> ();
 			board.PointsBorderGO = B.Child (wbp.WinBoardGO, "Points");
 			board.Player1PointsText = B.Txt (board.PointsBorderGO, "Player1Points"); board.Player2PointsText = B.Txt (board.PointsBorderGO, "Player2Points");
 			WinScript win = logic.GetComponent<WinScript> ();
-			win.Player1 = p1; win.Player2 = p2; win.OldCarema = cam; win.SoundGO = sounds;
+			win.Player1 = p1; win.Player2 = p2; win.OldCarema = cam; win.SoundGO = sounds; win.WinCamera1 = winCam1; win.WinCamera2 = winCam2;
 			ReplayScript replay = logic.GetComponent<ReplayScript> ();
-			replay.Player1 = p1; replay.Player2 = p2; replay.MainCamera = cam; replay.SoundsGO = sounds;
+			replay.Player1 = p1; replay.Player2 = p2; replay.MainCamera = cam; replay.SoundsGO = sounds; replay.WinCamera1 = winCam1;
 			replay.WhooshSoundsGO = B.Obj ("WhooshSounds", typeof (AudioSource), typeof (Sounds));
 			replay.BoxingLogo = B.Obj ("BoxingLogo", typeof (Animator));
 			foreach (string n in new[] { "ReplayCam1", "ReplayCam2", "ReplayCam3" }) {
@@ -139,13 +148,23 @@ namespace Host {
 				r.Player1 = p1; r.Player2 = p2; r.Player1Head = p1; r.Player2Head = p2;
 				B.Set (replay, n, rc);
 			}
-			logic.GetComponent<Ending> ().ExitLoadLevel = B.Child (ui, "Exit", typeof (AudioSource), typeof (LoadLevel)).GetComponent<LoadLevel> ();
+			logic.GetComponent<Ending> ().ExitLoadLevel = B.Child (wbp.WinBoardGO, "Exit", typeof (AudioSource), typeof (LoadLevel)).GetComponent<LoadLevel> ();
 
 			GameObject countDown = B.Obj ("CountDown", typeof (AudioSource), typeof (CountDown));
 			countDown.GetComponent<CountDown> ().Player1HealthScript = p1.GetComponent<HealthScript> ();
 			countDown.GetComponent<CountDown> ().Player2HealthScript = p2.GetComponent<HealthScript> ();
-			GameObject options = B.Obj ("AI_Options", typeof (AI_Options));
-			options.GetComponent<AI_Options> ().AI_PlayerGO = p2;
+			// The referee's count on screen; the object is shown by a knockdown.
+			countDown.GetComponent<CountDown> ().CountDownText = B.Txt (B.Off (countDown), "Count");
+			// The options panel (AI_Options, its labels in the panel), the lights it swaps and the
+			// fight music it mutes; the exit button (Escape presses it) opens the quit panel, paused.
+			AI_Options opt = B.Child (ui, "AI_Options", typeof (AI_Options)).GetComponent<AI_Options> ();
+			opt.AI_PlayerGO = p2; opt.UI_Border = start.OptionsS.gameObject; opt.RoundTimer_S = timer;
+			opt.QualityText = B.Txt (opt.UI_Border, "Quality"); opt.Shadow_Text = B.Txt (opt.UI_Border, "Shadow");
+			opt.Music_Text = B.Txt (opt.UI_Border, "Music"); opt.Sound_Text = B.Txt (opt.UI_Border, "Sound");
+			opt.Mainlight = B.Obj ("Directional Light", typeof (Light)); opt.NO_ShadowLight = B.Off (B.Obj ("NoShadowLight", typeof (Light)));
+			B.Obj ("LoopSound(Clone)", typeof (AudioSource));
+			GameObject quit = start.JoystickShowS.gameObject;
+			B.Btn (ui, "ExitBtn", () => { quit.SetActive (true); quit.GetComponent<pauseGame> ().PauseGame (); }).gameObject.AddComponent<IngameExit> ();
 			foreach (GameObject p in new[] { p1, p2 }) {
 				HealthScript h = p.GetComponent<HealthScript> ();
 				h.MainCamGO = cam; h.GettingUpCamGO = getUp;
@@ -154,7 +173,16 @@ namespace Host {
 			RandomRage rage = B.Obj ("RandomRage", typeof (AudioSource), typeof (RandomRage)).GetComponent<RandomRage> ();
 			rage.Player1 = p1; rage.Player2 = p2; rage.MainCamGO = cam; rage.SoundsGO = sounds; rage.TutorialBool = tutorial;
 			rage.Interval = 10; rage.RandomRangePercentage = 20; rage.AddDamageValue = 1.5f;
-			rage.RageBGImage = B.Child (ui, "RageBG", typeof (Image), typeof (Animator));
+			rage.RageBGImage = B.Off (B.Child (ui, "RageBG", typeof (Image), typeof (Animator)));
+			rage.RageImgPlayer = B.Off (B.Child (ui, "RageImg", typeof (Image)));
+			// The custom match settings: the sliders and their labels are in the options panel.
+			CustomScript custom = B.Child (ui, "CustomSettings", typeof (CustomScript)).GetComponent<CustomScript> ();
+			GameObject optPanel = start.OptionsS.gameObject;
+			custom.camscript = cs;
+			custom.slider_Damage = B.Child (optPanel, "DamageSlider", typeof (Slider)).GetComponent<Slider> (); custom.Damage_Text = B.Txt (optPanel, "Damage");
+			custom.slider_Speed = B.Child (optPanel, "SpeedSlider", typeof (Slider)).GetComponent<Slider> (); custom.Speed_Text = B.Txt (optPanel, "Speed");
+			custom.slider_LifeRegeneration = B.Child (optPanel, "LifeRegenSlider", typeof (Slider)).GetComponent<Slider> (); custom.LifeRegen_Text = B.Txt (optPanel, "LifeRegen");
+			custom.Slider_CamAngle = B.Child (optPanel, "CamAngleSlider", typeof (Slider)).GetComponent<Slider> (); custom.CamAngle_Text = B.Txt (optPanel, "CamAngle");
 
 			if (tutorial) Tutorial (logic, p1, p2, cam, mini, ui, rage.gameObject);
 		}
@@ -163,7 +191,8 @@ namespace Host {
 			GameObject p = B.Obj (name, typeof (Animator), typeof (CapsuleCollider), typeof (Rigidbody), typeof (AudioSource),
 				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities));
 			p.GetComponent<Animator> ().runtimeAnimatorController = controller;
-			p.GetComponent<SpecialAbillities> ().AIBool = ai;
+			// Player 2 is the computer: its health, input and ability scripts take the AI branches.
+			p.GetComponent<SpecialAbillities> ().AIBool = p.GetComponent<HealthScript> ().AIBool = p.GetComponent<InputScript> ().AI_Bool = ai;
 			InputScript input = p.GetComponent<InputScript> ();
 			input.MyLeftHand = Hitbox (p, "LeftHand"); input.MyRightHand = Hitbox (p, "RightHand");
 			input.MyLeftLegLow = Hitbox (p, "LeftLegLow"); input.MyRightLegLow = Hitbox (p, "RightLegLow");
@@ -176,6 +205,16 @@ namespace Host {
 				input.MoveList.Add (m);
 			}
 			return p;
+		}
+		static Texture2D[] Cuts (int first) {
+			var cuts = new Texture2D[2];
+			for (int k = 0; k < 2; k++) {
+				cuts[k] = new Texture2D (4, 4) { name = "Cut" + (first + k) };
+				Color[] px = cuts[k].GetPixels ();
+				px[first + k] = new Color (1, 0, 0, 1);
+				cuts[k].SetPixels (px);
+			}
+			return cuts;
 		}
 		static HitScript Hitbox (GameObject p, string name) {
 			return B.Child (p, name, typeof (CapsuleCollider), typeof (HitScript)).GetComponent<HitScript> ();
@@ -207,9 +246,14 @@ namespace Host {
 			h.WaterDropsAnimC = B.Child (me, "WaterDrops", typeof (Animator)).GetComponent<Animator> ();
 			h.BloodDropsAnimC = B.Child (me, "BloodDrops", typeof (Animator)).GetComponent<Animator> ();
 			h.LogoTransition = B.Child (me, "LogoTransition", typeof (Animator));
+			// Cut overlays: a clear start texture and two cuts a zone, each cut one opaque pixel of its own.
+			h.StartCutTexture = new Texture2D (4, 4) { name = "CutStart" };
+			h.CutLeftEye = Cuts (0); h.CutRightEye = Cuts (2); h.CutNose = Cuts (4); h.CutLeftBody = Cuts (6); h.CutRightBody = Cuts (8);
 			GameObject btns = B.Child (ui, me.name + "Specials");
 			B.Objs (h, btns, Btn, "SuperPunchBtn1", "SuperPunchBtn2", "SuperPunchBtn3", "SuperGroundBtn1", "SuperGroundBtn2", "SuperGroundBtn3",
 				"SuperGroundBtn1_Passiv", "SuperGroundBtn2_Passiv", "SuperGroundBtn3_Passiv");
+			foreach (GameObject g in new[] { h.SuperGroundBtn1, h.SuperGroundBtn2, h.SuperGroundBtn3, h.SuperGroundBtn1_Passiv, h.SuperGroundBtn2_Passiv, h.SuperGroundBtn3_Passiv })
+				B.Off (g);   // the ground specials appear when earned (Get_LifeGround)
 			i.SuperPunchBtn1 = h.SuperPunchBtn1; i.SuperPunchBtn2 = h.SuperPunchBtn2; i.SuperPunchBtn3 = h.SuperPunchBtn3;
 			B.Objs (i, btns, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
 			i.KnockDownSoundGO = B.Child (me, "KnockDownSound", typeof (AudioSource));

@@ -18,6 +18,8 @@ namespace Host {
 			F ("My_MW_Fighter", "Rookie", "Middleweight", "Germany", 1, 1, 100, 100, 100, 100, 100, 0),
 			F ("My_HW_Fighter", "Rookie", "Heavyweight", "Germany", 2, 2, 100, 100, 100, 100, 100, 0),
 			F ("My_Multiplayer_Fighter", "Rookie", "Online", "Germany", 1, 0, 100, 100, 100, 100, 100, 0),
+			// The online opponent's template: filled from MultiplayerOpponent.txt, not a quick-fight fighter.
+			F ("MultiplayerOpponent", "Rookie", "Online", "Germany", 1, 0, 100, 100, 100, 100, 100, 0),
 			F ("Alex", "Alex", "Stone", "USA", 0, 1, 120, 110, 130, 120, 110, 0),
 			F ("HoshinoGeneric", "Kaito", "Hoshino", "Japan", 0, 2, 110, 120, 140, 110, 100, 0),
 			F ("Floyd", "Floyd", "Reyes", "USA", 0, 0, 150, 140, 150, 140, 130, 0),
@@ -42,9 +44,10 @@ namespace Host {
 			M ("Leg Kick", 22, 40, 12, 3), M ("Spinning Heel Kick", 23, 80, 30, 12),
 			M ("Clinch", 200, 30, 10, 2), M ("Knee Clinch", 201, 40, 14, 4),
 		};
-		// Ground moves: takedowns, ground strikes, submissions (the names the fight code tests).
+		// Ground moves: takedowns (Attack_Int the takedown code: 1 slam, 2 throw, 3 trip), ground strikes,
+		// submissions (the names the fight code tests).
 		static readonly object[][] Ground = {
-			M ("Slam Takedown", 300, 60, 20, 5), M ("Throw Takedown", 301, 55, 18, 4), M ("Trip Takedown", 302, 45, 14, 3),
+			M ("Slam Takedown", 1, 60, 20, 5), M ("Throw Takedown", 2, 55, 18, 4), M ("Trip Takedown", 3, 45, 14, 3),
 			M ("Ground Elbow Left", 310, 30, 8, 2), M ("Ground Elbow Right", 311, 30, 8, 2),
 			M ("Left Hammer", 312, 25, 6, 2), M ("Right Hammer", 313, 25, 6, 2),
 			M ("Armbar", 320, 120, 30, 0), M ("Kneebar", 321, 110, 30, 0), M ("Guitine", 322, 130, 30, 0),
@@ -68,7 +71,7 @@ namespace Host {
 			Items ("HairsPrefab", Hairs, 2);
 			Items ("TattoosPrefab", new[] { "Tattoo Tribal", "Tattoo Dragon" }, 1);
 			Items ("SkinsPrefab", new[] { "Skin1", "Skin2", "Skin3" }, 3);
-			Items ("NormalMapPrefab", new[] { "Body normal 3", "Body normal 1" }, 1);
+			Items ("NormalMapPrefab", new[] { "Body normal 3", "Body normal 1" }, 2);
 			// Blank textures under the names the fighters and items use (the scripts load them untyped).
 			foreach (string t in new[] { "Skins/Skin1", "Skins/Skin2", "Skins/Skin3", "Normalmap/Body normal 3", "Normalmap/Body normal 1", "SpecularMap/Spec", "Tattoos/Tattoo Tribal", "Tattoos/Tattoo Dragon" })
 				Art<Texture2D> (t);
@@ -100,7 +103,7 @@ namespace Host {
 			s.Your_Customize_Fighter_MW = name == "My_MW_Fighter";
 			s.Your_Customize_Fighter_HW = name == "My_HW_Fighter";
 			s.Your_Customize_Fighter_Multiplayer = name == "My_Multiplayer_Fighter";
-			s.QuickFight = !own;
+			s.QuickFight = !own && name != "MultiplayerOpponent";
 			s.Avaible_Store = s.Price > 0;
 			s.Prefab_MeshName = style % 2 == 0 ? "Base" : "BasePants";
 			s.PantsBool = s.Prefab_MeshName == "BasePants";

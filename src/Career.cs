@@ -211,7 +211,8 @@ public class Career : MonoBehaviour {
 
         if (Player1SurName)
             Player1SurName2.text = Script_Prefab_Player1.Surname;
-        //Load Boosts
+        //Load Boosts (none saved: 0, not the previously shown fighter's)
+        Load_All_Boosts = 0;
         if (ES2.Exists(Script_Prefab_Player1.Name + ".txt?tag=Boosts"))
         {
             Load_All_Boosts = ES2.Load<int>(Script_Prefab_Player1.Name + ".txt?tag=Boosts");

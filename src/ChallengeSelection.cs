@@ -86,10 +86,11 @@ public class ChallengeSelection : MonoBehaviour {
 		if (GameMode.EndsWith ("_Tournament")) {
 			ES2.Save<string> (Script_Prefab_Player1.Name, "MY_Tournament_" + ClassName + ".txt?tag=Name");
 			List<string> Opponents = new List<string> ();
+			// The opponents are quick-fight fighters (not the player's own ones or the online opponent).
 			Object[] Fighters = Resources.LoadAll ("Fighters");
 			for (int i = 0; i < Fighters.Length; i++) {
 				FighterStats Stats = (Fighters [i] as GameObject).GetComponent<FighterStats> ();
-				if (Stats.Your_Customize_Fighter_LW || Stats.Your_Customize_Fighter_MW || Stats.Your_Customize_Fighter_HW || Stats.Your_Customize_Fighter_Multiplayer || Stats.Name == Script_Prefab_Player1.Name) {
+				if (Stats.Your_Customize_Fighter_LW || Stats.Your_Customize_Fighter_MW || Stats.Your_Customize_Fighter_HW || Stats.Your_Customize_Fighter_Multiplayer || !Stats.QuickFight || Stats.Name == Script_Prefab_Player1.Name) {
 					continue;
 				}
 				Stats.Weight_Classes ();

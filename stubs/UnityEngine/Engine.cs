@@ -403,11 +403,18 @@ namespace UnityEngine.SceneManagement {
 
 	public static class SceneManager {
 		public static Scene GetActiveScene () { return new Scene { name = Engine.ActiveScene }; }
-		public static void LoadScene (string sceneName) { Engine.LoadScene (sceneName); }
+		public static void LoadScene (string sceneName) { if (Named (sceneName)) Engine.LoadScene (sceneName); }
 		public static AsyncOperation LoadSceneAsync (string sceneName) {
+			if (!Named (sceneName)) return null;
 			var op = new AsyncOperation ();
 			Engine.RequestLoad (sceneName, op);
 			return op;
+		}
+		// As in Unity, an empty name loads nothing: an error is logged and the scene stays.
+		static bool Named (string sceneName) {
+			if (!string.IsNullOrEmpty (sceneName)) return true;
+			Debug.LogError ("Cannot load scene: Invalid scene name (empty string) and invalid build index -1");
+			return false;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine not rebuilt): immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, GUIContent, ScaleMode); nothing is drawn and nothing is clicked.
+// Stand-in for UnityEngine (engine not rebuilt): immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, GUIContent, ScaleMode); nothing is drawn; the labels of a frame are kept and the host can press a button by its text.
 namespace UnityEngine {
 	public enum ScaleMode { StretchToFill }
 
@@ -34,8 +34,14 @@ namespace UnityEngine {
 	}
 
 	public static class GUILayout {
-		public static bool Button (string text) { return false; }
-		public static void Label (string text, GUIStyle style) { }
+		// The host's side of the immediate-mode GUI: a text put in Clicks presses that button in the
+		// next OnGUI pass; Drawn holds the labels drawn in the current frame.
+		public static readonly System.Collections.Generic.List<string> Clicks = new System.Collections.Generic.List<string> ();
+		static readonly System.Collections.Generic.List<string> drawn = new System.Collections.Generic.List<string> ();
+		static int drawnFrame;
+		public static System.Collections.Generic.List<string> Drawn { get { if (drawnFrame != Time.frameCount) drawn.Clear (); return drawn; } }
+		public static bool Button (string text) { return Clicks.Remove (text); }
+		public static void Label (string text, GUIStyle style) { Drawn.Add (text); drawnFrame = Time.frameCount; }
 		public static void BeginArea (Rect screenRect, string text, GUIStyle style) { }
 		public static void EndArea () { }
 		public static Vector2 BeginScrollView (Vector2 scrollPosition) { return scrollPosition; }

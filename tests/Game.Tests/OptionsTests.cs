@@ -1,0 +1,213 @@
+// In-game options, pause and exit, and the small helper scripts (issue 13).
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class OptionsTests : GameTest {
+	static void Fight () {
+		ObscuredPrefs.SetString ("Player1", "Alex");
+		ObscuredPrefs.SetString ("Player2", "HoshinoGeneric");
+		ES2.Save ("QuickFight", "Current_GameMode.txt?tag=Name");
+		Boot ("MMA_GameScene");
+		Frames (1);
+	}
+	static string Label (string name) { return Obj ("Options").transform.Find (name).GetComponent<Text> ().text; }
+	// An object saved inactive, so its scripts wake when the test shows it (after setting their fields).
+	static GameObject Inactive (string name, params Type[] comps) {
+		var go = new GameObject (name);
+		go.SetActive (false);
+		foreach (Type t in comps) go.AddComponent (t);
+		return go;
+	}
+
+	[Fact]
+	public void OptionsApplyTheSavedSettingsAndSaveChangesAcrossARestart () {
+		ObscuredPrefs.SetInt ("QualitySetting", 3);
+		ObscuredPrefs.SetInt ("ShadowSetting", 2);
+		ObscuredPrefs.SetInt ("MusicSetting", 1);
+		ObscuredPrefs.SetInt ("SoundSetting", 1);
+		Fight ();
+		Do ("call AI_Options AI_Options.OpenUI");
+		Assert.Equal (0f, Time.timeScale);
+		Assert.False (Obj ("JoyStick").activeSelf);
+		Assert.Contains ("Canvas/Options/Quality: LOW", Host.Commands.Screen ());
+		Assert.Equal (960, Screen.width);
+		Assert.Equal ("ON", Label ("Shadow"));
+		Assert.True (Obj ("NoShadowLight").activeSelf && !Obj ("Directional Light").activeSelf);
+		Assert.Equal ("OFF", Label ("Music"));
+		Assert.True (Obj ("LoopSound(Clone)").GetComponent<AudioSource> ().mute);
+		Assert.Equal ("OFF", Label ("Sound"));
+		Assert.Equal (0f, AudioListener.volume);
+
+		foreach (string press in new[] { "SetQuality", "SetQuality", "ShadowBtn", "MusicBtn", "Sound_Btn" })
+			Do ("call AI_Options AI_Options." + press);
+		Assert.Equal ("MEDIUM", Label ("Quality"));
+		Assert.Equal (1536, Screen.width);
+		Assert.Equal (new[] { 2, 1, 0, 0 }, new[] { "QualitySetting", "ShadowSetting", "MusicSetting", "SoundSetting" }.Select (ObscuredPrefs.GetInt));
+		Assert.Equal (1f, AudioListener.volume);
+		Do ("call AI_Options AI_Options.CloseUI");
+		Assert.Equal (1f, Time.timeScale);
+		Assert.False (Obj ("Options").activeSelf);
+		Do ("call AI_Options AI_Options.EndRound");
+		Assert.Equal (300f, Comp<RoundTimer> ().SpeedTime);
+
+		// A restart keeps them; a QualitySetting of 0 reads as unset: HIGH, saved as 1.
+		Fight ();
+		Assert.Equal (new[] { "MEDIUM", "OFF", "ON", "ON" }, new[] { "Quality", "Shadow", "Music", "Sound" }.Select (Label));
+		ObscuredPrefs.SetInt ("QualitySetting", 0);
+		Fight ();
+		Assert.Equal ("HIGH", Label ("Quality"));
+		Assert.Equal (1, ObscuredPrefs.GetInt ("QualitySetting"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void EscapeOpensTheQuitPanelPausedAndItsButtonsResumeQuitOrRestart () {
+		Fight ();
+		Do ("key Escape");
+		Assert.True (Obj ("QuitBorder").activeSelf);
+		Assert.Equal (0f, Time.timeScale);
+		Do ("call QuitBorder pauseGame.ReturnGame");
+		Assert.Equal (1f, Time.timeScale);
+		Do ("call QuitBorder pauseGame.PauseGame");
+		Assert.Equal (0f, Time.timeScale);
+		Do ("call QuitBorder EXITgame.ExitGame");
+		Assert.Equal (1, LogCount ("[Quit]"));
+		Do ("call QuitBorder pauseGame.ReturnGame");
+		Do ("call QuitBorder EXITgame.RestartLevel");
+		Assert.Equal (2, LogCount ("[scene] MMA_GameScene"));
+		Assert.False (Obj ("QuitBorder").activeSelf);
+	}
+
+	[Fact]
+	public void ImageSequencePlaysItsFramesAtTheirRateThenHidesLoopsOrEndsAtOnce () {
+		for (int i = 0; i < 3; i++) { string n = "Seq" + i; Resources.Register ("Test_Bolt/" + n, () => new Texture2D (2, 2) { name = n }); }
+		GameObject bolt = Inactive ("Bolt", typeof (Image), typeof (AudioSource), typeof (UI_Sequence));
+		UI_Sequence seq = bolt.GetComponent<UI_Sequence> ();
+		seq.SequenceFolder = "Test Bolt";
+		seq.LightningBoltSound = new AudioClip ();
+		seq.BlizzardFunc ();
+		Assert.Equal (3, seq.Sprite_List.Count);
+		Assert.True (bolt.GetComponent<AudioSource> ().isPlaying);
+		// A frame each 0.045 s at most once a 1/30 s frame: one every second frame.
+		Image img = bolt.GetComponent<Image> ();
+		for (int i = 0; i < 3; i++) {
+			Frames (2);
+			Assert.Equal ("Seq" + i, img.sprite.texture.name);
+		}
+		Frames (1);
+		Assert.False (bolt.activeSelf);
+
+		seq.LoopBool = true;
+		seq.BlizzardFunc ();
+		Frames (7);
+		Assert.True (bolt.activeSelf);
+		Frames (2);
+		Assert.Equal ("Seq0", img.sprite.texture.name);
+
+		GameObject empty = Inactive ("Empty", typeof (Image), typeof (UI_Sequence));
+		empty.GetComponent<UI_Sequence> ().SequenceFolder = "No Frames";
+		empty.GetComponent<UI_Sequence> ().BlizzardFunc ();
+		Frames (1);
+		Assert.False (empty.activeSelf);
+	}
+
+	[Fact]
+	public void SmallPartsDoWhatTheirMethodsSayOnTheObjectsTheyHold () {
+		var clip = new AudioClip ();
+		GameObject part = new GameObject ("Part", typeof (AudioSource), typeof (Animator), typeof (PlaySingleAudio), typeof (Play_Single_Animation), typeof (PressButton), typeof (ShowGameObject));
+		part.GetComponent<AudioSource> ().loop = true;
+		part.GetComponent<PlaySingleAudio> ().SoundFile = clip;
+		part.GetComponent<PlaySingleAudio> ().SucessSound ();
+		Assert.True (part.GetComponent<AudioSource> ().clip == clip && part.GetComponent<AudioSource> ().isPlaying && !part.GetComponent<AudioSource> ().loop);
+		Animator anim = part.GetComponent<Animator> ();
+		part.GetComponent<Play_Single_Animation> ().Play_Animation ("Yelling");
+		Assert.True (anim.GetCurrentAnimatorStateInfo (0).IsName ("Yelling"));
+		part.GetComponent<PressButton> ().PressBtn ();
+		Assert.True (anim.GetCurrentAnimatorStateInfo (0).IsName ("ButtonPressingAnim"));
+		GameObject a = new GameObject ("A"), b = Inactive ("B");
+		part.GetComponent<ShowGameObject> ().HideGameObjectsGO = new[] { a, b };
+		part.GetComponent<ShowGameObject> ().ShowGameObjectGO = new[] { b };
+		part.GetComponent<ShowGameObject> ().Show ();
+		Assert.True (!a.activeSelf && b.activeSelf);
+
+		// The animator comes on StartTime after Start; the ground button shows by chance each interval.
+		GameObject late = Inactive ("Late", typeof (Animator), typeof (DifferentStartAnimator));
+		late.GetComponent<Animator> ().enabled = false;
+		late.GetComponent<DifferentStartAnimator> ().StartTime = 1.5f;
+		GameObject always = Inactive ("Always", typeof (RandomGround)), never = Inactive ("Never", typeof (RandomGround));
+		foreach (GameObject g in new[] { always, never }) {
+			g.GetComponent<RandomGround> ().Interval = 1;
+			g.GetComponent<RandomGround> ().GroundBtnGO = Inactive (g.name + "Btn");
+		}
+		always.GetComponent<RandomGround> ().RandomRangePercentage = 100;   // the roll is 1..99.999
+		foreach (GameObject g in new[] { late, always, never }) g.SetActive (true);
+		Run (1.4f);
+		Assert.False (late.GetComponent<Animator> ().enabled);
+		Run (0.2f);
+		Assert.True (late.GetComponent<Animator> ().enabled);
+		Assert.True (Obj ("AlwaysBtn").activeSelf);
+		Run (5f);
+		Assert.False (Obj ("NeverBtn").activeSelf);
+
+		// Placed for the screen's aspect against 16:9 (2340x1080: x 1.219); the button pressed once on waking.
+		Screen.SetResolution (2340, 1080, true);
+		GameObject placed = Inactive ("Placed", typeof (RePosition3D_Object));
+		placed.transform.position = new Vector3 (16, 9, 32);
+		placed.GetComponent<RePosition3D_Object> ().RescaleBool = placed.GetComponent<RePosition3D_Object> ().notOnY = true;
+		placed.SetActive (true);
+		Assert.Equal (new Vector3 (19.5f, 9, 39), placed.transform.position);
+		Assert.Equal (1.21875f, placed.transform.localScale.x, 4);
+		int clicks = 0;
+		GameObject moves = Inactive ("Moves", typeof (Button), typeof (MultiplayerMoves));
+		moves.GetComponent<Button> ().onClick.AddListener (() => clicks++);
+		moves.SetActive (true);
+		Assert.Equal (1, clicks);
+		Assert.False (moves.activeSelf);
+	}
+
+	[Fact]
+	public void AlphaBlendPutsTheTopOverTheBottomAndRefusesOtherSizes () {
+		var bottom = new Texture2D (2, 1);
+		bottom.SetPixels (new[] { new Color (1, 0, 0, 1), new Color (0, 0, 0, 0) });
+		var top = new Texture2D (2, 1);
+		top.SetPixels (new[] { new Color (0, 0, 1, 0.5f), new Color (0, 1, 0, 0.5f) });
+		Texture2D cut = bottom.AlphaBlend (top);
+		Assert.NotSame (bottom, cut);
+		Assert.Equal (new[] { new Color (0.5f, 0, 0.5f, 1), new Color (0, 1, 0, 0.5f) }, cut.GetPixels ());
+		Assert.Throws<InvalidOperationException> (() => bottom.AlphaBlend (new Texture2D (1, 2)));
+	}
+
+	[Fact]
+	public void BinaryHelpersReadLengthPrefixedTextAndCopyInBufferChunks () {
+		var data = new MemoryStream ();
+		var w = new BinaryWriter (data);
+		byte[] text = Encoding.UTF8.GetBytes ("Würg");
+		w.Write ((uint)text.Length); w.Write (text); w.Write (0u); w.Write ((byte)7);
+		data.Position = 0;
+		var r = new BinaryReader (data);
+		Assert.Equal ("Würg", r.ReadCustomString ());
+		Assert.Equal ("", r.ReadCustomString ());
+		Assert.Equal (7, r.ReadByte ());
+
+		byte[] src = new byte[10000];
+		new System.Random (1).NextBytes (src);
+		var from = new MemoryStream (src);
+		var to = new Chunks ();
+		Utils.CopyToStream (from, to, new byte[4096], 9000);
+		Assert.Equal (new[] { 4096, 4096, 808 }, to.Writes);
+		Assert.Equal (src.AsSpan (0, 9000).ToArray (), to.ToArray ());
+		Assert.Equal (9000, from.Position);
+	}
+
+	// A memory stream that notes the size of each write.
+	class Chunks : MemoryStream {
+		public readonly System.Collections.Generic.List<int> Writes = new System.Collections.Generic.List<int> ();
+		public override void Write (byte[] buffer, int offset, int count) { Writes.Add (count); base.Write (buffer, offset, count); }
+	}
+}
