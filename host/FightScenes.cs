@@ -109,6 +109,12 @@ namespace Host {
 			c.CamScript = c.camScript = cs;
 			c.Player1Collider = Hitboxes (p1); c.Player2Collider = Hitboxes (p2);
 			B.Objs (c, ui, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
+			// The block and dodge bars (shown while they last) and their cooldown fills with labels.
+			foreach (string n in new[] { "Block", "Dodge" }) {
+				GameObject border = B.Off (B.Child (ui, n + "BarBorder")), fill = B.Off (B.Child (ui, "Filling_CD_" + n, typeof (Image)));
+				B.Set (c, n + "BarBorderGO", border); B.Set (c, n + "Bar", B.Img (border, n + "Bar"));
+				B.Set (c, "Filling_CD_" + n, fill.GetComponent<Image> ()); B.Set (c, n + "CD_Text", B.Txt (fill, n + "CD"));
+			}
 			c.ClinchStayPos = ai.ClinchStayPos = B.Obj ("ClinchStayPos").transform;
 			c.TackleFinalPos = B.Obj ("TackleFinalPos").transform;
 			TouchScript touch = logic.GetComponent<TouchScript> ();
@@ -237,7 +243,7 @@ namespace Host {
 			i.HealthScript = h; i.LookAtScript = me.GetComponent<LookAtScript> ();
 			GameObject bars = B.Child (ui, me.name + "Bars");
 			h.LifeBar = B.Img (bars, "LifeBar"); h.EnergyBar = B.Img (bars, "EnergyBar"); h.EnergyPoolBar = B.Img (bars, "EnergyPoolBar");
-			h.KickBarOtherPlayer = B.Img (bars, "KickBar"); h.GroundBarImage = B.Img (bars, "GroundBar"); h.BodyImage = B.Img (bars, "Body");
+			h.KickBarOtherPlayer = B.Img (bars, "KickBar"); h.GroundBarImage = B.Img (bars, "GroundBar"); h.BodyImage = B.Child (bars, "Body", typeof (Image), typeof (Animator)).GetComponent<Image> ();
 			foreach (Image bar in new[] { h.LifeBar, h.EnergyBar, h.EnergyPoolBar, h.KickBarOtherPlayer, h.GroundBarImage }) bar.rectTransform.sizeDelta = new Vector2 (400, 30);
 			h.HealthBGBorder = B.Child (bars, "HealthBG", typeof (Image)).GetComponent<RectTransform> ();
 			h.LifeText = B.Txt (bars, "Life"); h.EnergyText = B.Txt (bars, "Energy");
@@ -280,6 +286,17 @@ namespace Host {
 			mini.GetComponent<CornerMiniGame> ().TutorialGO = lessons;
 			rage.GetComponent<RandomRage> ().TutorialGO = lessons;
 			logic.GetComponent<TouchScript> ().TutorialSendScript = send;
+			// Saved off: the prompts and hints (each lesson shows its own), the rage (its lesson turns
+			// it on) and the opponent (the lessons that need him switch him on).
+			GameObject panels = B.Child (ui, "Panels");
+			foreach (string n in new[] { "Welcome_Border", "Session1_Border_GO_2", "Session1_Border_GO_3", "WalkingGrpGO_BIG", "All_PUnches_GrpGO",
+				"Next_Event_Moves_GO", "Special_Move_GRP", "AttackBar_GO", "Next_Event_Block_GO", "NextEventDogeGO", "DodgeBtnGO", "NextEvent_ClinchGO",
+				"NextEvent_ClinchGO_Hint", "Knee_Clinch_Border_GO", "KNee_CLinch_Hints_GO", "Next_Event_Ground", "TakeDownHints_GO", "GroundHints_GO",
+				"GroundGrp", "Submission_Hints_GO", "AI_Tackled_Event_GO", "Start_Ground_Bottom_Event", "Ground_Bottom_Hints",
+				"Free_Ground_Bottom_Clinch_Hints_GO", "Start_Specials_GO", "Critical_GO", "Boost", "CoinsGO", "End_TutoriaL_GO", "Completed_10K_COins_GO" })
+				B.Set (t, n, B.Off (B.Child (panels, n)));
+			B.Off (rage);
+			B.Disabled (p2.GetComponent<AICombat> ()); B.Disabled (p2.GetComponent<AIMovement> ());
 		}
 	}
 }

@@ -29,8 +29,8 @@ namespace Host {
 			Game.Scene ("ResetSaves", () => B.Obj ("ResetSaves", typeof (Reset_ES2)));
 		}
 
-		// The scene's loader object: LoadLevel (with the AudioSource its animations play on), and
-		// but in the main menu, the back button (a LoadLevel with BackBtn: to the menu it came from).
+		// The scene's loader object: LoadLevel (with the AudioSource its animations play on), and,
+		// except in the main menu, the back button (a LoadLevel with BackBtn: to the menu it came from).
 		static LoadLevel Loader (bool back = true) {
 			LoadLevel load = B.Obj ("LoadLevel", typeof (AudioSource), typeof (LoadLevel)).GetComponent<LoadLevel> ();
 			if (back) B.Obj ("Back", typeof (Button), typeof (AudioSource), typeof (LoadLevel)).GetComponent<LoadLevel> ().BackBtn = true;

@@ -24,8 +24,9 @@ public class IAPManager : MonoBehaviour, IStoreListener
     // SKUs that will return valid purchase info from the app stores
 	public static string kProductIDConsumable = "consumable";
 
-	// value to know to witch fighter needs to be added in to save game data
-	public string fighterString;
+	// value to know to witch fighter needs to be added in to save game data; static like the store,
+	// whose purchases reach the IAPManager that initialized it (an earlier scene's, after a reload)
+	public static string fighterString;
 
 
 	public static string SKU1 = "gold500";

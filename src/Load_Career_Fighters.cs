@@ -45,7 +45,7 @@ public class Load_Career_Fighters : MonoBehaviour {
 			Object[] Fighters = Resources.LoadAll ("Fighters");
 			for (int i = 0; i < Fighters.Length; i++) {
 				FighterStats Stats = (Fighters [i] as GameObject).GetComponent<FighterStats> ();
-				if (!Stats.Your_Customize_Fighter_LW && !Stats.Your_Customize_Fighter_MW && !Stats.Your_Customize_Fighter_HW && !Stats.Your_Customize_Fighter_Multiplayer && Stats.Name != Fighter) {
+				if (!Stats.Your_Customize_Fighter_LW && !Stats.Your_Customize_Fighter_MW && !Stats.Your_Customize_Fighter_HW && !Stats.Your_Customize_Fighter_Multiplayer && Stats.QuickFight && Stats.Name != Fighter) {
 					Opponents.Add (Stats.Name);
 				}
 			}

@@ -110,6 +110,14 @@ public class Tackle : MonoBehaviour {
 	/// percentage, on the terms of AICombat's clinch, at most twice a round.
 	/// </summary>
 	void AI_TackleTry () {
+		// The tutorial's bottom lesson switches the computer on out of its tutorial mode: its one
+		// takedown of the tutorial comes at once, from where the lesson placed the fighters.
+		if (MiniGameScript.TutorialBool) {
+			if (!GroundBool && AI_Combat.enabled && !AI_Combat.TutorialBool && AI_Combat.NotMoreThenTwoGround == 0) {
+				AI_TakeDown ();
+			}
+			return;
+		}
 		if (GroundBool || !AI_Combat.enabled || AI_Combat.TutorialBool || AI_Combat.NoEventBool || AI_Combat.NoAttacksAIBool2 || AI_Combat.NotCloseToTheEndOfTheRound
 			|| AI_Combat.TakeDownList.Count == 0 || AI_Combat.NotMoreThenTwoGround >= 2 || MidPositionScript.PlayersInTheRing != 2) {
 			return;

@@ -971,11 +971,14 @@ public class TutorialScript : MonoBehaviour
     public void EndOf_Clinch_Event_Tutorial()
     {
         Debug.Log("END OF CLINCH EVENT");
+        // The knee clinch (the second) ends with its own reset, which opens the takedown lesson.
+        if (EndOF_CLinch_COutner == 2) { StartCoroutine(Reset_ClinchEvent_Knee()); return; }
         StartCoroutine(Reset_ClinchEvent());
     }
 
     /// <summary>
-    /// The clinch reset ends by calling END_Ground, which advances to the specials lesson.
+    /// After the first clinch the reset shows the knee clinch prompt; after a later one it calls
+    /// END_Ground, which advances to the specials lesson.
     /// </summary>
     private IEnumerator Reset_ClinchEvent()
     {
@@ -1010,6 +1013,7 @@ public class TutorialScript : MonoBehaviour
 
 
 
+        if (EndOF_CLinch_COutner == 1) { Knee_Clinch_Border_GO.SetActive(true); yield break; }
         END_Ground();
 
     }

@@ -7,7 +7,8 @@ namespace UnityEngine {
 		public bool loop, mute;
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = clip != null; }
-		public void PlayOneShot (AudioClip clip) { }
+		public AudioClip oneShot;   // the clip PlayOneShot last started (nothing is heard here)
+		public void PlayOneShot (AudioClip clip) { oneShot = clip; }
 	}
 
 	public class AudioListener : Behaviour {

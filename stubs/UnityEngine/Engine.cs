@@ -328,6 +328,7 @@ namespace UnityEngine {
 			foreach (GameObject go in objects.ToArray ())
 				if (!go.destroyed && !go.template && go.transform.parent == null && !go.keepOnLoad) DestroyNow (go);
 			Flush ();
+			Resources.Reset ();   // a single-scene load unloads the loaded assets: the next Load gets them fresh
 			ActiveScene = name;
 			built = new List<MonoBehaviour> ();
 			Action build;

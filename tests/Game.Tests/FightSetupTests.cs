@@ -71,6 +71,22 @@ public class FightSetupTests : GameTest {
 	}
 
 	[Fact]
+	public void OwnFighterFightsWithItsSavedStatsItsAbilitiesAndBoostsUsedOnce () {
+		Boot ("MainMenu");   // the first start saves the player's own fighters
+		ES2.Save (300f, "My_LW_Fighter.txt?tag=Health");
+		ES2.Save (20, "My_LW_Fighter.txt?tag=Boosts");
+		ObscuredPrefs.SetInt ("PermanentBoostMy_LW_Fighter", 10);
+		ObscuredPrefs.SetInt ("ExtraBlock_Bool", 1);
+		Fight ("My_LW_Fighter", "HoshinoGeneric", "QuickFight");
+		Assert.Equal ((300 + 300 * 0.2f + 300 * 0.1f) * 10, Of<HealthScript> ("Player1").StartLife);
+		Assert.Equal (0, ES2.Load<int> ("My_LW_Fighter.txt?tag=Boosts"));
+		Assert.True (Of<SpecialAbillities> ("Player1").ExtraBlock_Bool);
+		Assert.Equal (150, Of<InputScript> ("Player1").AttackListDmg2.Count);
+		Assert.Equal (new[] { 101, 101, 102, 102 }, Of<InputScript> ("Player1").SuperPunchesF.OrderBy (x => x));
+		NoExceptions ();
+	}
+
+	[Fact]
 	public void OpponentScalesWithCareerStageAndTournamentStrength () {
 		float p1 = Total (Stats ("Alex")), p2 = Total (Stats ("HoshinoGeneric")), health = Stats ("HoshinoGeneric").Health;
 
@@ -85,6 +101,16 @@ public class FightSetupTests : GameTest {
 		ObscuredPrefs.SetInt ("Player2_Tournament_Strength", 50);
 		Fight ("Alex", "HoshinoGeneric", "LW_Tournament");
 		Assert.Equal (health * p1 / p2 * 2.2f * 10, Of<HealthScript> ("Player2").StartLife, 2);
+	}
+
+	[Fact]
+	public void ARestartedFightIsSetUpAsTheFirst () {
+		Fight ("Floyd", "HoshinoGeneric", "QuickFight");
+		float takedown = Of<Tackle> ("Player1").TakeDownDamageF[0], armbar = Comp<CornerMiniGame> ().ArmbarDmg_P1;
+		// The style's ground moves are scaled in place; the reload brings them back as loaded.
+		Do ("call QuitBorder EXITgame.RestartLevel");
+		Assert.Equal (takedown, Of<Tackle> ("Player1").TakeDownDamageF[0]);
+		Assert.Equal (armbar, Comp<CornerMiniGame> ().ArmbarDmg_P1);
 	}
 
 	[Fact]
@@ -112,7 +138,7 @@ public class FightSetupTests : GameTest {
 		h1.life = 600;
 		Of<InputScript> ("Player1").RoundHits = 10;
 		Of<InputScript> ("Player2").RoundHits = 40;
-		Comp<StartScript> ().KOPlayer1ThisRound = 1;
+		Comp<RoundPoints> ().ExtraMinuesPlayer1 = 1;   // as HealthScript's knockdown counts it
 		EndRoundNow ();
 		Assert.Equal (2, Comp<RoundTimer> ().RoundsInt1);
 		Assert.False (Comp<Controller> ().enabled);
@@ -121,6 +147,7 @@ public class FightSetupTests : GameTest {
 		Assert.Contains ("Canvas/ScoreBoard/Player2Round1: 10", Host.Commands.Screen ());
 		Assert.Equal (8, Comp<WinningByPoints> ().Player1Points2);
 		Assert.Equal (10, Comp<WinningByPoints> ().Player2Points2);
+		Assert.Equal (0, Comp<RoundPoints> ().ExtraMinuesPlayer1);
 
 		// 3 s after the bell: back 27.5 % of life / 1.5 and of full life / 3, x energy share x defence.
 		float life = h1.life, energy = System.Math.Max (75, System.Math.Min (h1.StartEnergy * 1.05f, h1.MaxEnergyPool));
@@ -134,6 +161,18 @@ public class FightSetupTests : GameTest {
 		Assert.True (Comp<RoundTimer> ().enabled);
 		Assert.Contains ("Canvas/Rounds: 2", Host.Commands.Screen ());
 		Assert.Equal (2, Comp<RoundTimer> ().TimeInt);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void SkipEndsTheIntroAtOnce () {
+		Fight ("Alex", "HoshinoGeneric", "QuickFight");
+		Run (1f);
+		Do ("call GameLogic SkipScript.SkipIntro");
+		Run (2f);   // the bell 2.75 s after the fight start
+		Assert.True (Comp<RoundTimer> ().enabled);
+		Run (2f);   // the red corner camera of the intro (4.75 s to 9 s) does not come
+		Assert.False (Comp<StartScript> ().RedCornerStart.activeSelf);
 		NoExceptions ();
 	}
 

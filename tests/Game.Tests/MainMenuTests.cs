@@ -204,17 +204,17 @@ public class MainMenuTests : GameTest {
 		Assert.Equal (1, LogCount ("BuyProductID: FAIL. Not purchasing product"));
 		Assert.Equal (100, ObscuredPrefs.GetInt ("Gold"));
 		Assert.False (ES2.Exists ("ALL_MY_FIGHTERS.txt?tag=BrunoGeneric"));
-		// Paid: a fighter, then gold, then the ad removal.
+		// Paid: gold (the menu reloads), then a fighter on the reloaded menu, then the ad removal.
+		TestStore.Approve ("gold1500");
+		Do ("call MainMenu IAPManager.BuyConsumable gold1500");
+		Assert.Equal (1600, ObscuredPrefs.GetInt ("Gold"));
+		Assert.Equal ("1600", Text ("Gold"));
 		Do ("call MainMenu IAPManager.FighterToPurchase BrunoGeneric");
 		TestStore.Approve ("fighter599");
 		Do ("call MainMenu IAPManager.BuyConsumable fighter599");
 		Assert.Equal ("BrunoGeneric", ES2.Load<string> ("ALL_MY_FIGHTERS.txt?tag=BrunoGeneric"));
 		Assert.Equal (170f, ES2.Load<float> ("BrunoGeneric.txt?tag=Power"));
 		Assert.Equal (1, ObscuredPrefs.GetInt ("PurchasedFighter"));
-		TestStore.Approve ("gold1500");
-		Do ("call MainMenu IAPManager.BuyConsumable gold1500");
-		Assert.Equal (1600, ObscuredPrefs.GetInt ("Gold"));
-		Assert.Equal ("1600", Text ("Gold"));
 		Assert.True (Obj ("AdBanner").activeSelf);
 		TestStore.Approve ("addfree");
 		Do ("call MainMenu IAPManager.BuyConsumable addfree");
