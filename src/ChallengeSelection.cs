@@ -133,39 +133,9 @@ public class ChallengeSelection : MonoBehaviour {
 		}
 		GameObject PlayerGO = Instantiate (Resources.Load ("PrefabMeshes/" + Script_Prefab_Player1.Prefab_MeshName, typeof(GameObject)), Player_GO.transform.position, Player_GO.transform.rotation) as GameObject;
 		PreviousPlayer1GO = PlayerGO;
-		ChangeTextures (PlayerGO.transform.FindDeepChild ("Mesh").GetComponent<SkinnedMeshRenderer> (), Script_Prefab_Player1, PlayerGO);
+		Script_Prefab_Player1.ChangeTextures (PlayerGO.transform.FindDeepChild ("Mesh").GetComponent<SkinnedMeshRenderer> (), PlayerGO);
 		PlayerGO.GetComponent<Animator> ().runtimeAnimatorController = Resources.Load ("SelectionAnimP1", typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
 		PlayerGO.GetComponent<Animator> ().enabled = true;
 		PlayerGO.transform.SetParent (Player_GO.transform);
-	}
-
-	void ChangeTextures (SkinnedMeshRenderer PlayerMesh, FighterStats Fighter, GameObject PlayerGO) {
-		PlayerMesh.materials [0].SetTexture ("_DiffuseBase", Resources.Load ("Skins/" + Fighter.Skin_Name) as Texture);
-		PlayerMesh.materials [0].SetTexture ("_NormalMap", Resources.Load ("Normalmap/" + Fighter.NormalMap_Name) as Texture);
-		PlayerMesh.materials [0].SetTexture ("_Spec", Resources.Load ("SpecularMap/" + Fighter.SpecularMap_Name) as Texture);
-		if (Fighter.Tattoo_Name != string.Empty) {
-			PlayerMesh.materials [0].SetTexture ("_Overlay_copy", Resources.Load ("Tattoos/" + Fighter.Tattoo_Name) as Texture);
-		}
-		if (Fighter.Prefab_MeshName == "Base" || Fighter.Prefab_MeshName == "BasePants") {
-			PlayerMesh.SetBlendShapeWeight (2, Fighter.Fat);
-			PlayerMesh.SetBlendShapeWeight (3, Fighter.Muscle);
-		}
-		if (Fighter.Prefab_MeshName == "Base" || Fighter.Prefab_MeshName == string.Empty || Fighter.Prefab_MeshName == "BasePants") {
-			PlayerMesh.materials [1].mainTexture = Resources.Load ("Gloves/" + Fighter.Gloves_Name) as Texture;
-			Fighter.HairColorSwitch ();
-			Fighter.ColorSwitchFunc ();
-			// Hair and beard are children of the head bone named as the saved names.
-			foreach (Transform child in PlayerGO.transform.FindDeepChild ("Bip001 Head")) {
-				if (child.name == Fighter.Hair_Name || child.name == Fighter.Beard_Name) {
-					child.gameObject.SetActive (true);
-					if (child.GetComponent<MeshRenderer> ()) {
-						child.GetComponent<MeshRenderer> ().material.color = Fighter.HairColorSetup;
-					}
-					if (child.GetComponent<SkinnedMeshRenderer> ()) {
-						child.GetComponent<SkinnedMeshRenderer> ().material.color = Fighter.HairColorSetup;
-					}
-				}
-			}
-		}
 	}
 }

@@ -151,4 +151,38 @@ public class FighterStats : MonoBehaviour {
 			}
 		}
 	}
+
+	/// <summary>
+	/// Puts this fighter's skin, maps, tattoo, body shape, gloves, hair and beard on a model, as the
+	/// menus' pickers show it.
+	/// </summary>
+	public void ChangeTextures (SkinnedMeshRenderer PlayerMesh, GameObject PlayerGO) {
+		PlayerMesh.materials [0].SetTexture ("_DiffuseBase", Resources.Load ("Skins/" + Skin_Name) as Texture);
+		PlayerMesh.materials [0].SetTexture ("_NormalMap", Resources.Load ("Normalmap/" + NormalMap_Name) as Texture);
+		PlayerMesh.materials [0].SetTexture ("_Spec", Resources.Load ("SpecularMap/" + SpecularMap_Name) as Texture);
+		if (Tattoo_Name != string.Empty) {
+			PlayerMesh.materials [0].SetTexture ("_Overlay_copy", Resources.Load ("Tattoos/" + Tattoo_Name) as Texture);
+		}
+		if (Prefab_MeshName == "Base" || Prefab_MeshName == "BasePants") {
+			PlayerMesh.SetBlendShapeWeight (2, Fat);
+			PlayerMesh.SetBlendShapeWeight (3, Muscle);
+		}
+		if (Prefab_MeshName == "Base" || Prefab_MeshName == string.Empty || Prefab_MeshName == "BasePants") {
+			PlayerMesh.materials [1].mainTexture = Resources.Load ("Gloves/" + Gloves_Name) as Texture;
+			HairColorSwitch ();
+			ColorSwitchFunc ();
+			// Hair and beard are children of the head bone named as the saved names.
+			foreach (Transform child in PlayerGO.transform.FindDeepChild ("Bip001 Head")) {
+				if (child.name == Hair_Name || child.name == Beard_Name) {
+					child.gameObject.SetActive (true);
+					if (child.GetComponent<MeshRenderer> ()) {
+						child.GetComponent<MeshRenderer> ().material.color = HairColorSetup;
+					}
+					if (child.GetComponent<SkinnedMeshRenderer> ()) {
+						child.GetComponent<SkinnedMeshRenderer> ().material.color = HairColorSetup;
+					}
+				}
+			}
+		}
+	}
 }
