@@ -296,6 +296,7 @@ namespace Host {
 				"Free_Ground_Bottom_Clinch_Hints_GO", "Start_Specials_GO", "Critical_GO", "Boost", "CoinsGO", "End_TutoriaL_GO", "Completed_10K_COins_GO" })
 				B.Set (t, n, B.Off (B.Child (panels, n)));
 			B.Off (rage);
+			rage.GetComponent<RandomRage> ().RandomRangePercentage = 100;   // the lesson's rage comes at its first check
 			B.Disabled (p2.GetComponent<AICombat> ()); B.Disabled (p2.GetComponent<AIMovement> ());
 		}
 	}

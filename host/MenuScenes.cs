@@ -123,6 +123,8 @@ namespace Host {
 			backup.PlayerPrefStrings.AddRange (new[] { "Gold", "Silver", "AbillityPoints", "TrainingTickets", "Boosts", "Coins", "TutorialVisited", "Current_Career_Fighter" });
 			backup.SyncGO = B.Off (B.Child (ui, "SyncPanel", typeof (Image)));
 			backup.FirstTimeGO = B.Off (B.Child (ui, "SyncDone", typeof (Image)));
+			// The tutorial choice, saved for the Tutorial scene.
+			B.Child (ui, "TutorialChoice", typeof (Tutorial_Selection));
 		}
 
 		static void Career () {

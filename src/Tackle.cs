@@ -110,10 +110,10 @@ public class Tackle : MonoBehaviour {
 	/// percentage, on the terms of AICombat's clinch, at most twice a round.
 	/// </summary>
 	void AI_TackleTry () {
-		// The tutorial's bottom lesson switches the computer on out of its tutorial mode: its one
-		// takedown of the tutorial comes at once, from where the lesson placed the fighters.
+		// The tutorial's bottom lesson switches the computer on, out of its tutorial mode, while the
+		// player's touch input is off: it takes the player down at once, from where the fighters stand.
 		if (MiniGameScript.TutorialBool) {
-			if (!GroundBool && AI_Combat.enabled && !AI_Combat.TutorialBool && AI_Combat.NotMoreThenTwoGround == 0) {
+			if (!GroundBool && AI_Combat.enabled && !AI_Combat.TutorialBool && !ControllerScript.touchscript.enabled && !MiniGameScript.gameObject.activeSelf) {
 				AI_TakeDown ();
 			}
 			return;

@@ -18,7 +18,7 @@ public class GroundTests : GameTest {
 			Boot ("MainMenu");
 			Frames (1);
 			ES2.Save (mode, "Current_GameMode.txt?tag=Name");
-			ES2.Save<int> (0, "My_LW_FighterCareer.txt?tag=CareerStage");   // as StartCareer does
+			if (!ES2.Exists ("My_LW_FighterCareer.txt?tag=CareerStage")) ES2.Save<int> (0, "My_LW_FighterCareer.txt?tag=CareerStage");   // as StartCareer does
 			if (saves != null) saves ();
 		}
 		ObscuredPrefs.SetString ("Player1", "Floyd");
@@ -47,6 +47,28 @@ public class GroundTests : GameTest {
 		return h.life + ((Mathf.Max (lifeFloat, -1700f) * h.DefenceValue) - 3f) * 0.7f * Mathf.Max (h.ExtraDamageForSomeTime, 1f);
 	}
 	float Distance () { return Vector3.Distance (p1.transform.position, p2.transform.position); }
+	// The player on top after a takedown with a full meter.
+	void OnTop () {
+		Super (3);
+		Mash ((int)meter.IntervallGet);
+		Assert.True (t1.GroundBool && !t1.Player1_LAY_On_Ground_Bool);
+	}
+	// Won on the ground (a TKO) or lost on points, and the time to the win board.
+	void End (bool won) {
+		if (won) {
+			OnTop ();
+			h2.life = 1;
+			Call ("Player1 Tackle.RegularAttacks");
+		} else {
+			WinningByPoints points = Comp<WinningByPoints> ();
+			points.Player1Points2 = 28; points.Player2Points2 = 29;
+			Call ("GameLogic WinningByPoints.WinPoints");
+		}
+		Run (won ? 15 : 18);
+	}
+	static void Exit () { Do ("call Exit LoadLevel.Exit_InGame"); }
+	static bool Shows (string line) { return Host.Commands.Screen ().Exists (l => l.EndsWith ("/" + line)); }
+	static string Announced () { return Comp<Announcer> ().GetComponent<AudioSource> ().oneShot.name; }
 
 	[Fact]
 	public void TakedownsGoInTurnAFullMeterGoesToTheGroundAFailedOneStandsBothUp () {
@@ -131,13 +153,6 @@ public class GroundTests : GameTest {
 		NoExceptions ();
 	}
 
-	// The player on top after a takedown with a full meter.
-	void OnTop () {
-		Super (3);
-		Mash ((int)meter.IntervallGet);
-		Assert.True (t1.GroundBool && !t1.Player1_LAY_On_Ground_Bool);
-	}
-
 	[Fact]
 	public void PlayerSubmissionTicksPerPressALostOneStandsUpAWonOneEndsTheFight () {
 		Fight ();
@@ -164,6 +179,7 @@ public class GroundTests : GameTest {
 		Mash (1);
 		Ending end = Comp<Ending> ();
 		Assert.True (end.WinnerBySubmission && end.EndingOnGroundBool && end.Player1WinsBool);
+		Assert.Equal ("Winner_By_Submission", Announced ());
 		Assert.False (t1.GroundBool || Comp<Controller> ().enabled);
 		NoExceptions ();
 	}
@@ -174,7 +190,7 @@ public class GroundTests : GameTest {
 		OnTop ();
 		Call ("Player2 Tackle.Submission2 0");
 		float life = h1.life, tick = Ground (h1, -(h1.StartLife / 150) * t1.MultiplyDmgValue * -1.1f);
-		while (h1.life == life) Frames (1);
+		for (int i = 0; i < 30 && h1.life == life; i++) Frames (1);
 		Assert.Equal (tick, h1.life, 2);
 		Mash ((int)meter.IntervallGet);
 		Assert.False (meter.gameObject.activeSelf || meter.Player2_DMG_MiniGame);
@@ -246,7 +262,7 @@ public class GroundTests : GameTest {
 		Call ("Player1 Tackle.RegularAttacks");
 		Ending end = Comp<Ending> ();
 		Assert.True (end.TKO_Bool && end.Player1WinsBool);
-		Assert.Equal ("TKO_Sound_Clip", Comp<Announcer> ().GetComponent<AudioSource> ().oneShot.name);
+		Assert.Equal ("TKO_Sound_Clip", Announced ());
 		Assert.False (Comp<Controller> ().enabled || Comp<StartScript> ().enabled || Comp<RoundTimer> ().enabled);
 		// The replay cameras in turn, then the celebration, the win cameras and the board.
 		Run (2.6f);
@@ -265,23 +281,6 @@ public class GroundTests : GameTest {
 		NoExceptions ();
 	}
 
-	// Won on the ground (a TKO) or lost on points, and the time to the win board.
-	void End (bool won) {
-		if (won) {
-			OnTop ();
-			h2.life = 1;
-			Call ("Player1 Tackle.RegularAttacks");
-		} else {
-			WinningByPoints points = Comp<WinningByPoints> ();
-			points.Player1Points2 = 28; points.Player2Points2 = 29;
-			Call ("GameLogic WinningByPoints.WinPoints");
-		}
-		Run (won ? 15 : 18);
-	}
-	static void Exit () { Do ("call Exit LoadLevel.Exit_InGame"); }
-	static bool Shows (string line) { return Host.Commands.Screen ().Exists (l => l.EndsWith ("/" + line)); }
-	static string Announced () { return Comp<Announcer> ().GetComponent<AudioSource> ().oneShot.name; }
-
 	[Fact]
 	public void AWinRaisesTheModesProgressAndItsMenuShowsItALossLeavesIt () {
 		// Career: the fighter's next stage, on the career's stage view.
@@ -292,17 +291,23 @@ public class GroundTests : GameTest {
 		Assert.Equal ("Career", Engine.ActiveScene);
 		Assert.True (Shows ("StageText: 1/130"));
 
-		// A challenge bout lost on points: the ladder stays where it was.
+		// A challenge bout won: the ladder's next stage opens.
+		Fight ("LW_Challenge", () => ES2.Save ("Floyd", "MY_Challange_Lightweight.txt?tag=Name"));
+		End (true);
+		Exit ();
+		Assert.Equal (1, ES2.Load<int> ("Challenge_Stage_LW.txt?tag=Stage"));
+		Assert.Equal ("Ch_Tree", Engine.ActiveScene);
+		Assert.True (Obj ("Stage1").GetComponent<UnityEngine.UI.Button> ().enabled);
+
+		// Lost on points: the ladder stays where it was.
 		Fight ("LW_Challenge");
-		ES2.Save ("Floyd", "MY_Challange_Lightweight.txt?tag=Name");
 		End (false);
 		Assert.Equal ("Winner_By_Decission", Announced ());
 		Assert.True (Obj ("Points").activeInHierarchy && Shows ("Player2Points: 29"));
 		Exit ();
-		Assert.Equal ("Ch_Tree", Engine.ActiveScene);
-		Assert.False (ES2.Exists ("Challenge_Stage_LW.txt?tag=Stage"));
-		Assert.True (Obj ("Stage0").GetComponent<UnityEngine.UI.Button> ().enabled);
-		Assert.False (Obj ("Stage1").GetComponent<UnityEngine.UI.Button> ().enabled);
+		Assert.Equal (1, ES2.Load<int> ("Challenge_Stage_LW.txt?tag=Stage"));
+		Assert.True (Obj ("Stage1").GetComponent<UnityEngine.UI.Button> ().enabled);
+		Assert.False (Obj ("Stage2").GetComponent<UnityEngine.UI.Button> ().enabled);
 
 		// Won at the ladder's last stage: completed, and the finished ladder goes back to the main menu.
 		Fight ("LW_Challenge");
