@@ -972,8 +972,14 @@ public class TutorialScript : MonoBehaviour
     {
         Debug.Log("END OF CLINCH EVENT");
         // The knee clinch (the second) ends with its own reset, which opens the takedown lesson.
-        if (EndOF_CLinch_COutner == 2) { StartCoroutine(Reset_ClinchEvent_Knee()); return; }
-        StartCoroutine(Reset_ClinchEvent());
+        if (EndOF_CLinch_COutner == 2)
+        {
+            StartCoroutine(Reset_ClinchEvent_Knee());
+        }
+        else
+        {
+            StartCoroutine(Reset_ClinchEvent());
+        }
     }
 
     /// <summary>
@@ -1013,8 +1019,14 @@ public class TutorialScript : MonoBehaviour
 
 
 
-        if (EndOF_CLinch_COutner == 1) { Knee_Clinch_Border_GO.SetActive(true); yield break; }
-        END_Ground();
+        if (EndOF_CLinch_COutner == 1)
+        {
+            Knee_Clinch_Border_GO.SetActive(true);
+        }
+        else
+        {
+            END_Ground();
+        }
 
     }
 
