@@ -1,5 +1,6 @@
-// The command interpreter of the start (one command a line):
+// The command interpreter of the start (one line, or several commands on it split by ";"):
 //   call OBJECT Component.Method [arg]   a UI press or an engine event, by reflection
+//   gui TEXT                             presses the immediate-mode GUI button of that text
 //   wait SECONDS | key NAME | touch tap X Y | touch swipe X1 Y1 X2 Y2 | scene NAME | show | quit
 using System;
 using System.Collections;
@@ -13,13 +14,20 @@ namespace Host {
 	public static class Commands {
 		const int SwipeMoves = 4;   // Moved frames between a swipe's Began and Ended
 
-		// What the start does with a line: Execute it, then 1 s of frames (not after wait, show,
-		// quit or an empty line). False on quit.
+		// What the start does with a line: Execute its commands a frame apart (quick presses, an
+		// event and its contact), then 1 s of frames (not after only wait, show or empty ones).
+		// False on quit.
 		public static bool Run (string line) {
-			string verb = Split (line, 2)[0];
-			if (verb == "quit") return false;
-			Execute (line);
-			if (verb != "" && verb != "wait" && verb != "show") Engine.Run (1f);
+			bool frames = false;
+			string[] commands = (line ?? "").Split (';');
+			for (int i = 0; i < commands.Length; i++) {
+				string verb = Split (commands[i], 2)[0];
+				if (verb == "quit") return false;
+				if (i > 0) Engine.Step ();
+				Execute (commands[i]);
+				frames |= verb != "" && verb != "wait" && verb != "show";
+			}
+			if (frames) Engine.Run (1f);
 			return true;
 		}
 
@@ -28,11 +36,12 @@ namespace Host {
 		// exception inside the game's method is logged as the engine logs one.
 		public static void Execute (string line) {
 			string[] w = Split (line, 4);
-			if (Array.IndexOf (new[] { "", "quit", "show", "call", "wait", "key", "scene", "touch" }, w[0]) < 0) throw new ArgumentException ("unknown command: " + line);
+			if (Array.IndexOf (new[] { "", "quit", "show", "call", "gui", "wait", "key", "scene", "touch" }, w[0]) < 0) throw new ArgumentException ("unknown command: " + line);
 			if (w[1] == null && w[0] != "" && w[0] != "show" && w[0] != "quit") throw new ArgumentException (w[0] + ": missing argument");
 			switch (w[0]) {
 			case "": case "quit": return;
 			case "call": Call (w[1], w[2] ?? "", w[3]); return;
+			case "gui": GUILayout.Clicks.Add (Split (line, 2)[1]); return;
 			case "wait": Engine.Run (Num (w[1])); return;
 			case "key": Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), w[1], true)); return;
 			case "scene": Engine.LoadScene (w[1]); return;
@@ -63,14 +72,21 @@ namespace Host {
 			Engine.Step ();
 		}
 
-		// The "screen": every active, enabled Text that shows something, with its object path.
+		// The "screen": every active, enabled Text that shows something, with its object path; the
+		// GUI labels and buttons drawn in the last frame; each fighter's distance to the other and
+		// the animator parameters that are set (what it is seen doing).
 		public static List<string> Screen () {
 			var lines = new List<string> ();
 			foreach (GameObject go in Engine.SceneObjects ()) {
 				if (!go.activeInHierarchy) continue;
 				foreach (Text t in go.GetComponents<Text> ())
 					if (t.enabled && !string.IsNullOrEmpty (t.text)) lines.Add (Path (go) + ": " + t.text);
+				LookAtScript look = go.GetComponent<LookAtScript> ();
+				if (look != null)
+					lines.Add (Path (go) + ": distance " + look.Distance.ToString ("0.00", CultureInfo.InvariantCulture) + ", " + string.Join (" ", go.GetComponent<Animator> ().SetParameters ()));
 			}
+			foreach (string b in GUILayout.Buttons) lines.Add ("[gui button] " + b);
+			foreach (string l in GUILayout.Drawn) lines.Add ("[gui] " + l);
 			return lines;
 		}
 
@@ -80,25 +96,26 @@ namespace Host {
 			return p;
 		}
 
-		// A scene object (active or not) by name or by the end of its path "a/b/c"; active ones first.
-		public static GameObject Find (string nameOrPath) {
-			GameObject inactive = null;
+		// A scene object (active or not) by name or by the end of its path "a/b/c"; active ones
+		// first, and first those with the named component.
+		public static GameObject Find (string nameOrPath, string component = null) {
+			GameObject found = null;
+			int best = -1;
 			foreach (GameObject go in Engine.SceneObjects ()) {
 				string p = Path (go);
-				if (p == nameOrPath || p.EndsWith ("/" + nameOrPath)) {
-					if (go.activeInHierarchy) return go;
-					if (inactive == null) inactive = go;
-				}
+				if (p != nameOrPath && !p.EndsWith ("/" + nameOrPath)) continue;
+				int rank = (component != null && go.GetComponent (component) != null ? 2 : 0) + (go.activeInHierarchy ? 1 : 0);
+				if (rank > best) { found = go; best = rank; }
 			}
-			if (inactive == null) throw new ArgumentException ("no object " + nameOrPath);
-			return inactive;
+			if (found == null) throw new ArgumentException ("no object " + nameOrPath);
+			return found;
 		}
 
 		public static void Call (string objectName, string componentMethod, string arg) {
-			GameObject go = Find (objectName);
 			int dot = componentMethod.LastIndexOf ('.');
 			if (dot < 0) throw new ArgumentException ("call OBJECT Component.Method [arg]");
 			string compName = componentMethod.Substring (0, dot), method = componentMethod.Substring (dot + 1);
+			GameObject go = Find (objectName, compName);
 			Component comp = go.GetComponent (compName);
 			if (comp == null) throw new ArgumentException (objectName + " has no " + compName);
 			int n = arg == null ? 0 : 1;

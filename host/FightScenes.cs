@@ -176,11 +176,17 @@ namespace Host {
 				h.MainCamGO = cam; h.GettingUpCamGO = getUp;
 				h.P1_HealthScript = p1.GetComponent<HealthScript> (); h.P2_HealthScript = p2.GetComponent<HealthScript> ();
 			}
-			RandomRage rage = B.Obj ("RandomRage", typeof (AudioSource), typeof (RandomRage)).GetComponent<RandomRage> ();
-			rage.Player1 = p1; rage.Player2 = p2; rage.MainCamGO = cam; rage.SoundsGO = sounds; rage.TutorialBool = tutorial;
-			rage.Interval = 10; rage.RandomRangePercentage = 20; rage.AddDamageValue = 1.5f;
-			rage.RageBGImage = B.Off (B.Child (ui, "RageBG", typeof (Image), typeof (Animator)));
-			rage.RageImgPlayer = B.Off (B.Child (ui, "RageImg", typeof (Image)));
+			// The rages: the player's, and the computer's (AIBool) with its own image; one background.
+			RandomRage rage = null, aiRage = null;
+			GameObject rageBG = B.Off (B.Child (ui, "RageBG", typeof (Image), typeof (Animator)));
+			foreach (bool computer in new[] { false, true }) {
+				RandomRage r = B.Obj (computer ? "RandomRageAI" : "RandomRage", typeof (AudioSource), typeof (RandomRage)).GetComponent<RandomRage> ();
+				r.Player1 = p1; r.Player2 = p2; r.MainCamGO = cam; r.SoundsGO = sounds; r.TutorialBool = tutorial; r.AIBool = computer;
+				r.Interval = 10; r.RandomRangePercentage = 20; r.AddDamageValue = 1.5f;
+				r.RageImgPlayer = B.Off (B.Child (ui, computer ? "RageImgAI" : "RageImg", typeof (Image)));
+				r.RageBGImage = rageBG;
+				if (computer) aiRage = r; else rage = r;
+			}
 			// The custom match settings: the sliders and their labels are in the options panel.
 			CustomScript custom = B.Child (ui, "CustomSettings", typeof (CustomScript)).GetComponent<CustomScript> ();
 			GameObject optPanel = start.OptionsS.gameObject;
@@ -190,13 +196,14 @@ namespace Host {
 			custom.slider_LifeRegeneration = B.Child (optPanel, "LifeRegenSlider", typeof (Slider)).GetComponent<Slider> (); custom.LifeRegen_Text = B.Txt (optPanel, "LifeRegen");
 			custom.Slider_CamAngle = B.Child (optPanel, "CamAngleSlider", typeof (Slider)).GetComponent<Slider> (); custom.CamAngle_Text = B.Txt (optPanel, "CamAngle");
 
-			if (tutorial) Tutorial (logic, p1, p2, cam, mini, ui, rage.gameObject);
+			if (tutorial) Tutorial (logic, p1, p2, cam, mini, ui, rage.gameObject, aiRage.gameObject);
 		}
 
 		static GameObject Fighter (string name, RuntimeAnimatorController controller, bool ai) {
 			GameObject p = B.Obj (name, typeof (Animator), typeof (CapsuleCollider), typeof (Rigidbody), typeof (AudioSource),
 				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities));
 			p.GetComponent<Animator> ().runtimeAnimatorController = controller;
+			p.GetComponent<CapsuleCollider> ().radius = 0.35f;   // the body: fighters in contact stand 0.7 apart
 			// Player 2 is the computer: its health, input and ability scripts take the AI branches.
 			p.GetComponent<SpecialAbillities> ().AIBool = p.GetComponent<HealthScript> ().AIBool = p.GetComponent<InputScript> ().AI_Bool = ai;
 			InputScript input = p.GetComponent<InputScript> ();
@@ -272,7 +279,7 @@ namespace Host {
 		}
 
 		// The tutorial's lessons: TutorialScript with the hint objects it shows, and Tutorial_Send reporting the moves.
-		static void Tutorial (GameObject logic, GameObject p1, GameObject p2, GameObject cam, GameObject mini, GameObject ui, GameObject rage) {
+		static void Tutorial (GameObject logic, GameObject p1, GameObject p2, GameObject cam, GameObject mini, GameObject ui, GameObject rage, GameObject aiRage) {
 			GameObject lessons = B.Obj ("Tutorial", typeof (AudioSource), typeof (PlaySingleAudio), typeof (TutorialScript), typeof (Tutorial_Send));
 			TutorialScript t = lessons.GetComponent<TutorialScript> ();
 			t.Player1GO = p1; t.Player2GO = p2; t.ControllerGO = logic; t.Main_Cam = cam; t.MinibarGO = mini; t.Rage_SoundGO = rage; t.SoundGO = lessons;
@@ -286,8 +293,8 @@ namespace Host {
 			mini.GetComponent<CornerMiniGame> ().TutorialGO = lessons;
 			rage.GetComponent<RandomRage> ().TutorialGO = lessons;
 			logic.GetComponent<TouchScript> ().TutorialSendScript = send;
-			// Saved off: the prompts and hints (each lesson shows its own), the rage (its lesson turns
-			// it on) and the opponent (the lessons that need him switch him on).
+			// Saved off: the prompts and hints (each lesson shows its own), the rages (the player's
+			// lesson turns it on) and the opponent (the lessons that need him switch him on).
 			GameObject panels = B.Child (ui, "Panels");
 			foreach (string n in new[] { "Welcome_Border", "Session1_Border_GO_2", "Session1_Border_GO_3", "WalkingGrpGO_BIG", "All_PUnches_GrpGO",
 				"Next_Event_Moves_GO", "Special_Move_GRP", "AttackBar_GO", "Next_Event_Block_GO", "NextEventDogeGO", "DodgeBtnGO", "NextEvent_ClinchGO",
@@ -295,7 +302,7 @@ namespace Host {
 				"GroundGrp", "Submission_Hints_GO", "AI_Tackled_Event_GO", "Start_Ground_Bottom_Event", "Ground_Bottom_Hints",
 				"Free_Ground_Bottom_Clinch_Hints_GO", "Start_Specials_GO", "Critical_GO", "Boost", "CoinsGO", "End_TutoriaL_GO", "Completed_10K_COins_GO" })
 				B.Set (t, n, B.Off (B.Child (panels, n)));
-			B.Off (rage);
+			B.Off (rage); B.Off (aiRage);
 			rage.GetComponent<RandomRage> ().RandomRangePercentage = 100;   // the lesson's rage comes at its first check
 			B.Disabled (p2.GetComponent<AICombat> ()); B.Disabled (p2.GetComponent<AIMovement> ());
 		}

@@ -77,7 +77,26 @@ namespace Host {
 				Art<Texture2D> (t);
 			foreach (string n in Gloves) Art<Texture2D> ("Gloves/" + n);
 			foreach (string n in Shorts) { Art<Texture2D> ("Shorts/" + n); Art<Texture2D> ("Clothes/" + n); }
-			Resources.Register (FightController, () => new RuntimeAnimatorController { name = FightController, EntryStates = FightStates });
+			Resources.Register (FightController, () => new RuntimeAnimatorController { name = FightController, EntryStates = FightStates, Motions = FightMotions () });
+		}
+
+		// The fight controller's movement clips (placeholder root motion), played at the fighter's
+		// MovementSpeed: the held walks loop at 1 m/s, a step covers 0.5 m in 0.5 s, a big step 1 m
+		// in 0.6 s (the skilled one 1.5 m); a step's last frame has the EndOfMovement event.
+		static System.Collections.Generic.Dictionary<string, RootMotion> FightMotions () {
+			var m = new System.Collections.Generic.Dictionary<string, RootMotion> ();
+			var dirs = new[] { new Vector3 (0, 0, 1), new Vector3 (0, 0, -1), new Vector3 (-1, 0, 0), new Vector3 (1, 0, 0) };
+			string[] walks = { "ForwardBool", "BackwardBool", "LeftBool", "RightBool" }, sides = { "Forward", "Backward", "Left", "Right" };
+			for (int i = 0; i < 4; i++) {
+				m[walks[i]] = Clip (dirs[i], 0);
+				m["Step" + sides[i]] = Clip (dirs[i], 0.5f);
+				m["BigStep" + sides[i]] = Clip (dirs[i] / 0.6f, 0.6f);
+			}
+			m["BigStepBackwardSkilled"] = Clip (dirs[1] * 1.5f / 0.6f, 0.6f);
+			return m;
+		}
+		static RootMotion Clip (Vector3 velocity, float length) {
+			return new RootMotion { Velocity = velocity, Length = length, EndEvent = length > 0 ? "EndOfMovement" : null, SpeedParameter = "MovementSpeed" };
 		}
 
 		// A blank art asset under a path the scripts list or load untyped.

@@ -1,9 +1,20 @@
-// Stand-in for UnityEngine (engine not rebuilt): Animator, AnimatorStateInfo, RuntimeAnimatorController, Avatar (parameters and per-layer state names; no clips are played).
+// Stand-in for UnityEngine (engine not rebuilt): Animator, AnimatorStateInfo, RuntimeAnimatorController, Avatar (parameters and per-layer state names; no clips are played but for the root motion of the movement states).
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class RuntimeAnimatorController : Object {
 		public string[] EntryStates = new string[0];   // entry state name of each layer
+		// The movement states' root motion, by the bool parameter that plays the state.
+		public Dictionary<string, RootMotion> Motions = new Dictionary<string, RootMotion> ();
+	}
+
+	// A movement clip's root motion: Velocity per second of clip along the object's own axes; a
+	// step (Length > 0) lasts its clip and then sends its EndEvent to the object, a walk loops. The
+	// state plays at the rate of its SpeedParameter (a float parameter), when it has one.
+	public class RootMotion {
+		public Vector3 Velocity;
+		public float Length;
+		public string EndEvent, SpeedParameter;
 	}
 
 	public class Avatar : Object { }
@@ -25,6 +36,7 @@ namespace UnityEngine {
 		HashSet<string> triggers = new HashSet<string> ();
 		List<string> states = new List<string> ();
 		List<float> weights = new List<float> ();
+		Dictionary<string, float> moving = new Dictionary<string, float> ();   // playing movement states and their time
 		RuntimeAnimatorController controller;
 
 		public bool applyRootMotion;
@@ -47,11 +59,27 @@ namespace UnityEngine {
 		}
 
 		public bool GetBool (string name) { bool b; return bools.TryGetValue (name, out b) ? b : triggers.Contains (name); }
-		public void SetBool (string name, bool value) { bools[name] = value; }
+		// Setting a movement parameter starts its state from the beginning; clearing it stops it.
+		public void SetBool (string name, bool value) {
+			if (controller != null && controller.Motions.ContainsKey (name) && value != GetBool (name)) {
+				if (value) moving[name] = 0f;
+				else moving.Remove (name);
+			}
+			bools[name] = value;
+		}
 		public int GetInteger (string name) { int i; ints.TryGetValue (name, out i); return i; }
 		public void SetInteger (string name, int value) { ints[name] = value; }
 		public float GetFloat (string name) { float f; floats.TryGetValue (name, out f); return f; }
 		public void SetFloat (string name, float value) { floats[name] = value; }
+		// The parameters that are set (bools and triggers on, numbers not 0), as "name" or "name=value".
+		public List<string> SetParameters () {
+			var set = new List<string> ();
+			foreach (KeyValuePair<string, bool> b in bools) if (b.Value) set.Add (b.Key);
+			foreach (string t in triggers) if (!bools.ContainsKey (t)) set.Add (t);
+			foreach (KeyValuePair<string, int> i in ints) if (i.Value != 0) set.Add (i.Key + "=" + i.Value);
+			foreach (KeyValuePair<string, float> f in floats) if (f.Value != 0) set.Add (f.Key + "=" + f.Value.ToString ("0.##", System.Globalization.CultureInfo.InvariantCulture));
+			return set;
+		}
 		public void SetTrigger (string name) { triggers.Add (name); }
 		public void ResetTrigger (string name) { triggers.Remove (name); }
 
@@ -71,8 +99,38 @@ namespace UnityEngine {
 
 		// Back to the entry states with the parameters and layer weights at their defaults.
 		public void Rebind () {
-			bools.Clear (); ints.Clear (); floats.Clear (); triggers.Clear ();
+			bools.Clear (); ints.Clear (); floats.Clear (); triggers.Clear (); moving.Clear ();
 			ToEntryStates ();
+		}
+
+		// Root motion, after Update: the playing movement states move the object on the ground
+		// plane; its capsule stops at another fighter's (both solid, not triggers).
+		internal void Move (float dt) {
+			foreach (string name in new List<string> (moving.Keys)) {
+				float was;
+				if (!moving.TryGetValue (name, out was)) continue;   // stopped by an end event meanwhile
+				RootMotion m = controller.Motions[name];
+				float t = was + dt * (m.SpeedParameter == null ? 1f : GetFloat (m.SpeedParameter));
+				bool over = m.Length > 0 && t >= m.Length;
+				Vector3 step = transform.rotation * (m.Velocity * ((over ? m.Length : t) - was));
+				transform.position = Blocked (transform.position + new Vector3 (step.x, 0, step.z));
+				if (over) {
+					moving.Remove (name);
+					Engine.SendEvent (gameObject, m.EndEvent);
+				} else if (moving.ContainsKey (name)) moving[name] = t;
+			}
+		}
+		Vector3 Blocked (Vector3 to) {
+			CapsuleCollider me = GetComponent<CapsuleCollider> ();
+			if (me == null || me.isTrigger) return to;
+			foreach (Animator other in Engine.Animators ()) {
+				CapsuleCollider c = other == this ? null : other.GetComponent<CapsuleCollider> ();
+				if (c == null || c.isTrigger || !other.isActiveAndEnabled) continue;
+				Vector3 o = other.transform.position, away = new Vector3 (to.x - o.x, 0, to.z - o.z);
+				float min = me.radius + c.radius, now = new Vector3 (transform.position.x - o.x, 0, transform.position.z - o.z).magnitude;
+				if (away.magnitude < min && away.magnitude < now && away != Vector3.zero) to = new Vector3 (o.x, to.y, o.z) + away.normalized * System.Math.Min (min, now);
+			}
+			return to;
 		}
 	}
 }

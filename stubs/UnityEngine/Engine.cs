@@ -14,6 +14,7 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action> ();
 		static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour> ();
+		static readonly List<Animator> animators = new List<Animator> ();
 		static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		static readonly List<Object> toDestroy = new List<Object> ();
 		static readonly List<KeyValuePair<Object, float>> timedDestroy = new List<KeyValuePair<Object, float>> ();
@@ -41,7 +42,7 @@ namespace UnityEngine {
 				go.destroyed = true;
 				foreach (Component c in go.components) c.destroyed = true;
 			}
-			objects.Clear (); scripts.Clear (); coroutines.Clear (); toDestroy.Clear (); timedDestroy.Clear ();
+			objects.Clear (); scripts.Clear (); animators.Clear (); coroutines.Clear (); toDestroy.Clear (); timedDestroy.Clear ();
 			pendingScene = null; pendingOps.Clear (); built = null; busy = 0; templateDepth = 0;
 			ActiveScene = "";
 			Log.Clear ();
@@ -91,6 +92,8 @@ namespace UnityEngine {
 			}
 			coroutines.RemoveAll (c => c.done);
 			Flush ();
+			foreach (Animator a in Animators ()) if (a.isActiveAndEnabled) a.Move (Time.deltaTime);
+			Flush ();
 			Broadcast ("LateUpdate"); Flush ();
 			Broadcast ("OnGUI"); Flush ();
 			busy--;
@@ -105,6 +108,16 @@ namespace UnityEngine {
 		static void Broadcast (string message) {
 			foreach (MonoBehaviour m in scripts.ToArray ())
 				if (!m.destroyed && m.started && m.onEnabled) Call (m, message);
+		}
+
+		// An animation event: the method called on each script of the object that has it.
+		internal static void SendEvent (GameObject go, string method) {
+			foreach (Component c in go.components.ToArray ())
+				if (c is MonoBehaviour && !c.destroyed) Call ((MonoBehaviour)c, method);
+		}
+		internal static Animator[] Animators () {
+			animators.RemoveAll (a => a.destroyed);
+			return animators.FindAll (a => !a.owner.template).ToArray ();
 		}
 
 		// Calls a parameterless message method (any access, declared on the script's class or a base class).
@@ -130,6 +143,7 @@ namespace UnityEngine {
 		public static List<GameObject> SceneObjects () { return objects.FindAll (go => !go.destroyed && !go.template); }
 
 		internal static void Added (Component c) {
+			if (c is Animator) animators.Add ((Animator)c);
 			var m = c as MonoBehaviour;
 			if (m == null) return;
 			scripts.Add (m);
@@ -168,6 +182,7 @@ namespace UnityEngine {
 				foreach (Object o in list) DestroyNow (o);
 			}
 			scripts.RemoveAll (m => m.destroyed);
+			animators.RemoveAll (a => a.destroyed);
 			objects.RemoveAll (go => go.destroyed);
 		}
 		static void DestroyNow (Object obj) {

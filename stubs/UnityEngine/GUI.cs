@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine not rebuilt): immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, GUIContent, ScaleMode); nothing is drawn; the labels of a frame are kept and the host can press a button by its text.
+// Stand-in for UnityEngine (engine not rebuilt): immediate-mode GUI (GUI, GUILayout, GUISkin, GUIStyle, GUIContent, ScaleMode); nothing is drawn; the labels and buttons of a frame are kept and the host can press a button by its text.
 namespace UnityEngine {
 	public enum ScaleMode { StretchToFill }
 
@@ -35,13 +35,15 @@ namespace UnityEngine {
 
 	public static class GUILayout {
 		// The host's side of the immediate-mode GUI: a text put in Clicks presses that button in the
-		// next OnGUI pass; Drawn holds the labels drawn in the current frame.
+		// next OnGUI pass; Drawn and Buttons hold the labels and buttons drawn in the current frame.
 		public static readonly System.Collections.Generic.List<string> Clicks = new System.Collections.Generic.List<string> ();
-		static readonly System.Collections.Generic.List<string> drawn = new System.Collections.Generic.List<string> ();
+		static readonly System.Collections.Generic.List<string> drawn = new System.Collections.Generic.List<string> (), buttons = new System.Collections.Generic.List<string> ();
 		static int drawnFrame;
-		public static System.Collections.Generic.List<string> Drawn { get { if (drawnFrame != Time.frameCount) drawn.Clear (); return drawn; } }
-		public static bool Button (string text) { return Clicks.Remove (text); }
-		public static void Label (string text, GUIStyle style) { Drawn.Add (text); drawnFrame = Time.frameCount; }
+		static void ThisFrame () { if (drawnFrame != Time.frameCount) { drawn.Clear (); buttons.Clear (); drawnFrame = Time.frameCount; } }
+		public static System.Collections.Generic.List<string> Drawn { get { ThisFrame (); return drawn; } }
+		public static System.Collections.Generic.List<string> Buttons { get { ThisFrame (); return buttons; } }
+		public static bool Button (string text) { Buttons.Add (text); return Clicks.Remove (text); }
+		public static void Label (string text, GUIStyle style) { Drawn.Add (text); }
 		public static void BeginArea (Rect screenRect, string text, GUIStyle style) { }
 		public static void EndArea () { }
 		public static Vector2 BeginScrollView (Vector2 scrollPosition) { return scrollPosition; }

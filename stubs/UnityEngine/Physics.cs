@@ -19,6 +19,7 @@ namespace UnityEngine {
 
 	public class CapsuleCollider : Collider {
 		public Vector3 center;
+		public float radius = 0.5f;
 	}
 
 	public struct RaycastHit { }

@@ -8,18 +8,19 @@ using Xunit;
 
 public class CombatTests : GameTest {
 	// A quick fight against Alex, past the intro, with the controls on.
-	static void Fight (string player1 = "Floyd") {
+	static void Fight (string player1 = "Floyd", float run = 3f) {
 		ObscuredPrefs.SetString ("Player1", player1);
 		ObscuredPrefs.SetString ("Player2", "Alex");
 		Boot ("MMA_GameScene");
 		Frames (1);
-		Do ("call GameLogic SkipScript.SkipIntro");
-		Run (2f);
+		Event ("GameLogic SkipScript.SkipIntro");
+		Run (run);
 	}
 	static GameObject P (int n) { return Obj ("Player" + n); }
 	static HealthScript H (int n) { return P (n).GetComponent<HealthScript> (); }
 	static InputScript I (int n) { return P (n).GetComponent<InputScript> (); }
 	static Animator A (int n) { return P (n).GetComponent<Animator> (); }
+	static float Gap () { return Vector3.Distance (P (1).transform.position, P (2).transform.position); }
 	// An animation event or contact as the engine delivers it, with no frames after it.
 	static void Event (string call) { Host.Commands.Execute ("call " + call); }
 	// The attacker's attack event, then its hands touch the opponent (only the armed one lands).
@@ -36,24 +37,37 @@ public class CombatTests : GameTest {
 	}
 
 	[Fact]
-	public void MovementButtonsAndSwipesSetAndClearTheStepBools () {
+	public void MovementButtonsAndSwipesStepTheFighterByItsClipsUpToTheOpponent () {
 		Fight ();
+		P (2).GetComponent<AIMovement> ().enabled = P (2).GetComponent<AICombat> ().enabled = false;   // the computer stands
+		Run (1f);
 		Animator a = A (1);
 		string[] bools = { "ForwardBool", "BackwardBool", "LeftBool", "RightBool" };
 		for (int n = 0; n < 4; n++) {
-			Do ("call GameLogic Controller.SendInput2 " + n);
+			Event ("GameLogic Controller.SendInput2 " + n);
 			Assert.True (a.GetBool (bools[n]));
-			Do ("call GameLogic Controller.SendInput " + n);
+			Event ("GameLogic Controller.SendInput " + n);
 			Assert.False (a.GetBool (bools[n]));
 		}
-		// Left half of the screen: a short swipe up steps forward, a long one down steps back big.
+		// Held back for 1 s: the walk at the fighter's movement speed.
+		float speed = a.GetFloat ("MovementSpeed"), gap = Gap ();
+		Do ("call GameLogic Controller.SendInput2 1");
+		Event ("GameLogic Controller.SendInput 1");
+		Assert.Equal (gap + speed, Gap (), 1);
+		// Left half of the screen: a short swipe up is a step forward (0.5), a long one down a big
+		// step back (1); each ends with its clip, which clears it.
+		gap = Gap ();
 		Do ("touch swipe 300 300 300 400");
-		Assert.True (a.GetBool ("StepForward"));
-		Do ("touch swipe 300 900 300 300");
+		Assert.Equal (gap - 0.5f, Gap (), 2);
 		Assert.False (a.GetBool ("StepForward"));
-		Assert.True (a.GetBool ("BigStepBackward"));
-		Do ("call Player1 InputScript.EndOfMovement");
+		Do ("touch swipe 300 900 300 300");
+		Assert.Equal (gap + 0.5f, Gap (), 2);
 		Assert.False (a.GetBool ("BigStepBackward"));
+		// Held forward, the fighter walks until the bodies meet.
+		Event ("GameLogic Controller.SendInput2 0");
+		Run (4f);
+		Assert.True (a.GetBool ("ForwardBool"));
+		Assert.Equal (0.7f, Gap (), 2);
 	}
 
 	[Fact]
@@ -126,7 +140,6 @@ public class CombatTests : GameTest {
 		Assert.False (a1.GetBool ("BlockUp"));
 
 		// The dodge: the opponent's head punch misses, its body punch lands.
-		Event ("Player1 Tackle.Correcty_MY_POSITION");   // the fighters 1.35 apart
 		Event ("GameLogic Controller.DodgeUP");
 		Frames (1);
 		Assert.True (I (2).DummyDodgeActive);
@@ -310,46 +323,42 @@ public class CombatTests : GameTest {
 		Run (2.1f);
 		Assert.True (count.PlayerLayDownBool);
 		Assert.True (Obj ("CornerMiniGame").activeSelf);
-		Run (3f);
-		for (int n = 0; n < 20; n++) Event ("CornerMiniGame CornerMiniGame.ButtonPushEnergy");
+		Run (2f);
+		// Quick presses from the start's command line, a frame apart, beat the meter's drain.
+		Do (string.Join (";", System.Linq.Enumerable.Repeat ("call CornerMiniGame CornerMiniGame.ButtonPushEnergy", 25)));
 		Assert.True (count.GettingUPStop);
-		Run (1.5f);
+		Run (0.5f);
 		Assert.True (A (1).GetBool ("GettingUpContinue"));
 		Assert.False (Comp<Ending> ().KO_Bool);
 		NoExceptions ();
 	}
 
-	// Player 1 placed d from player 2, facing it.
-	static void Apart (float d) {
-		P (1).transform.position = P (2).transform.position + new Vector3 (-d, 0, 0);
-		P (1).GetComponent<LookAtScript> ().InstantRotation ();
-	}
-
 	[Fact]
 	public void TheComputerStepsByDistanceAndEnergyAttacksInRangeBlocksByChanceAndCounters () {
-		Fight ();
+		Fight (run: 0f);
 		Animator a2 = A (2);
 		AICombat ai = P (2).GetComponent<AICombat> ();
 		HealthScript h2 = H (2);
-		Run (1f);   // 3 apart: the big step in
-		Assert.True (a2.GetBool ("BigStepForward"));
-		Apart (2.2f);
-		Run (1f);
-		Assert.True (a2.GetBool ("StepForward"));
-		Assert.False (a2.GetBool ("BigStepForward"));
+		// From 3 apart it comes in by big steps, then steps, and attacks in range.
+		var seen = new System.Collections.Generic.HashSet<string> ();
+		for (int n = 0; n < 300 && a2.GetInteger ("Attack") == 0; n++) {
+			Frames (1);
+			seen.UnionWith (a2.SetParameters ());
+		}
+		Assert.Contains ("BigStepForward", seen);
+		Assert.Contains ("StepForward", seen);
+		Assert.NotEqual (0, a2.GetInteger ("Attack"));
+		Assert.True (Gap () < 1.95f);
+		Event ("Player2 InputScript.EndOfAttack2");
+		float gap = Gap ();
 		h2.energy = 0; h2.StopRegenSomeTime2 ();   // spent: it backs off
 		Run (0.5f);
 		Assert.True (a2.GetBool ("BigStepBackward"));
-
+		Run (0.5f);
+		Assert.True (Gap () > gap + 0.5f);
 		h2.energy = h2.StartEnergy;
-		Apart (1f);   // close and fresh: it attacks
-		Run (0.2f);
-		Assert.NotEqual (0, a2.GetInteger ("Attack"));
-		Event ("Player2 InputScript.EndOfAttack2");
 
-		// At 1.8 and tired it keeps a raised guard (fresh, or beyond 1.9, it drops it at once); the
-		// guard comes by its block chance.
-		Apart (1.8f);
+		// Back in range, the guard comes by its block chance.
 		Run (3f);
 		Event ("Player2 InputScript.EndOfAttack2");
 		h2.energy = h2.StartEnergy / 2; h2.StopRegenSomeTime2 ();
@@ -410,7 +419,7 @@ public class CombatTests : GameTest {
 	[Fact]
 	public void RageOncePerMatchGivesTheRagingSideStaminaAndSpeed () {
 		Fight ();
-		RandomRage rage = Comp<RandomRage> ();
+		RandomRage rage = Obj ("RandomRage").GetComponent<RandomRage> ();
 		HealthScript h1 = H (1);
 		float speed1 = 0, speed2 = 0;
 		// A 20 % roll every 10 s from the scene's start.
@@ -431,6 +440,21 @@ public class CombatTests : GameTest {
 		Run (12f);   // no second roll this match
 		Assert.Equal (0f, rage.RandomTimer);
 		Assert.False (rage.RageBool);
+
+		// The computer's own rage, also once: more aggressive, +200 stamina, its own image.
+		RandomRage aiRage = Obj ("RandomRageAI").GetComponent<RandomRage> ();
+		HealthScript h2 = H (2);
+		for (int n = 0; n < 6000 && !aiRage.RageBoolOnce; n++) {
+			h2.energy = 0; h2.StopRegenSomeTime2 ();
+			Frames (1);
+		}
+		Assert.True (aiRage.RageBool);
+		Assert.Equal (h2.StartEnergy, h2.energy);
+		Assert.Equal (0.5f, P (2).GetComponent<AICombat> ().MoreAgressivF);
+		Assert.True (aiRage.RageImgPlayer.activeSelf && !rage.RageImgPlayer.activeSelf);
+		Run (9f);
+		Assert.False (aiRage.RageImgPlayer.activeSelf);
+		Assert.Equal (0f, P (2).GetComponent<AICombat> ().MoreAgressivF);
 		NoExceptions ();
 	}
 
@@ -451,7 +475,7 @@ public class CombatTests : GameTest {
 		Assert.Equal ("90.0 degrees", Obj ("CamAngle").GetComponent<UnityEngine.UI.Text> ().text);
 		Run (2f);
 		Assert.True (Vector3.Distance (CameraSpot (cam), cam.transform.position) < 0.05f);
-		Event ("Player1 Tackle.Correcty_MY_POSITION");   // the fighters close in: the camera follows
+		Event ("GameLogic Controller.SendInput2 0");   // the player walks in: the camera follows
 		Run (3f);
 		Assert.True (Vector3.Distance (CameraSpot (cam), cam.transform.position) < 0.05f);
 

@@ -103,9 +103,8 @@ public class GroundTests : GameTest {
 	public void ComputerTakedownWinsOverAnIdleMeterAndThePlayerUnderneathMashesOut () {
 		Fight ();
 		p2.GetComponent<AICombat> ().RandomGroundF = 100;   // the computer's ground percentage: always
-		p2.transform.position = p1.transform.position + new Vector3 (1.2f, 0, 0);
 		float life = h1.life;
-		for (int i = 0; i < 150 && !meter.AI_TackleDownBool; i++) Frames (1);   // it tries every AI_TackleTime
+		for (int i = 0; i < 150 && !meter.AI_TackleDownBool; i++) Frames (1);   // in reach, it tries every AI_TackleTime
 		Assert.True (meter.AI_TackleDownBool && h1.life < life);
 		// Not defended: the computer ends on top, the player gets the buttons for underneath.
 		Run (3);
@@ -243,7 +242,10 @@ public class GroundTests : GameTest {
 		Assert.Contains ("CD", h1.SpecialGenerationList);
 		AICombat ai = p2.GetComponent<AICombat> ();
 		ai.RandomGroundF = 100; ai.NotMoreThenTwoGround = 2; p2.GetComponent<InputScript> ().TotalPunches = 100;
-		for (int i = 0; i < 300 && !meter.Clich_Stay_Event; i++) Frames (1);
+		for (int i = 0; i < 1500 && !meter.Clich_Stay_Event; i++) {   // a roll each 10 s, in reach
+			Frames (1);
+			if (a2.GetInteger ("Attack") != 0) Call ("Player2 InputScript.EndOfAttack2");   // its attack clip's end
+		}
 		Assert.True (meter.Clich_Stay_Event && !meter.Player1_Started_Clinch);
 		Assert.Equal (200, a2.GetInteger ("SubmissionInt"));
 		life = h2.life;

@@ -357,14 +357,12 @@ public class MainMenuTests : GameTest {
 		Boot ("DebugConsole");
 		Frames (1);
 		Do ("scene MainMenu");
-		Frames (1);
-		Assert.Contains (GUILayout.Drawn, l => l.Contains ("Output: </color>YEH CREATED MULTIPLAYER FIGHTER"));
-		GUILayout.Clicks.Add ("Toggle Debug");
-		Frames (1);
-		Assert.Empty (GUILayout.Drawn);
-		GUILayout.Clicks.Add ("Toggle Debug");
-		Frames (1);
-		Assert.Single (GUILayout.Drawn);
+		Assert.Contains (Host.Commands.Screen (), l => l.StartsWith ("[gui] ") && l.Contains ("Output: </color>YEH CREATED MULTIPLAYER FIGHTER"));
+		Assert.Contains ("[gui button] Toggle Debug", Host.Commands.Screen ());
+		Do ("gui Toggle Debug");
+		Assert.DoesNotContain (Host.Commands.Screen (), l => l.StartsWith ("[gui] "));
+		Do ("gui Toggle Debug");
+		Assert.Single (Host.Commands.Screen (), l => l.StartsWith ("[gui] "));
 	}
 
 	[Fact]
