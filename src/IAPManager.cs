@@ -236,7 +236,7 @@ public class IAPManager : MonoBehaviour, IStoreListener
         Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
     }
 
-	void Save_Custom_SaveFile(string Fighter_File_Name, bool FinalValues)
+	public static void Save_Custom_SaveFile(string Fighter_File_Name, bool FinalValues)
 	{
 
 		ES2.Save(Fighter_File_Name, "ALL_MY_FIGHTERS.txt?tag=" + Fighter_File_Name);
@@ -767,7 +767,7 @@ public class IAPManager : MonoBehaviour, IStoreListener
 		
 		
 		// Or ... another product has been purchased by this user.
-		else if (Array.IndexOf(new string[] { SKU1, SKU2, SKU3, SKU4, SKU5, SKU6, SKU7, SKU8, SKU9, SKU10, SKU11, SKU12, SKU13, SKU14, SKU15, SKU16, SKU17, SKU18, SKU19, SKU20, SKU21, SKU22, SKU23, SKU24, SKU25, SKU26 }, args.purchasedProduct.definition.id) < 0)
+		else
 		{
 			Debug.Log(string.Format("ProcessPurchase: FAIL. Unrecognized product: '{0}'", args.purchasedProduct.definition.id));
 		}

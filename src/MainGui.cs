@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.Purchasing;
+using GooglePlayGames;
 
 
 
@@ -300,12 +301,13 @@ public class MainGui : MonoBehaviour
                 G_Play_Image.gameObject.SetActive(true);
                 G_Play_Image.color = Color.white;
                 LoggedIN = true;
+                // Authenticate starts the signed-in avatar's download before once is set.
+                Authenticate();
                 // Setting once stops the avatar download loop from replacing the profile picture.
                 once = true;
                 if (LoadLeveGO)
                     LoadLeveGO.GetComponent<LoadLevel>().Connected_Bool = true;
 
-                Authenticate();
 
 
 
@@ -443,6 +445,10 @@ public class MainGui : MonoBehaviour
         // The multiplayer upload sends the signed-in player's name and the device's country code.
         ES2.Save(Social.localUser.userName, "My_Multiplayer_Fighter.txt?tag=GooglePlayName");
         ES2.Save(System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName, "My_Multiplayer_Fighter.txt?tag=CountryCode");
+        // And the avatar URL, as Start does with a saved one; the download saves MyUrl.
+        Avatar_URL = ((PlayGamesLocalUser)Social.localUser).AvatarURL;
+        ES2.Save(Avatar_URL, "My_Multiplayer_Fighter.txt?tag=AvatarURL");
+        StartCoroutine(Get_Other_Player_Image(Avatar_URL));
     }
 
     IEnumerator DleayLoginAgain()

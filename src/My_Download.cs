@@ -86,8 +86,7 @@ public class My_Download : MonoBehaviour {
 			
 
 
-			// The matching subfolder under persistentDataPath must already exist, or the write
-			// throws.
+			System.IO.Directory.CreateDirectory (Application.persistentDataPath + "/" + SubFolderOnServer[FolderCounter] + "/");
 			System.IO.File.WriteAllBytes (Application.persistentDataPath + "/" + SubFolderOnServer[FolderCounter] + "/Seq" + DownloadingInt.ToString() + ".jpg", www.bytes);
 
 				

@@ -43,10 +43,7 @@ public class TutorialScript : MonoBehaviour
         StartCamPos = Main_Cam.transform.position;
         StartCamRotation = Main_Cam.transform.eulerAngles ;
 
-        // The stored choice is read and then overwritten with 0, so only the branch for 0 below
-        // runs on start.
         GetSelected_Tutorial = ObscuredPrefs.GetInt("TutorialChoosen");
-        GetSelected_Tutorial = 0;
 
         if (GetSelected_Tutorial == 0)
         {

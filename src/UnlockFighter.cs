@@ -43,6 +43,7 @@ public class UnlockFighter : MonoBehaviour
             // Each fighter's name is saved under its own tag in the one file, so buying again only
             // rewrites that entry.
             ES2.Save(Selection_GO.GetComponent<SelectionScene>().Script_Prefab_Player1.Name, "ALL_MY_FIGHTERS.txt?tag=" + Selection_GO.GetComponent<SelectionScene>().Script_Prefab_Player1.Name);
+            IAPManager.Save_Custom_SaveFile(Selection_GO.GetComponent<SelectionScene>().Script_Prefab_Player1.Name, true);
             GetComponent<ShowGameObject>().Show();
         }
         else

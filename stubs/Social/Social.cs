@@ -1,6 +1,8 @@
-// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms) with Google Play Games behind it: a local sign-in service for one local player that records reported achievements and scores in memory.
+// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms) with Google Play Games behind it: a local sign-in service for one local player (with an avatar URL whose path, /<device id>.png, the game server stand-in serves from its files folder) that records reported achievements and scores in memory.
 using System;
 using System.Collections.Generic;
+using GooglePlayGames;
+using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms {
@@ -13,28 +15,33 @@ namespace UnityEngine.SocialPlatforms {
 	}
 }
 
+namespace GooglePlayGames {
+	public class PlayGamesLocalUser : ILocalUser {
+		internal PlayGamesLocalUser () { }
+		public bool authenticated { get; private set; }
+		public string userName { get; private set; }
+		public string id { get; private set; }
+		public Texture2D image { get; private set; }
+		public string AvatarURL { get; private set; }
+
+		public void Authenticate (Action<bool> callback) {
+			if (!authenticated) {
+				id = Engine.DeviceId;
+				userName = "Local Player";
+				image = new Texture2D (96, 96);
+				AvatarURL = "http://avatars.example/" + id + ".png";
+				authenticated = true;
+				Debug.Log ("[social] signed in as " + userName + " (" + id + ")");
+			}
+			callback (true);
+		}
+	}
+}
+
 namespace UnityEngine {
 	public static class Social {
-		class LocalUser : ILocalUser {
-			public bool authenticated { get; private set; }
-			public string userName { get; private set; }
-			public string id { get; private set; }
-			public Texture2D image { get; private set; }
-
-			public void Authenticate (Action<bool> callback) {
-				if (!authenticated) {
-					id = Engine.DeviceId;
-					userName = "Local Player";
-					image = new Texture2D (96, 96);
-					authenticated = true;
-					Debug.Log ("[social] signed in as " + userName + " (" + id + ")");
-				}
-				callback (true);
-			}
-		}
-
-		static LocalUser user = new LocalUser ();
-		internal static void Reset () { user = new LocalUser (); ReportedProgress.Clear (); ReportedScores.Clear (); }
+		static PlayGamesLocalUser user = new PlayGamesLocalUser ();
+		internal static void Reset () { user = new PlayGamesLocalUser (); ReportedProgress.Clear (); ReportedScores.Clear (); }
 		public static ILocalUser localUser { get { return user; } }
 
 		/// <summary>Test-readable: every achievement progress reported while signed in (achievement id, percent), in order.</summary>

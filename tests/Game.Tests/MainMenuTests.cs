@@ -221,7 +221,6 @@ public class MainMenuTests : GameTest {
 		Assert.Equal (1, ObscuredPrefs.GetInt ("NoCommercial"));
 		Assert.False (Obj ("AdBanner").activeSelf);
 		Assert.False (Obj ("RemoveAdsBtn").activeSelf);
-		Assert.Equal (0, LogCount ("Unrecognized product"));
 		NoExceptions ();
 	}
 

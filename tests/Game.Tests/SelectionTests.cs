@@ -130,6 +130,9 @@ public class SelectionTests : GameTest {
 		Assert.Equal ("BrunoGeneric", ES2.Load<string> ("ALL_MY_FIGHTERS.txt?tag=BrunoGeneric"));
 		Assert.True (u.SequenceGO.activeSelf);
 		Assert.Same (u.Unlock_Sound, u.GetComponent<AudioSource> ().clip);
+		// The pickers load an owned fighter from his own file.
+		Open ("CharacterScene");
+		Assert.Equal (160f, Comp<LoadCustomPlayers> ().All_MY_Avaible_CustomFighters.Single ().GetComponent<FighterStats> ().Health);
 		NoExceptions ();
 	}
 

@@ -68,14 +68,14 @@ public class ServerTests : GameTest {
 
 	[Fact]
 	public void MultiplayerProfileIsUploadedAndTheSearchSavesAnOpponent () {
+		ServerFile ("local-device-0001.png", "avatar");
 		StartServer ();
-		Boot ("MainMenu");   // the sign-in saves the player's name and country code
+		Boot ("MainMenu");   // the sign-in saves the player's name, country code and avatar URL
 		Run (1.5f);
 		Assert.Equal ("Local Player", ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName"));
 		string country = ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=CountryCode");
 		Assert.Equal (System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName, country);
-		// the avatar URL an earlier avatar download left (MainGui.Start copies it from MyUrl)
-		ES2.Save ("http://avatars.example/me.png", "My_Multiplayer_Fighter.txt?tag=AvatarURL");
+		Assert.Equal (ObscuredPrefs.GetString ("MyUrl"), ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=AvatarURL"));   // MyUrl: once fetched
 		Engine.LoadScene ("Multiplayer");   // first upload: insert
 		Frames (3);
 		Assert.Equal (1, ObscuredPrefs.GetInt ("FirstTimeOnline_Multiplayer"));
@@ -136,7 +136,6 @@ public class ServerTests : GameTest {
 		ServerFile ("MuayThai2Sequences/Big_Bolt/Seq1.jpg", "bolt 1");
 		ServerFile ("MuayThai2Sequences/Big_Bolt/Seq3.jpg", "after the gap");
 		ServerFile ("MuayThai2Sequences/Boost/Seq0.jpg", "boost 0");
-		foreach (string folder in new[] { "Big_Bolt", "Boost" }) Directory.CreateDirectory (Path.Combine (Data, folder));
 		StartServer ();
 		ObscuredPrefs.SetInt ("DownloadContent2", 1);
 		Boot ("MovieScene");

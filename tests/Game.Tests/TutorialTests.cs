@@ -177,10 +177,12 @@ public class TutorialTests : GameTest {
 	}
 
 	[Fact]
-	public void TheTutorialChoiceIsSaved () {
+	public void TheTutorialChoiceOpensItsLesson () {
 		Boot ("MainMenu");
 		Do ("call TutorialChoice Tutorial_Selection.TutorialSelection 2");
-		Assert.Equal (2, ObscuredPrefs.GetInt ("TutorialChoosen"));
+		Tutorial ();
+		Assert.True (t.Next_Event_Ground.activeSelf && !t.Welcome_Border.activeSelf);
+		Assert.Equal (3, Obj ("Player1").GetComponent<InputScript> ().SuperBtn1Int);
 	}
 
 	[Fact]
