@@ -72,10 +72,10 @@ public class LoadLevel : MonoBehaviour {
 		Scene currentScene = SceneManager.GetActiveScene();
 		currentLevelName = currentScene.name;
 		// A back button ignores the requested scene and returns to the last menu recorded in
-		// PlayerPrefs; only MainMenu and Career are ever recorded, so other scenes leave the
-		// previous entry in place.
+		// PlayerPrefs (MainMenu before any is); only MainMenu and Career are ever recorded, so
+		// other scenes leave the previous entry in place.
 		if(BackBtn){
-			LevelName = PlayerPrefs.GetString("MenuScene");
+			LevelName = PlayerPrefs.GetString("MenuScene", "MainMenu");
 		}else{
 			switch (currentLevelName) {
 			case "MainMenu":

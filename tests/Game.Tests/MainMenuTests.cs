@@ -75,13 +75,14 @@ public class MainMenuTests : GameTest {
 	}
 
 	[Fact]
-	public void BackWithNoMenuSavedLoadsNothing () {
+	public void BackWithNoMenuSavedGoesToTheMainMenu () {
 		// Straight into the customisation (as the end of the first tutorial goes), before any menu.
 		Boot ("Customization");
 		Frames (2);
-		Do ("call Back LoadLevel.LoadLevelFunc MainMenu");
-		Assert.Equal ("Customization", Engine.ActiveScene);
-		Assert.Equal (1, LogCount ("Cannot load scene: Invalid scene name (empty string)"));
+		Do ("call Back LoadLevel.LoadLevelFunc Career");
+		Assert.Equal ("MainMenu", Engine.ActiveScene);
+		Assert.Equal (1, ObscuredPrefs.GetInt ("VeryFirstTime"));   // the first-launch defaults, made there
+		Assert.Equal (100, ObscuredPrefs.GetInt ("Gold"));
 		NoExceptions ();
 	}
 
