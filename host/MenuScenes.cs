@@ -161,9 +161,10 @@ namespace Host {
 			a.ShowNewCarrerStageBorder = B.Off (B.Child (abilities, "NewStageNotice"));
 			c.Main_CamGO = Camera ();
 			c.Canvas_GO = GameObject.Find ("Hud");
-			// The stage reward popup (inactive until its button shows it).
+			// The stage reward popup (inactive until its button shows it; it stays until Collect).
 			GameObject reward = B.Off (B.Obj ("Unboxing", typeof (Image), typeof (AudioSource), typeof (Unboxing)));
 			Unboxing u = reward.GetComponent<Unboxing> ();
+			u.Do_Not_Disable_It = true;
 			u.GlobalGold = gold; u.GlobalAbillityPoints = points; u.GlobalBoost = c.RecalcBoosts;
 			u.Main_CamGO = c.Main_CamGO; u.Canvas_GO = c.Canvas_GO;
 			u.Text_1 = B.Child (reward, "AbillityPoints", typeof (Text)); u.Text_2 = B.Child (reward, "Gold", typeof (Text)); u.Text_3 = B.Child (reward, "Boosts", typeof (Text));

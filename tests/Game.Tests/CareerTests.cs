@@ -149,6 +149,8 @@ public class CareerTests : GameTest {
 		Assert.Equal ("100", u.Text_1.GetComponent<Text> ().text);
 		Assert.Equal ("150", u.Text_2.GetComponent<Text> ().text);
 		Assert.Equal ("5", u.Text_3.GetComponent<Text> ().text);
+		Run (3f);   // the reveal is done; the popup waits for Collect
+		Assert.True (Obj ("Unboxing").activeSelf);
 		Do ("call Unboxing Unboxing.CollectItems");
 		Assert.Equal (250, ObscuredPrefs.GetInt ("Gold"));
 		Assert.Equal (5, ObscuredPrefs.GetInt ("Boosts"));
@@ -157,6 +159,7 @@ public class CareerTests : GameTest {
 		Assert.Equal ("100", HudText ("AbillityPoints"));
 		Assert.Equal ("5", Obj ("Boosts").GetComponent<Text> ().text);
 		Assert.False (Obj ("Unboxing").activeSelf);
+		Assert.Null (Obj ("Hud").GetComponent<Canvas> ().worldCamera);   // the canvas camera Start set is put back
 		NoExceptions ();
 	}
 
