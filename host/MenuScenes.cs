@@ -200,7 +200,7 @@ namespace Host {
 			// The reward videos: 5 boosts (with the boost effect), or a repeat of the training.
 			AdManager ad = B.Obj ("AdManager", typeof (AdManager)).GetComponent<AdManager> ();
 			ad.Boosts = c.RecalcBoosts;
-			ad.Boost_Sequence_Panel = ad.Boost_Sequence = B.Off (Sequence (null, "BoostSequence"));
+			ad.Boost_Sequence_Panel = ad.Boost_Sequence = Sequence (null, "BoostSequence");
 			ad.ASK_Boost_Border_GO = B.Off (B.Obj ("AskBoostBorder", typeof (Image)));
 			B.Txt (ad.ASK_Boost_Border_GO, "Message", "Watch a video for 5 boosts");
 			AdManager trainingAd = B.Obj ("TrainingAdManager", typeof (AdManager)).GetComponent<AdManager> ();
@@ -268,6 +268,7 @@ namespace Host {
 			m.SequenceGO = Sequence (null, "UpgradeSequence");
 			m.Hired_Sequence = Sequence (null, "HiredSequence");
 			m.Hired_Sequence.AddComponent<Animator> ();
+			m.Hired_Sequence.GetComponent<UI_Sequence> ().Do_Not_Disable_It = true;   // the stamp stays until a locked style hides it
 			m.ShowUnlockBorderGO = B.Obj ("StyleLocked", typeof (Image));
 			m.GroundBtnGO = B.Obj ("GroundTab", typeof (Image), typeof (Button));
 			m.StandupBtnGO = B.Obj ("StandupTab", typeof (Image), typeof (Button));
@@ -287,10 +288,13 @@ namespace Host {
 			}
 		}
 
-		// A sprite sequence effect (no art here: its sprites are not loaded).
+		// A sprite sequence effect, saved inactive until its script plays it: its frames set in the
+		// inspector (blank here, no art), one each 0.1 s, then it hides.
 		static GameObject Sequence (GameObject parent, string name) {
-			GameObject go = B.Child (parent, name, typeof (Image));
-			go.AddComponent<UI_Sequence> ().DontLoadResources = true;
+			GameObject go = B.Off (B.Child (parent, name, typeof (Image)));
+			UI_Sequence seq = go.AddComponent<UI_Sequence> ();
+			seq.DontLoadResources = true;
+			for (int i = 0; i < 10; i++) seq.Sprite_List.Add (new Sprite { name = "Seq" + i });
 			return go;
 		}
 
@@ -336,7 +340,7 @@ namespace Host {
 		static void Unlock (GameObject sel) {
 			UnlockFighter u = B.Obj ("Unlock", typeof (AudioSource), typeof (PlaySingleAudio), typeof (ShowGameObject), typeof (UnlockFighter)).GetComponent<UnlockFighter> ();
 			u.Selection_GO = sel;
-			u.SequenceGO = B.Off (Sequence (null, "UnlockSequence"));
+			u.SequenceGO = Sequence (null, "UnlockSequence");
 		}
 
 		// A challenge or tournament picker: ChallengeSelection beside its LoadCustomPlayers.

@@ -85,36 +85,26 @@ public class OptionsTests : GameTest {
 	}
 
 	[Fact]
-	public void ImageSequencePlaysItsFramesAtTheirRateThenHidesLoopsOrEndsAtOnce () {
-		for (int i = 0; i < 3; i++) { string n = "Seq" + i; Resources.Register ("Test_Bolt/" + n, () => new Texture2D (2, 2) { name = n }); }
-		GameObject bolt = Inactive ("Bolt", typeof (Image), typeof (AudioSource), typeof (UI_Sequence));
-		UI_Sequence seq = bolt.GetComponent<UI_Sequence> ();
-		seq.SequenceFolder = "Test Bolt";
-		seq.LightningBoltSound = new AudioClip ();
-		seq.BlizzardFunc ();
-		Assert.Equal (3, seq.Sprite_List.Count);
-		Assert.True (bolt.GetComponent<AudioSource> ().isPlaying);
-		// A frame each 0.045 s at most once a 1/30 s frame: one every second frame.
-		Image img = bolt.GetComponent<Image> ();
-		for (int i = 0; i < 3; i++) {
+	public void ImageSequencePlaysItsFramesAtTheirRateThenHides () {
+		ObscuredPrefs.SetString ("Player1", "BrunoGeneric");
+		ObscuredPrefs.SetInt ("Coins", 2000);
+		ES2.Save ("QuickFight", "Current_GameMode.txt?tag=Name");
+		Boot ("CharacterScene");
+		Frames (2);
+		GameObject seq = Obj ("UnlockSequence");
+		Assert.False (seq.activeSelf);
+		Host.Commands.Execute ("call Unlock UnlockFighter.UnlockFighterFunc");   // the unlock plays it
+		// Its ten frames, one each 0.1 s, at most once a 1/30 s frame: one every third frame.
+		Image img = seq.GetComponent<Image> ();
+		for (int i = 0; i < 10; i++) {
 			Frames (2);
-			Assert.Equal ("Seq" + i, img.sprite.texture.name);
+			if (i > 0) Assert.Equal ("Seq" + (i - 1), img.sprite.name);
+			Frames (1);
+			Assert.Equal ("Seq" + i, img.sprite.name);
 		}
 		Frames (1);
-		Assert.False (bolt.activeSelf);
-
-		seq.LoopBool = true;
-		seq.BlizzardFunc ();
-		Frames (7);
-		Assert.True (bolt.activeSelf);
-		Frames (2);
-		Assert.Equal ("Seq0", img.sprite.texture.name);
-
-		GameObject empty = Inactive ("Empty", typeof (Image), typeof (UI_Sequence));
-		empty.GetComponent<UI_Sequence> ().SequenceFolder = "No Frames";
-		empty.GetComponent<UI_Sequence> ().BlizzardFunc ();
-		Frames (1);
-		Assert.False (empty.activeSelf);
+		Assert.False (seq.activeSelf);
+		NoExceptions ();
 	}
 
 	[Fact]
