@@ -83,6 +83,10 @@ namespace Host {
 			start.Player1 = p1; start.Player2 = p2; start.GameLogicGO = logic; start.JoyStickGO = joystick;
 			start.SoundsGO = start.SoundGo = sounds; start.MainCamera = cam; start.PlayerMId_Script = mid.GetComponent<MidPosition> ();
 			start.GroundBtns1 = groundBtns; start.AllGround_PassivGO = groundPassiv; start.AttackBtns = start.AttackBtnsGO = attackBtns;
+			// The ground button that shows by chance each interval (RandomGround); the fight's start hides it.
+			RandomGround ground = B.Obj ("RandomGround", typeof (RandomGround)).GetComponent<RandomGround> ();
+			ground.GroundBtnGO = start.GroundBtns2 = B.Off (B.Child (ui, "GroundBtn", Btn));
+			ground.Interval = 10; ground.RandomRangePercentage = 20;
 			start.TutorialBool = tutorial;
 			start.WarmingUpList.AddRange (new[] { 1, 2, 3, 4 });
 			start.OptionsS = B.Off (B.Child (ui, "Options", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
@@ -195,7 +199,8 @@ namespace Host {
 
 		static GameObject Fighter (string name, RuntimeAnimatorController controller, bool ai) {
 			GameObject p = B.Obj (name, typeof (Animator), typeof (CapsuleCollider), typeof (Rigidbody), typeof (AudioSource),
-				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities));
+				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities),
+				typeof (Idle_Generator), typeof (Play_Single_Animation));   // the idle variant every 2 s; states played by the clips' events
 			p.GetComponent<Animator> ().runtimeAnimatorController = controller;
 			// Player 2 is the computer: its health, input and ability scripts take the AI branches.
 			p.GetComponent<SpecialAbillities> ().AIBool = p.GetComponent<HealthScript> ().AIBool = p.GetComponent<InputScript> ().AI_Bool = ai;

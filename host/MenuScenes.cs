@@ -125,6 +125,16 @@ namespace Host {
 			backup.FirstTimeGO = B.Off (B.Child (ui, "SyncDone", typeof (Image)));
 			// The tutorial choice, saved for the Tutorial scene.
 			B.Child (ui, "TutorialChoice", typeof (Tutorial_Selection));
+			// The mode buttons: each one's animator starts at its own time, and a press plays the press animation, then loads.
+			string[] modes = { "Career", "Customization", "MovesShop" };
+			for (int i = 0; i < modes.Length; i++) {
+				string mode = modes[i];
+				Button btn = B.Btn (ui, mode + "Btn");
+				B.Disabled (btn.gameObject.AddComponent<Animator> ());
+				btn.gameObject.AddComponent<DifferentStartAnimator> ().StartTime = 0.25f * (i + 1);
+				PressButton press = btn.gameObject.AddComponent<PressButton> ();
+				btn.onClick.AddListener (() => { press.PressBtn (); load.LoadLevelFunc (mode); });
+			}
 		}
 
 		static void Career () {
@@ -133,7 +143,9 @@ namespace Host {
 			global::Career c = career.GetComponent<global::Career> ();
 			c.Player1GO = Holder ("Player1");
 			c.PortraitPos = B.Obj ("PortraitPos");
-			c.SelectionPos = B.Obj ("SelectionPos");
+			// The fighter's place in the class choice view, moved for the screen's aspect (Career scales the model itself).
+			c.SelectionPos = B.Obj ("SelectionPos", typeof (RePosition3D_Object));
+			c.SelectionPos.transform.position = new Vector3 (3, 0, 0);
 			GameObject gold = Hud<GlobalGoldScript> ("Gold"), points = Hud<GlobalAbillityPoints> ("AbillityPoints"), tickets = Hud<GlobalTrainingTickets> ("TrainingTickets");
 			Hud<GlobalExpScript> ("Silver");
 			c.RecalcBoosts = BoostsObj ();
@@ -303,21 +315,29 @@ namespace Host {
 			LoadLevel load = Loader ();
 			GameObject boosts = BoostsObj ();
 			GameObject sel = B.Obj ("Selection", typeof (LoadCustomPlayers), typeof (CountryStrings), typeof (LoadSpecialAbilities));
-			// The ability panels: 19 ability icons, six slots and an info panel per ability for each side.
+			// The ability panels: 19 ability icons, six slots and an info border per side with an info
+			// entry per ability. A slot's press opens its side's border (START); the end of that
+			// animation sends the slot back through the border's InfoBorderSendAnimation.
 			LoadSpecialAbilities abil = sel.GetComponent<LoadSpecialAbilities> ();
 			GameObject panel = B.Obj ("Abilities", typeof (Canvas));
+			abil.P1_InfoBorderGO = B.Off (B.Child (panel, "Player1InfoBorder", typeof (Image), typeof (Animator), typeof (InfoBorderSendAnimation)));
+			abil.P2_InfoBorderGO = B.Off (B.Child (panel, "Player2InfoBorder", typeof (Image), typeof (Animator), typeof (InfoBorderSendAnimation)));
+			abil.infoSendBtn = abil.P1_InfoBorderGO.GetComponent<InfoBorderSendAnimation> ();
+			abil.infoSendBtn2 = abil.P2_InfoBorderGO.GetComponent<InfoBorderSendAnimation> ();
 			for (int i = 0; i < 19; i++) {
 				var icon = new Sprite { name = "Ability" + i };
 				abil.AbillitesSprite.Add (icon);
 				foreach (var infos in new[] { abil.Player1Infos, abil.Player2Infos }) {
-					GameObject info = B.Off (B.Child (panel, (infos == abil.Player1Infos ? "Player1Info" : "Player2Info") + i, typeof (Image)));
+					bool p1 = infos == abil.Player1Infos;
+					GameObject info = B.Off (B.Child (p1 ? abil.P1_InfoBorderGO : abil.P2_InfoBorderGO, (p1 ? "Player1Info" : "Player2Info") + i, typeof (Image)));
 					info.GetComponent<Image> ().sprite = icon;
 					infos.Add (info);
 				}
 			}
 			for (int i = 0; i < 6; i++) {
-				abil.Player1Abilites.Add (B.Child (panel, "Player1Ability" + i, typeof (Image), typeof (Button)));
-				abil.Player2Abilites.Add (B.Child (panel, "Player2Ability" + i, typeof (Image), typeof (Button)));
+				int slot = i;
+				abil.Player1Abilites.Add (B.Btn (panel, "Player1Ability" + i, () => abil.ClickOnAbilittyP1 (slot)).gameObject);
+				abil.Player2Abilites.Add (B.Btn (panel, "Player2Ability" + i, () => abil.ClickOnAbilittyP2 (slot)).gameObject);
 			}
 			SelectionScene s = B.Disabled (sel.AddComponent<SelectionScene> ());
 			s.MultiplayerBool = multiplayer;
@@ -419,7 +439,12 @@ namespace Host {
 			finder.Image_Player2 = u.Image_Player2;
 			B.Obj ("Search", typeof (Button), typeof (ShowGameObject)).GetComponent<ShowGameObject> ().ShowGameObjectGO = new[] { search };
 			finder.FightBtnGO = B.Off (B.Obj ("Fight", typeof (Button), typeof (SendIfClickMultiplayer)));
-			finder.FightBtnGO.GetComponent<SendIfClickMultiplayer> ().ScrollGO = scroll;
+			SendIfClickMultiplayer fight = finder.FightBtnGO.GetComponent<SendIfClickMultiplayer> ();
+			fight.ScrollGO = scroll;
+			// Shown once the opponent is loaded: it presses the fight once (MultiplayerMoves); the
+			// fight button shown after it is there if that press could not pay the event.
+			finder.ActivateMultiplayerGO = B.Off (B.Obj ("OpponentFound", typeof (Button), typeof (MultiplayerMoves)));
+			finder.ActivateMultiplayerGO.GetComponent<Button> ().onClick.AddListener (fight.MultiplayerPressed);
 		}
 	}
 }

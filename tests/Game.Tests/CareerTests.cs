@@ -58,7 +58,6 @@ public class CareerTests : GameTest {
 
 		// The selection view, then back to the portrait with the choice kept.
 		c = Comp<Career> ();
-		c.SelectionPos.transform.position = new Vector3 (3, 0, 0);
 		Do ("call Career Career.ChangeWeightClass 0");
 		Assert.True (c.CareerSelectionGO.activeSelf);
 		Assert.Equal (3f, c.Player1GO.transform.position.x);

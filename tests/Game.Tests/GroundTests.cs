@@ -239,11 +239,11 @@ public class GroundTests : GameTest {
 		Run (meter.CompleteEventTime + 0.5f);
 		Assert.True (Comp<TouchScript> ().enabled);
 
-		// The computer clinches when its style has the clinch ("CD"): it heals while its meter runs.
+		// The computer clinches when its style has the clinch ("CD"), at a roll (45 %) about every 10 s: it heals while its meter runs.
 		Assert.Contains ("CD", h1.SpecialGenerationList);
 		AICombat ai = p2.GetComponent<AICombat> ();
 		ai.RandomGroundF = 100; ai.NotMoreThenTwoGround = 2; p2.GetComponent<InputScript> ().TotalPunches = 100;
-		for (int i = 0; i < 300 && !meter.Clich_Stay_Event; i++) Frames (1);
+		for (int i = 0; i < 900 && !meter.Clich_Stay_Event; i++) Frames (1);
 		Assert.True (meter.Clich_Stay_Event && !meter.Player1_Started_Clinch);
 		Assert.Equal (200, a2.GetInteger ("SubmissionInt"));
 		life = h2.life;
@@ -334,6 +334,24 @@ public class GroundTests : GameTest {
 		Assert.Equal ("Multiplayer", Engine.ActiveScene);
 		Assert.Equal (new[] { 1, 1, 0 }, new[] { ObscuredPrefs.GetInt ("MultiplayerWins"), ObscuredPrefs.GetInt ("StageCounterMultiplayer"), ObscuredPrefs.GetInt ("MultiplayerLooses") });
 		Assert.True (Shows ("Wins_Text: 1"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void TheGroundButtonShowsByChanceEachIntervalAndTheFightsStartHidesIt () {
+		ObscuredPrefs.SetString ("Player1", "Floyd");
+		ObscuredPrefs.SetString ("Player2", "HoshinoGeneric");
+		Boot ("MMA_GameScene");
+		Frames (1);
+		GameObject btn = Obj ("GroundBtn");
+		Comp<RandomGround> ().RandomRangePercentage = 100;   // every roll (1..99.999) shows it
+		Run (9.9f);
+		Assert.False (btn.activeSelf);
+		Run (0.2f);
+		Assert.True (btn.activeSelf);
+		Call ("GameLogic SkipScript.SkipIntro");
+		Run (3);
+		Assert.False (btn.activeSelf);
 		NoExceptions ();
 	}
 }

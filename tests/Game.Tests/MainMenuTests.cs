@@ -75,6 +75,21 @@ public class MainMenuTests : GameTest {
 	}
 
 	[Fact]
+	public void ModeButtonsAnimateFromTheirOwnStartAndAPressPlaysThePressThenLoads () {
+		Boot ("MainMenu");
+		Run (0.3f);
+		Animator career = Obj ("CareerBtn").GetComponent<Animator> (), custom = Obj ("CustomizationBtn").GetComponent<Animator> ();
+		Assert.True (career.enabled && !custom.enabled);
+		Run (0.25f);
+		Assert.True (custom.enabled);
+		Obj ("CustomizationBtn").GetComponent<Button> ().onClick.Invoke ();
+		Assert.True (custom.GetCurrentAnimatorStateInfo (0).IsName ("ButtonPressingAnim"));
+		Frames (1);
+		Assert.Equal ("Customization", Engine.ActiveScene);
+		NoExceptions ();
+	}
+
+	[Fact]
 	public void BackWithNoMenuSavedGoesToTheMainMenu () {
 		// Straight into the customisation (as the end of the first tutorial goes), before any menu.
 		Boot ("Customization");

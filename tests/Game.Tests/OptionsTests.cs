@@ -17,13 +17,6 @@ public class OptionsTests : GameTest {
 		Frames (1);
 	}
 	static string Label (string name) { return Obj ("Options").transform.Find (name).GetComponent<Text> ().text; }
-	// An object saved inactive, so its scripts wake when the test shows it (after setting their fields).
-	static GameObject Inactive (string name, params Type[] comps) {
-		var go = new GameObject (name);
-		go.SetActive (false);
-		foreach (Type t in comps) go.AddComponent (t);
-		return go;
-	}
 
 	[Fact]
 	public void OptionsApplyTheSavedSettingsAndSaveChangesAcrossARestart () {
@@ -105,60 +98,6 @@ public class OptionsTests : GameTest {
 		Frames (1);
 		Assert.False (seq.activeSelf);
 		NoExceptions ();
-	}
-
-	[Fact]
-	public void SmallPartsDoWhatTheirMethodsSayOnTheObjectsTheyHold () {
-		var clip = new AudioClip ();
-		GameObject part = new GameObject ("Part", typeof (AudioSource), typeof (Animator), typeof (PlaySingleAudio), typeof (Play_Single_Animation), typeof (PressButton), typeof (ShowGameObject));
-		part.GetComponent<AudioSource> ().loop = true;
-		part.GetComponent<PlaySingleAudio> ().SoundFile = clip;
-		part.GetComponent<PlaySingleAudio> ().SucessSound ();
-		Assert.True (part.GetComponent<AudioSource> ().clip == clip && part.GetComponent<AudioSource> ().isPlaying && !part.GetComponent<AudioSource> ().loop);
-		Animator anim = part.GetComponent<Animator> ();
-		part.GetComponent<Play_Single_Animation> ().Play_Animation ("Yelling");
-		Assert.True (anim.GetCurrentAnimatorStateInfo (0).IsName ("Yelling"));
-		part.GetComponent<PressButton> ().PressBtn ();
-		Assert.True (anim.GetCurrentAnimatorStateInfo (0).IsName ("ButtonPressingAnim"));
-		GameObject a = new GameObject ("A"), b = Inactive ("B");
-		part.GetComponent<ShowGameObject> ().HideGameObjectsGO = new[] { a, b };
-		part.GetComponent<ShowGameObject> ().ShowGameObjectGO = new[] { b };
-		part.GetComponent<ShowGameObject> ().Show ();
-		Assert.True (!a.activeSelf && b.activeSelf);
-
-		// The animator comes on StartTime after Start; the ground button shows by chance each interval.
-		GameObject late = Inactive ("Late", typeof (Animator), typeof (DifferentStartAnimator));
-		late.GetComponent<Animator> ().enabled = false;
-		late.GetComponent<DifferentStartAnimator> ().StartTime = 1.5f;
-		GameObject always = Inactive ("Always", typeof (RandomGround)), never = Inactive ("Never", typeof (RandomGround));
-		foreach (GameObject g in new[] { always, never }) {
-			g.GetComponent<RandomGround> ().Interval = 1;
-			g.GetComponent<RandomGround> ().GroundBtnGO = Inactive (g.name + "Btn");
-		}
-		always.GetComponent<RandomGround> ().RandomRangePercentage = 100;   // the roll is 1..99.999
-		foreach (GameObject g in new[] { late, always, never }) g.SetActive (true);
-		Run (1.4f);
-		Assert.False (late.GetComponent<Animator> ().enabled);
-		Run (0.2f);
-		Assert.True (late.GetComponent<Animator> ().enabled);
-		Assert.True (Obj ("AlwaysBtn").activeSelf);
-		Run (5f);
-		Assert.False (Obj ("NeverBtn").activeSelf);
-
-		// Placed for the screen's aspect against 16:9 (2340x1080: x 1.219); the button pressed once on waking.
-		Screen.SetResolution (2340, 1080, true);
-		GameObject placed = Inactive ("Placed", typeof (RePosition3D_Object));
-		placed.transform.position = new Vector3 (16, 9, 32);
-		placed.GetComponent<RePosition3D_Object> ().RescaleBool = placed.GetComponent<RePosition3D_Object> ().notOnY = true;
-		placed.SetActive (true);
-		Assert.Equal (new Vector3 (19.5f, 9, 39), placed.transform.position);
-		Assert.Equal (1.21875f, placed.transform.localScale.x, 4);
-		int clicks = 0;
-		GameObject moves = Inactive ("Moves", typeof (Button), typeof (MultiplayerMoves));
-		moves.GetComponent<Button> ().onClick.AddListener (() => clicks++);
-		moves.SetActive (true);
-		Assert.Equal (1, clicks);
-		Assert.False (moves.activeSelf);
 	}
 
 	[Fact]

@@ -60,6 +60,11 @@ public class SelectionTests : GameTest {
 		Assert.Equal ("Lightweight", s.Player1WeightClassImage.sprite.name);
 		Assert.Equal ("Ability2", abil.Player1Abilites[0].GetComponent<Image> ().sprite.name);
 		Assert.False (abil.Player1Abilites[1].GetComponent<Button> ().enabled);
+		// A slot's press opens the info border; the end of its START animation shows the slot's ability.
+		abil.Player1Abilites[0].GetComponent<Button> ().onClick.Invoke ();
+		Assert.True (abil.P1_InfoBorderGO.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("START"));
+		Host.Commands.Execute ("call Player1InfoBorder InfoBorderSendAnimation.LoadAllAbilites");
+		Assert.Equal (new[] { abil.Player1Infos[2] }, abil.Player1Infos.Where (g => g.activeInHierarchy));
 		Assert.Equal ("Kenji", s.Player2Name.text);
 
 		Do ("call Selection SelectionScene.Player1SwipeR");

@@ -83,9 +83,8 @@ public class ServerTests : GameTest {
 		Engine.LoadScene ("Multiplayer");   // later: update
 		Frames (3);
 		Assert.False (Obj ("Fight").activeSelf);
-		Do ("call Search ShowGameObject.Show");
-		Assert.False (Obj ("Searching").activeSelf);
-		Assert.True (Obj ("Fight").activeSelf);
+		Do ("call Search ShowGameObject.Show");   // the opponent found presses the fight: event 0, no fee
+		Assert.Equal ("MultiPlayerSelection", Engine.ActiveScene);
 		// the only fighter on the server is the player's own, as last updated
 		Assert.Equal ("MultiplayerOpponent", ES2.Load<string> ("MultiplayerOpponent.txt?tag=Name"));
 		Assert.Equal ("Local Player", ES2.Load<string> ("MultiplayerOpponent.txt?tag=Surname"));
