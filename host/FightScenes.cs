@@ -42,10 +42,11 @@ namespace Host {
 			// shows them when the player lands hits, player 1's InputScript throws their moves.
 			foreach (string n in new[] { "SuperPunchBtn1", "SuperPunchBtn2", "SuperPunchBtn3" })
 				B.Set (p2.GetComponent<HealthScript> (), n, B.Off ((GameObject)typeof (HealthScript).GetField (n).GetValue (p1.GetComponent<HealthScript> ())));
-			B.Add<AIMovement> (p2).OtherPlayer = p1;
+			// The computer's movement and combat are saved off: the bell (StartScript.EnableALL) starts them.
+			B.Disabled (B.Add<AIMovement> (p2)).OtherPlayer = p1;
 			p2.GetComponent<AIMovement> ().AI_AnimC = p2.GetComponent<Animator> ();
 			p2.GetComponent<AIMovement> ().RingMiddle = mid.transform;
-			AICombat ai = B.Add<AICombat> (p2);
+			AICombat ai = B.Disabled (B.Add<AICombat> (p2));
 			ai.AI_Animator = p2.GetComponent<Animator> (); ai.Player1Animator = p1.GetComponent<Animator> ();
 			ai.AI_Inputscript = p2.GetComponent<InputScript> (); ai.TackleScript = p2.GetComponent<Tackle> ();
 			ai.playerLookAtScript = p1.GetComponent<LookAtScript> (); ai.JoyStickGO = joystick;
@@ -83,6 +84,10 @@ namespace Host {
 			start.Player1 = p1; start.Player2 = p2; start.GameLogicGO = logic; start.JoyStickGO = joystick;
 			start.SoundsGO = start.SoundGo = sounds; start.MainCamera = cam; start.PlayerMId_Script = mid.GetComponent<MidPosition> ();
 			start.GroundBtns1 = groundBtns; start.AllGround_PassivGO = groundPassiv; start.AttackBtns = start.AttackBtnsGO = attackBtns;
+			// The ground button that shows by chance each interval (RandomGround); the fight's start hides it.
+			RandomGround ground = B.Obj ("RandomGround", typeof (RandomGround)).GetComponent<RandomGround> ();
+			ground.GroundBtnGO = start.GroundBtns2 = B.Off (B.Child (ui, "GroundBtn", Btn));
+			ground.Interval = 10; ground.RandomRangePercentage = 20;
 			start.TutorialBool = tutorial;
 			start.WarmingUpList.AddRange (new[] { 1, 2, 3, 4 });
 			start.OptionsS = B.Off (B.Child (ui, "Options", typeof (JoyStickShow))).GetComponent<JoyStickShow> ();
@@ -201,7 +206,8 @@ namespace Host {
 
 		static GameObject Fighter (string name, RuntimeAnimatorController controller, bool ai) {
 			GameObject p = B.Obj (name, typeof (Animator), typeof (CapsuleCollider), typeof (Rigidbody), typeof (AudioSource),
-				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities));
+				typeof (HealthScript), typeof (InputScript), typeof (LookAtScript), typeof (Tackle), typeof (SpecialAbillities),
+				typeof (Idle_Generator), typeof (Play_Single_Animation));   // the idle variant every 2 s; states played by the clips' events
 			p.GetComponent<Animator> ().runtimeAnimatorController = controller;
 			p.GetComponent<CapsuleCollider> ().radius = 0.35f;   // the body: fighters in contact stand 0.7 apart
 			// Player 2 is the computer: its health, input and ability scripts take the AI branches.

@@ -58,7 +58,6 @@ public class CareerTests : GameTest {
 
 		// The selection view, then back to the portrait with the choice kept.
 		c = Comp<Career> ();
-		c.SelectionPos.transform.position = new Vector3 (3, 0, 0);
 		Do ("call Career Career.ChangeWeightClass 0");
 		Assert.True (c.CareerSelectionGO.activeSelf);
 		Assert.Equal (3f, c.Player1GO.transform.position.x);
@@ -149,6 +148,8 @@ public class CareerTests : GameTest {
 		Assert.Equal ("100", u.Text_1.GetComponent<Text> ().text);
 		Assert.Equal ("150", u.Text_2.GetComponent<Text> ().text);
 		Assert.Equal ("5", u.Text_3.GetComponent<Text> ().text);
+		Run (3f);   // the reveal is done; the popup waits for Collect
+		Assert.True (Obj ("Unboxing").activeSelf);
 		Do ("call Unboxing Unboxing.CollectItems");
 		Assert.Equal (250, ObscuredPrefs.GetInt ("Gold"));
 		Assert.Equal (5, ObscuredPrefs.GetInt ("Boosts"));
@@ -157,6 +158,7 @@ public class CareerTests : GameTest {
 		Assert.Equal ("100", HudText ("AbillityPoints"));
 		Assert.Equal ("5", Obj ("Boosts").GetComponent<Text> ().text);
 		Assert.False (Obj ("Unboxing").activeSelf);
+		Assert.Null (Obj ("Hud").GetComponent<Canvas> ().worldCamera);   // the canvas camera Start set is put back
 		NoExceptions ();
 	}
 

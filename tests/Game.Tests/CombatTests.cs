@@ -7,14 +7,15 @@ using UnityEngine;
 using Xunit;
 
 public class CombatTests : GameTest {
-	// A quick fight against Alex, past the intro, with the controls on.
+	// A quick fight against Alex, past the intro, with the controls on: the bell rings 2.75 s after
+	// the skip, then `run` s of the fight.
 	static void Fight (string player1 = "Floyd", float run = 3f) {
 		ObscuredPrefs.SetString ("Player1", player1);
 		ObscuredPrefs.SetString ("Player2", "Alex");
 		Boot ("MMA_GameScene");
 		Frames (1);
 		Event ("GameLogic SkipScript.SkipIntro");
-		Run (run);
+		Run (2.75f + run);
 	}
 	static GameObject P (int n) { return Obj ("Player" + n); }
 	static HealthScript H (int n) { return P (n).GetComponent<HealthScript> (); }
@@ -261,7 +262,7 @@ public class CombatTests : GameTest {
 		// Cuts: a nose jab or a right body punch adds the zone's next cut (1 % a hit), to the last one.
 		int hits = 0;
 		while (hits < 4000 && !(Cut (h2, 4) && Cut (h2, 5) && Cut (h2, 8) && Cut (h2, 9))) {
-			h2.life = h2.StartLife; h2.CriticalCounter = 0; h1.energy = h1.StartEnergy;
+			h2.life = h2.StartLife; h2.CriticalCounter = 0; h1.energy = h1.StartEnergy; h2.energy = h2.StartEnergy;
 			Hit (1, hits++ % 2 == 0 ? 1 : 10);
 		}
 		Assert.True (Cut (h2, 5) && Cut (h2, 9));
@@ -371,6 +372,9 @@ public class CombatTests : GameTest {
 		ai.noCounterAttacks = false;
 		ai.RandomAttack = 0;
 		ai.Blockchance = P (2).GetComponent<AIMovement> ().StartBlockChance = 100;
+		Event ("GameLogic Controller.SendInput2 0");   // the player walks in
+		for (int n = 0; n < 90 && Gap () > 1.2f; n++) Frames (1);
+		Event ("GameLogic Controller.SendInput 0");
 		for (int n = 0; n < 4; n++) Hit (1, 1);
 		Frames (1);
 		Assert.InRange (ai.RandomAttack, 19, 20);
@@ -419,7 +423,8 @@ public class CombatTests : GameTest {
 	[Fact]
 	public void RageOncePerMatchGivesTheRagingSideStaminaAndSpeed () {
 		Fight ();
-		RandomRage rage = Obj ("RandomRage").GetComponent<RandomRage> ();
+		RandomRage rage = Obj ("RandomRage").GetComponent<RandomRage> (), aiRage = Obj ("RandomRageAI").GetComponent<RandomRage> ();
+		aiRage.enabled = false;   // one side's rage at a time
 		HealthScript h1 = H (1);
 		float speed1 = 0, speed2 = 0;
 		// A 20 % roll every 10 s from the scene's start.
@@ -442,7 +447,7 @@ public class CombatTests : GameTest {
 		Assert.False (rage.RageBool);
 
 		// The computer's own rage, also once: more aggressive, +200 stamina, its own image.
-		RandomRage aiRage = Obj ("RandomRageAI").GetComponent<RandomRage> ();
+		aiRage.enabled = true;
 		HealthScript h2 = H (2);
 		for (int n = 0; n < 6000 && !aiRage.RageBoolOnce; n++) {
 			h2.energy = 0; h2.StopRegenSomeTime2 ();

@@ -104,7 +104,8 @@ public class GroundTests : GameTest {
 		Fight ();
 		p2.GetComponent<AICombat> ().RandomGroundF = 100;   // the computer's ground percentage: always
 		float life = h1.life;
-		for (int i = 0; i < 150 && !meter.AI_TackleDownBool; i++) Frames (1);   // in reach, it tries every AI_TackleTime
+		Call ("GameLogic Controller.SendInput2 0");   // the player walks in and stays in reach
+		for (int i = 0; i < 300 && !meter.AI_TackleDownBool; i++) Frames (1);   // it tries every AI_TackleTime
 		Assert.True (meter.AI_TackleDownBool && h1.life < life);
 		// Not defended: the computer ends on top, the player gets the buttons for underneath.
 		Run (3);
@@ -238,7 +239,7 @@ public class GroundTests : GameTest {
 		Run (meter.CompleteEventTime + 0.5f);
 		Assert.True (Comp<TouchScript> ().enabled);
 
-		// The computer clinches when its style has the clinch ("CD"): it heals while its meter runs.
+		// The computer clinches when its style has the clinch ("CD"), at a roll (45 %) about every 10 s: it heals while its meter runs.
 		Assert.Contains ("CD", h1.SpecialGenerationList);
 		AICombat ai = p2.GetComponent<AICombat> ();
 		ai.RandomGroundF = 100; ai.NotMoreThenTwoGround = 2; p2.GetComponent<InputScript> ().TotalPunches = 100;
@@ -336,6 +337,24 @@ public class GroundTests : GameTest {
 		Assert.Equal ("Multiplayer", Engine.ActiveScene);
 		Assert.Equal (new[] { 1, 1, 0 }, new[] { ObscuredPrefs.GetInt ("MultiplayerWins"), ObscuredPrefs.GetInt ("StageCounterMultiplayer"), ObscuredPrefs.GetInt ("MultiplayerLooses") });
 		Assert.True (Shows ("Wins_Text: 1"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void TheGroundButtonShowsByChanceEachIntervalAndTheFightsStartHidesIt () {
+		ObscuredPrefs.SetString ("Player1", "Floyd");
+		ObscuredPrefs.SetString ("Player2", "HoshinoGeneric");
+		Boot ("MMA_GameScene");
+		Frames (1);
+		GameObject btn = Obj ("GroundBtn");
+		Comp<RandomGround> ().RandomRangePercentage = 100;   // every roll (1..99.999) shows it
+		Run (9.9f);
+		Assert.False (btn.activeSelf);
+		Run (0.2f);
+		Assert.True (btn.activeSelf);
+		Call ("GameLogic SkipScript.SkipIntro");
+		Run (3);
+		Assert.False (btn.activeSelf);
 		NoExceptions ();
 	}
 }
