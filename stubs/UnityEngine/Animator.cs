@@ -106,6 +106,7 @@ namespace UnityEngine {
 		// Root motion, after Update: the playing movement states move the object on the ground
 		// plane; its capsule stops at another fighter's (both solid, not triggers).
 		internal void Move (float dt) {
+			if (moving.Count == 0) return;   // the usual frame: nothing to copy or move
 			foreach (string name in new List<string> (moving.Keys)) {
 				float was;
 				if (!moving.TryGetValue (name, out was)) continue;   // stopped by an end event meanwhile

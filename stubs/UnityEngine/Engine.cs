@@ -116,8 +116,7 @@ namespace UnityEngine {
 				if (c is MonoBehaviour && !c.destroyed) Call ((MonoBehaviour)c, method);
 		}
 		internal static Animator[] Animators () {
-			animators.RemoveAll (a => a.destroyed);
-			return animators.FindAll (a => !a.owner.template).ToArray ();
+			return animators.FindAll (a => !a.destroyed && !a.owner.template).ToArray ();   // Flush drops the destroyed
 		}
 
 		// Calls a parameterless message method (any access, declared on the script's class or a base class).
