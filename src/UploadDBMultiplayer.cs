@@ -541,11 +541,6 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		
 		FightersString += (ObscuredPrefs.GetInt ("PermanentBoost" + Player_SaveFileName).ToString (string.Empty)) + "/";
 		
-		FightersString += ES2.Load <string> ("My_Multiplayer_Fighter.txt?tag=CountryCode") + "/";
-		
-		FightersString += GooglePlayID + "/";
-		FightersString += GooglePlayAvatarURL + "/";
-
 		if (ES2.Exists ("My_Multiplayer_Fighter.txt?tag=CountryCode") == true) {
 			FightersString += ES2.Load <string> ("My_Multiplayer_Fighter.txt?tag=CountryCode") + "/";
 		}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms) with Google Play Games behind it: a local sign-in service for one local player (with an avatar URL whose path, /<device id>.png, the game server stand-in serves from its files folder) that records reported achievements and scores in memory.
+// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms) with Google Play Games behind it: a local sign-in service for the device's own player (named "Player <device id>", with an avatar URL whose path, /<device id>.png, the game server stand-in serves from its files folder) that records reported achievements and scores in memory.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames;
@@ -27,7 +27,7 @@ namespace GooglePlayGames {
 		public void Authenticate (Action<bool> callback) {
 			if (!authenticated) {
 				id = Engine.DeviceId;
-				userName = "Local Player";
+				userName = "Player " + id;
 				image = new Texture2D (96, 96);
 				AvatarURL = "http://avatars.example/" + id + ".png";
 				authenticated = true;

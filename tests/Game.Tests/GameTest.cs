@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable {
 	public void Dispose () {
 		if (server != null) server.Dispose ();
 		Environment.SetEnvironmentVariable ("GAME_SERVER", null);
+		Environment.SetEnvironmentVariable ("GAME_DEVICE_ID", null);
 		Engine.Reset ();
 		try { Directory.Delete (Data, true); } catch (IOException) { }
 	}

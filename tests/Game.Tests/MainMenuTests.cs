@@ -159,7 +159,7 @@ public class MainMenuTests : GameTest {
 		Assert.True (Social.localUser.authenticated);
 		Assert.True (Obj ("PlayerAvatar").activeSelf);
 		Assert.True (Comp<LoadLevel> ().Connected_Bool);
-		Assert.Equal ("Local Player", ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName"));
+		Assert.Equal ("Player local-device-0001", ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName"));
 		Assert.Equal ("MainMenu", Engine.ActiveScene);
 		Do ("call LoadLevel LoadLevel.LoadLevelFunc_Multiplayer Multiplayer");
 		Assert.Equal ("Multiplayer", Engine.ActiveScene);

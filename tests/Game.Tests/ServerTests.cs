@@ -69,28 +69,42 @@ public class ServerTests : GameTest {
 	[Fact]
 	public void MultiplayerProfileIsUploadedAndTheSearchSavesAnOpponent () {
 		ServerFile ("local-device-0001.png", "avatar");
+		ServerFile ("prof-b.png", "avatar b");
 		StartServer ();
 		Boot ("MainMenu");   // the sign-in saves the player's name, country code and avatar URL
 		Run (1.5f);
-		Assert.Equal ("Local Player", ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName"));
+		Assert.Equal ("Player local-device-0001", ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=GooglePlayName"));
 		string country = ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=CountryCode");
 		Assert.Equal (System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName, country);
 		Assert.Equal (ObscuredPrefs.GetString ("MyUrl"), ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=AvatarURL"));   // MyUrl: once fetched
 		Engine.LoadScene ("Multiplayer");   // first upload: insert
 		Frames (3);
 		Assert.Equal (1, ObscuredPrefs.GetInt ("FirstTimeOnline_Multiplayer"));
+		// a second device, its own player, enters Multiplayer too
+		Environment.SetEnvironmentVariable ("GAME_DATA", Path.Combine (Data, "device-b"));
+		Environment.SetEnvironmentVariable ("GAME_DEVICE_ID", "prof-b");
+		Boot ("MainMenu");
+		Run (1.5f);
+		Engine.LoadScene ("Multiplayer");
+		Frames (3);
 		ES2.Save (5, "My_Multiplayer_FighterCareer.txt?tag=CareerStage");
 		Engine.LoadScene ("Multiplayer");   // later: update
+		Frames (3);
+		string skin = ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=Skin_Name");
+		Environment.SetEnvironmentVariable ("GAME_DATA", Data);
+		Environment.SetEnvironmentVariable ("GAME_DEVICE_ID", null);
+		Boot ("Multiplayer");
 		Frames (3);
 		Assert.False (Obj ("Fight").activeSelf);
 		Do ("call Search ShowGameObject.Show");   // the opponent found presses the fight: event 0, no fee
 		Assert.Equal ("MultiPlayerSelection", Engine.ActiveScene);
-		// the only fighter on the server is the player's own, as last updated
+		// the second device's fighter, as last updated, with its player's name and whole avatar URL
 		Assert.Equal ("MultiplayerOpponent", ES2.Load<string> ("MultiplayerOpponent.txt?tag=Name"));
-		Assert.Equal ("Local Player", ES2.Load<string> ("MultiplayerOpponent.txt?tag=Surname"));
+		Assert.Equal ("Player prof-b", ES2.Load<string> ("MultiplayerOpponent.txt?tag=GooglePlayName"));
+		Assert.Equal ("http://avatars.example/prof-b.png", ES2.Load<string> ("MultiplayerOpponent.txt?tag=AvatarURL"));
 		Assert.Equal (country, ES2.Load<string> ("MultiplayerOpponent.txt?tag=CountryCode"));
 		Assert.Equal (5, ES2.Load<int> ("MultiplayerOpponentCareer.txt?tag=CareerStage"));
-		Assert.Equal (ES2.Load<string> ("My_Multiplayer_Fighter.txt?tag=Skin_Name"), ES2.Load<string> ("MultiplayerOpponent.txt?tag=Skin_Name"));
+		Assert.Equal (skin, ES2.Load<string> ("MultiplayerOpponent.txt?tag=Skin_Name"));
 		NoExceptions ();
 	}
 
