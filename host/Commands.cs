@@ -1,6 +1,7 @@
 // The command interpreter of the start (one line, or several commands on it split by ";"):
 //   call OBJECT Component.Method [arg]   a UI press or an engine event, by reflection
 //   gui TEXT                             presses the immediate-mode GUI button of that text
+//   press OBJECT                         taps a UI button as a finger does
 //   wait SECONDS | key NAME | touch tap X Y | touch swipe X1 Y1 X2 Y2 | scene NAME | show | quit
 using System;
 using System.Collections;
@@ -36,12 +37,13 @@ namespace Host {
 		// exception inside the game's method is logged as the engine logs one.
 		public static void Execute (string line) {
 			string[] w = Split (line, 4);
-			if (Array.IndexOf (new[] { "", "quit", "show", "call", "gui", "wait", "key", "scene", "touch" }, w[0]) < 0) throw new ArgumentException ("unknown command: " + line);
+			if (Array.IndexOf (new[] { "", "quit", "show", "call", "gui", "press", "wait", "key", "scene", "touch" }, w[0]) < 0) throw new ArgumentException ("unknown command: " + line);
 			if (w[1] == null && w[0] != "" && w[0] != "show" && w[0] != "quit") throw new ArgumentException (w[0] + ": missing argument");
 			switch (w[0]) {
 			case "": case "quit": return;
 			case "call": Call (w[1], w[2] ?? "", w[3]); return;
 			case "gui": GUILayout.Clicks.Add (Split (line, 2)[1]); return;
+			case "press": Press (Find (w[1], "Button")); return;
 			case "wait": Engine.Run (Num (w[1])); return;
 			case "key": Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), w[1], true)); return;
 			case "scene": Engine.LoadScene (w[1]); return;
@@ -53,6 +55,14 @@ namespace Host {
 				else throw new ArgumentException ("touch tap X Y | touch swipe X1 Y1 X2 Y2");
 				return;
 			}
+		}
+
+		// A tap on a button: its onClick runs only when it is active, enabled and interactable.
+		static void Press (GameObject go) {
+			Button b = go.GetComponent<Button> ();
+			if (b == null) throw new ArgumentException (Path (go) + " is not a button");
+			if (go.activeInHierarchy && b.enabled && b.interactable) b.onClick.Invoke ();
+			else Console.WriteLine ("[press] " + Path (go) + " does not respond");
 		}
 
 		// One finger: Began at a, `moves` Moved frames to b, Ended at b; one phase a frame.
@@ -72,15 +82,20 @@ namespace Host {
 			Engine.Step ();
 		}
 
-		// The "screen": every active, enabled Text that shows something, with its object path; the
-		// GUI labels and buttons drawn in the last frame; each fighter's distance to the other and
-		// the animator parameters that are set (what it is seen doing).
+		// The "screen": every active, enabled Text that shows something, with its object path; each
+		// active Button with its Image's sprite, marked disabled when it does not respond; the GUI
+		// labels and buttons drawn in the last frame; each fighter's distance to the other and the
+		// animator parameters that are set (what it is seen doing).
 		public static List<string> Screen () {
 			var lines = new List<string> ();
 			foreach (GameObject go in Engine.SceneObjects ()) {
 				if (!go.activeInHierarchy) continue;
 				foreach (Text t in go.GetComponents<Text> ())
 					if (t.enabled && !string.IsNullOrEmpty (t.text)) lines.Add (Path (go) + ": " + t.text);
+				foreach (Button b in go.GetComponents<Button> ()) {
+					Image img = go.GetComponent<Image> ();
+					lines.Add ("[button] " + Path (go) + ": " + (img != null && img.sprite != null ? img.sprite.name : "no sprite") + (b.enabled && b.interactable ? "" : " (disabled)"));
+				}
 				LookAtScript look = go.GetComponent<LookAtScript> ();
 				if (look != null)
 					lines.Add (Path (go) + ": distance " + look.Distance.ToString ("0.00", CultureInfo.InvariantCulture) + ", " + string.Join (" ", go.GetComponent<Animator> ().SetParameters ()));

@@ -38,10 +38,25 @@ namespace Host {
 			p2.transform.position = new Vector3 (1.5f, 0, 0); p2.transform.eulerAngles = new Vector3 (0, 270, 0);
 			Pair (p1, p2, ui);
 			Pair (p2, p1, ui);
+			// One clinch and one knee-clinch image for both fighters, as one art asset: Controller tells
+			// an earned clinch button (player 2's HealthScript sets its sprite) by player 1's images.
+			foreach (string n in new[] { "ClinchImage", "Clinch_Knee_Image" }) {
+				Sprite art = new Sprite { name = n };
+				B.Set (p1.GetComponent<HealthScript> (), n, art);
+				B.Set (p2.GetComponent<HealthScript> (), n, art);
+			}
 			// The special buttons on screen are the player's (hidden until earned): player 2's HealthScript
-			// shows them when the player lands hits, player 1's InputScript throws their moves.
-			foreach (string n in new[] { "SuperPunchBtn1", "SuperPunchBtn2", "SuperPunchBtn3" })
-				B.Set (p2.GetComponent<HealthScript> (), n, B.Off ((GameObject)typeof (HealthScript).GetField (n).GetValue (p1.GetComponent<HealthScript> ())));
+			// shows them when the player lands hits, player 1's InputScript throws their moves (a tap
+			// calls its SuperBtn1-3). The computer has none.
+			InputScript input1 = p1.GetComponent<InputScript> ();
+			Action[] presses = { input1.SuperBtn1, input1.SuperBtn2, input1.SuperBtn3 };
+			for (int k = 0; k < 3; k++) {
+				System.Reflection.FieldInfo f = typeof (HealthScript).GetField ("SuperPunchBtn" + (k + 1));
+				GameObject btn = B.Off ((GameObject)f.GetValue (p1.GetComponent<HealthScript> ()));
+				btn.GetComponent<Button> ().onClick.AddListener (presses[k].Invoke);
+				B.Off ((GameObject)f.GetValue (p2.GetComponent<HealthScript> ()));
+				f.SetValue (p2.GetComponent<HealthScript> (), btn);
+			}
 			// The computer's movement and combat are saved off: the bell (StartScript.EnableALL) starts them.
 			B.Disabled (B.Add<AIMovement> (p2)).OtherPlayer = p1;
 			p2.GetComponent<AIMovement> ().AI_AnimC = p2.GetComponent<Animator> ();
@@ -113,7 +128,9 @@ namespace Host {
 			c.OtherPlayerInputScript = p2.GetComponent<InputScript> (); c.JoyStickGO = joystick; c.TutorialBool = tutorial;
 			c.CamScript = c.camScript = cs;
 			c.Player1Collider = Hitboxes (p1); c.Player2Collider = Hitboxes (p2);
+			// The ground-special slots start as hidden blank buttons; an earned clinch or takedown special takes them.
 			B.Objs (c, ui, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
+			foreach (GameObject g in new[] { c.GroundBtnGO1, c.GroundBtnGO2, c.GroundBtnGO3 }) B.Off (g);
 			// The block and dodge bars (shown while they last) and their cooldown fills with labels.
 			foreach (string n in new[] { "Block", "Dodge" }) {
 				GameObject border = B.Off (B.Child (ui, n + "BarBorder")), fill = B.Off (B.Child (ui, "Filling_CD_" + n, typeof (Image)));
@@ -275,6 +292,7 @@ namespace Host {
 				B.Off (g);   // the ground specials appear when earned (Get_LifeGround)
 			i.SuperPunchBtn1 = h.SuperPunchBtn1; i.SuperPunchBtn2 = h.SuperPunchBtn2; i.SuperPunchBtn3 = h.SuperPunchBtn3;
 			B.Objs (i, btns, Btn, "GroundBtnGO1", "GroundBtnGO2", "GroundBtnGO3");
+			foreach (GameObject g in new[] { i.GroundBtnGO1, i.GroundBtnGO2, i.GroundBtnGO3 }) B.Off (g);
 			i.KnockDownSoundGO = B.Child (me, "KnockDownSound", typeof (AudioSource));
 			i.ComboImgs = new[] { B.Img (btns, "Combo1"), B.Img (btns, "Combo2"), B.Img (btns, "Combo3") };
 			foreach (string n in new[] { "Ground Elbow Left", "Ground Elbow Right" }) h.Elbow_Images.Add (Resources.Load<Sprite> ("GroundSprites/" + n));

@@ -3,6 +3,7 @@
 // (SkinScript) and the fight's animator controller. Art (textures, sprites, clips) is left to the
 // engine's blank placeholders.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host {
@@ -77,14 +78,14 @@ namespace Host {
 				Art<Texture2D> (t);
 			foreach (string n in Gloves) Art<Texture2D> ("Gloves/" + n);
 			foreach (string n in Shorts) { Art<Texture2D> ("Shorts/" + n); Art<Texture2D> ("Clothes/" + n); }
-			Resources.Register (FightController, () => new RuntimeAnimatorController { name = FightController, EntryStates = FightStates, Motions = FightMotions () });
+			Resources.Register (FightController, () => new RuntimeAnimatorController { name = FightController, EntryStates = FightStates, Motions = FightMotions (), IntStates = FightLayerStates () });
 		}
 
 		// The fight controller's movement clips (placeholder root motion), played at the fighter's
 		// MovementSpeed: the held walks loop at 1 m/s, a step covers 0.5 m in 0.5 s, a big step 1 m
 		// in 0.6 s (the skilled one 1.5 m); a step's last frame has the EndOfMovement event.
-		static System.Collections.Generic.Dictionary<string, RootMotion> FightMotions () {
-			var m = new System.Collections.Generic.Dictionary<string, RootMotion> ();
+		static Dictionary<string, RootMotion> FightMotions () {
+			var m = new Dictionary<string, RootMotion> ();
 			var dirs = new[] { new Vector3 (0, 0, 1), new Vector3 (0, 0, -1), new Vector3 (-1, 0, 0), new Vector3 (1, 0, 0) };
 			string[] walks = { "ForwardBool", "BackwardBool", "LeftBool", "RightBool" }, sides = { "Forward", "Backward", "Left", "Right" };
 			for (int i = 0; i < 4; i++) {
@@ -93,6 +94,18 @@ namespace Host {
 				m["BigStep" + sides[i]] = Clip (dirs[i] / 0.6f, 0.6f);
 			}
 			m["BigStepBackwardSkilled"] = Clip (dirs[1] * 1.5f / 0.6f, 0.6f);
+			return m;
+		}
+		// The ground layer's (2) states that the ground, clinch and hit codes lead to: on top,
+		// underneath, held in the clinch, held in a submission (Passiv 132, which HealthScript sets
+		// at a hold's start: no longer the ground idle the computer's submission waits for); the
+		// stand-up sets GroundInt back to 0, which returns the layer to "New State".
+		static Dictionary<string, KeyValuePair<int, string>> FightLayerStates () {
+			var m = new Dictionary<string, KeyValuePair<int, string>> ();
+			m["GroundInt=202"] = new KeyValuePair<int, string> (2, "IdleAttacker");
+			m["GroundInt=201"] = new KeyValuePair<int, string> (2, "IdleDefender");
+			m["SubmissionInt=201"] = new KeyValuePair<int, string> (2, "ClinchIdleDefnder");
+			m["Passiv=132"] = new KeyValuePair<int, string> (2, "SubmissionDefender");
 			return m;
 		}
 		static RootMotion Clip (Vector3 velocity, float length) {

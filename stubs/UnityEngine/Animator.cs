@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine not rebuilt): Animator, AnimatorStateInfo, RuntimeAnimatorController, Avatar (parameters and per-layer state names; no clips are played but for the root motion of the movement states).
+// Stand-in for UnityEngine (engine not rebuilt): Animator, AnimatorStateInfo, RuntimeAnimatorController, Avatar (parameters and per-layer state names, which the controller's int-parameter transitions set; no clips are played but for the root motion of the movement states).
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -6,6 +6,9 @@ namespace UnityEngine {
 		public string[] EntryStates = new string[0];   // entry state name of each layer
 		// The movement states' root motion, by the bool parameter that plays the state.
 		public Dictionary<string, RootMotion> Motions = new Dictionary<string, RootMotion> ();
+		// The states that int parameters lead to, as the controller's transitions: by "name=value",
+		// the layer and its state; the parameter set to 0 returns that layer to its entry state.
+		public Dictionary<string, KeyValuePair<int, string>> IntStates = new Dictionary<string, KeyValuePair<int, string>> ();
 	}
 
 	// A movement clip's root motion: Velocity per second of clip along the object's own axes; a
@@ -68,7 +71,15 @@ namespace UnityEngine {
 			bools[name] = value;
 		}
 		public int GetInteger (string name) { int i; ints.TryGetValue (name, out i); return i; }
-		public void SetInteger (string name, int value) { ints[name] = value; }
+		public void SetInteger (string name, int value) {
+			ints[name] = value;
+			if (controller == null) return;
+			KeyValuePair<int, string> to;
+			if (controller.IntStates.TryGetValue (name + "=" + value, out to)) Play (to.Value, to.Key);
+			else if (value == 0)
+				foreach (KeyValuePair<string, KeyValuePair<int, string>> t in controller.IntStates)
+					if (t.Key.StartsWith (name + "=") && t.Value.Key < controller.EntryStates.Length) Play (controller.EntryStates[t.Value.Key], t.Value.Key);
+		}
 		public float GetFloat (string name) { float f; floats.TryGetValue (name, out f); return f; }
 		public void SetFloat (string name, float value) { floats[name] = value; }
 		// The parameters that are set (bools and triggers on, numbers not 0), as "name" or "name=value".

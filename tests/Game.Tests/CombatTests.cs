@@ -231,6 +231,40 @@ public class CombatTests : GameTest {
 		NoExceptions ();
 	}
 
+	// The earned clinch on screen: greyed out of range, where a tap does nothing; in range a tap
+	// clinches and holds the computer in the clinch.
+	[Fact]
+	public void AnEarnedClinchButtonTakesATapOnlyInRange () {
+		Fight ();
+		P (2).GetComponent<AIMovement> ().enabled = P (2).GetComponent<AICombat> ().enabled = false;   // the computer stands
+		// The fifth special of the opponent's list (P, P, K, K, CD) is the clinch, on the first button.
+		for (int n = 0; n < 15; n++) {
+			H (2).CriticalCounter = 0;
+			Hit (1, 1);
+		}
+		Event ("GameLogic Controller.SendInput2 1");   // backs off, out of reach
+		Run (1.5f);
+		Event ("GameLogic Controller.SendInput 1");
+		Frames (1);
+		Assert.True (Gap () > 2.5f);
+		string button = "[button] Canvas/Player1Specials/SuperPunchBtn1: " + H (2).ClinchImage.name;
+		Assert.Contains (button + " (disabled)", Host.Commands.Screen ());
+		float gap = Gap ();
+		Do ("press SuperPunchBtn1");
+		Assert.Equal (gap, Gap (), 3);
+		Assert.Equal (0, A (1).GetInteger ("SubmissionInt"));
+		Event ("GameLogic Controller.SendInput2 0");
+		Run (3f);
+		Event ("GameLogic Controller.SendInput 0");
+		Frames (1);
+		Assert.Contains (button, Host.Commands.Screen ());
+		Host.Commands.Execute ("press SuperPunchBtn1");
+		Assert.Equal (new[] { 200, 201 }, new[] { A (1).GetInteger ("SubmissionInt"), A (2).GetInteger ("SubmissionInt") });
+		Assert.Equal (0.8f, Gap (), 3);
+		Assert.True (A (2).GetCurrentAnimatorStateInfo (2).IsName ("ClinchIdleDefnder"));
+		NoExceptions ();
+	}
+
 	[Fact]
 	public void CleanHitsFillTheCriticalMeterInjuringTheVictimAndCutsShowToTheLast () {
 		Fight ();

@@ -157,6 +157,7 @@ public class GroundTests : GameTest {
 	public void PlayerSubmissionTicksPerPressALostOneStandsUpAWonOneEndsTheFight () {
 		Fight ();
 		OnTop ();
+		p2.GetComponent<AICombat> ().enabled = false;   // the computer's own ground turn held off (its strikes and its submission)
 		Assert.Equal (new[] { 1, 2 }, t1.SubmissionList);   // the style's armbar and kneebar, in turn
 		float life = Ground (h2, 0);
 		Call ("Player1 Tackle.Submission1");
@@ -184,11 +185,17 @@ public class GroundTests : GameTest {
 		NoExceptions ();
 	}
 
-	[Fact]
-	public void ComputerSubmissionTicksUntilThePlayerMashesOutAndNeverTakesTheLastFivePercent () {
-		Fight ();
+	// Underneath, the computer strikes until its special is due, then starts a hold on its own.
+	void ComputerHolds () {
 		OnTop ();
-		Call ("Player2 Tackle.Submission2 0");
+		for (int i = 0; i < 1200 && !meter.Player2_DMG_MiniGame; i++) Frames (1);
+		Assert.True (meter.Player2_DMG_MiniGame && meter.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ComputerSubmissionTicksUntilThePlayerMashesOutOrItsTimeAndNeverTakesTheLastFivePercent () {
+		Fight ();
+		ComputerHolds ();
 		float life = h1.life, tick = Ground (h1, -(h1.StartLife / 150) * t1.MultiplyDmgValue * -1.1f);
 		for (int i = 0; i < 30 && h1.life == life; i++) Frames (1);
 		Assert.Equal (tick, h1.life, 2);
@@ -196,6 +203,13 @@ public class GroundTests : GameTest {
 		Assert.False (meter.gameObject.activeSelf || meter.Player2_DMG_MiniGame);
 		Run (2);
 		Assert.False (t1.GroundBool);
+
+		// With no presses the hold runs its time, once, and both stand up.
+		ComputerHolds ();
+		life = h1.life;
+		Run (meter.CompleteEventTime + 1);
+		Assert.False (meter.gameObject.activeSelf || t1.GroundBool);
+		Assert.True (h1.life < life);
 
 		// A hold that would take the player under 5% of his life lets go instead (the computer's
 		// ground strikes, which have no such floor, held off).
