@@ -57,6 +57,13 @@ namespace Host {
 				B.Off ((GameObject)f.GetValue (p2.GetComponent<HealthScript> ()));
 				f.SetValue (p2.GetComponent<HealthScript> (), btn);
 			}
+			// On the ground the computer's HealthScript shows the player's ground specials; a tap strikes or
+			// holds through player 1's Tackle (each hides its own button).
+			Tackle tackle1 = p1.GetComponent<Tackle> ();
+			HealthScript health2 = p2.GetComponent<HealthScript> ();
+			health2.SuperGroundBtn1.GetComponent<Button> ().onClick.AddListener (tackle1.ElbowGround);
+			health2.SuperGroundBtn2.GetComponent<Button> ().onClick.AddListener (tackle1.HammerSlamGroundF);
+			health2.SuperGroundBtn3.GetComponent<Button> ().onClick.AddListener (tackle1.Submission1);
 			// The computer's movement and combat are saved off: the bell (StartScript.EnableALL) starts them.
 			B.Disabled (B.Add<AIMovement> (p2)).OtherPlayer = p1;
 			p2.GetComponent<AIMovement> ().AI_AnimC = p2.GetComponent<Animator> ();

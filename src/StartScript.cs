@@ -705,6 +705,7 @@ public class StartScript : MonoBehaviour {
         BetweenTheRoundBool = false;
         if (LaserLightsGO != null) LaserLightsGO.SetActive(false);
         Player2.GetComponent<AICombat>().NoEventBool = false;
+        Player2.GetComponent<AICombat>().NoAttacksAIBool2 = false;
         Player1.GetComponent<InputScript>().NoEventBool = false;
         Player1.GetComponent<InputScript>().NotBetweenTheRounds = false;
         Player2.GetComponent<InputScript>().NotBetweenTheRounds = false;

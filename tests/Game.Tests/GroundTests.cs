@@ -34,6 +34,7 @@ public class GroundTests : GameTest {
 	}
 	// A UI press without the 1 s of frames the start adds.
 	static void Call (string objectMethod) { Host.Commands.Execute ("call " + objectMethod); }
+	static void Press (string button) { Host.Commands.Execute ("press " + button); }
 	// The player's first special button, carrying the given code (3 takedown, 4 clinch, 5 knee).
 	void Super (int code) {
 		p1.GetComponent<InputScript> ().SuperBtn1Int = code;
@@ -140,16 +141,20 @@ public class GroundTests : GameTest {
 		Assert.True (h2.SuperGroundBtn1.activeSelf && !h2.SuperGroundBtn2.activeSelf);
 		Assert.Equal ("Ground Elbow Left", h2.SuperGroundBtn1.GetComponent<UnityEngine.UI.Image> ().sprite.name);
 		float elbow = Ground (h2, -t1.Damage_LeftElbow);
-		Call ("Player1 Tackle.ElbowGround");
+		Press ("SuperGroundBtn1");
 		Assert.Equal (elbow, h2.life, 2);
 		Assert.False (h2.SuperGroundBtn1.activeSelf);
 		for (int i = 0; i < 4; i++) Call ("Player1 Tackle.RegularAttacks");
 		Assert.True (h2.SuperGroundBtn2.activeSelf);
 		float hammer = Ground (h2, -t1.Damage_RightGroundHammer);
-		Call ("Player1 Tackle.HammerSlamGroundF");
+		Press ("SuperGroundBtn2");
 		Assert.Equal (hammer, h2.life, 2);
 		for (int i = 0; i < 5; i++) Call ("Player1 Tackle.RegularAttacks");
 		Assert.True (h2.SuperGroundBtn3.activeSelf);
+		// The submission's tap starts the player's hold on the computer.
+		Press ("SuperGroundBtn3");
+		Assert.True (meter.Player1_DMG_MiniGame && !h2.SuperGroundBtn3.activeSelf);
+		Assert.Equal (132, p2.GetComponent<Animator> ().GetInteger ("Passiv"));
 		NoExceptions ();
 	}
 
@@ -223,6 +228,21 @@ public class GroundTests : GameTest {
 		Assert.Equal (500, p1.GetComponent<Animator> ().GetInteger ("SubmissionInt"));
 		Run (1);
 		Assert.False (t1.GroundBool || Comp<Ending> ().Player1WinsBool);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void ABellOnTheGroundLeavesTheComputerFreeToAttackNextRound () {
+		Fight ();
+		OnTop ();
+		RoundTimer timer = Comp<RoundTimer> ();
+		timer.TimeInt = 0; timer.timer = 0.6f;
+		Run (20);   // the bell, the corner break and the next round's bell
+		Assert.True (timer.enabled && timer.RoundsInt1 == 2 && !t1.GroundBool);
+		Call ("GameLogic Controller.SendInput2 0");   // the player walks in and stays in reach
+		Animator a2 = p2.GetComponent<Animator> ();
+		for (int i = 0; i < 600 && a2.GetInteger ("Attack") == 0; i++) Frames (1);
+		Assert.NotEqual (0, a2.GetInteger ("Attack"));
 		NoExceptions ();
 	}
 
