@@ -803,6 +803,7 @@ public class AICombat : MonoBehaviour {
 						} else {
 							// Below half energy the AI stops close attacks. Blow20StaminaTimer
 							// controls when passive mode is switched on.
+							Blow20StaminaTimer += Time.deltaTime;
 							if (Blow20StaminaTimer > 2) {
 								Blow20StaminaTimer = 0;
 								gotoncebelow20_Energy = true;
