@@ -104,6 +104,7 @@ public class Career : MonoBehaviour {
         {
             if (Light_Weight_list[i].GetComponent<FighterStats>().Name == CurrentPlayer)
             {
+                Player1Counter = i;
                 CreatePlayer1(Light_Weight_list[i], Player1GO);
             }
         }

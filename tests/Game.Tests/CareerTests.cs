@@ -50,7 +50,6 @@ public class CareerTests : GameTest {
 
 		// With both fighters' stages saved the swipes switch in place; the second fighter takes no boosts from the first.
 		Do ("call Career Career.Player1SwipeR");
-		Do ("call Career Career.Player1SwipeR");
 		Assert.Equal ("115", Shown ("Health"));
 		Do ("call Career Career.Player1SwipeL");
 		Assert.Equal ("120", Shown ("Health"));
