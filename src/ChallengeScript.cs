@@ -39,6 +39,18 @@ public class ChallengeScript : MonoBehaviour
 
     public List<GameObject> ChallengeSorted_List = new List<GameObject>();
 
+    // Full rosters as set in the scene; a tournament refills its class's list with its own
+    // opponents, so the challenge ladders rebuild from these copies.
+    private List<GameObject> Challange_Fighters_LW_Roster, Challange_Fighters_MW_Roster, Challange_Fighters_HW_Roster, Challange_Fighters_Rumble_Roster;
+
+    private void Awake()
+    {
+        Challange_Fighters_LW_Roster = new List<GameObject>(Challange_Fighters_LW);
+        Challange_Fighters_MW_Roster = new List<GameObject>(Challange_Fighters_MW);
+        Challange_Fighters_HW_Roster = new List<GameObject>(Challange_Fighters_HW);
+        Challange_Fighters_Rumble_Roster = new List<GameObject>(Challange_Fighters_Rumble);
+    }
+
     private void Start()
     {
         string myGameMode = ES2.Load<string>("Current_GameMode.txt?tag=Name");
@@ -176,18 +188,24 @@ public class ChallengeScript : MonoBehaviour
         // Sorting relies on LeagueSorting's comparison, so the ladder order (ascending or
         // descending) is whatever that type defines.
         tempc.Sort();
-        // Each sorted total is matched back to fighters by the same int sum; two fighters sharing
-        // a total are both added once per matching entry, so a tie of two adds each of them twice
-        // and ChallengeSorted_List grows longer than the input.
+        // Each sorted total is matched back to the first fighter with the same int sum that has
+        // not been placed yet, so fighters sharing a total are each added exactly once.
+        var used = new bool[List_To_Sort_By_TotalStrength.Count];
         foreach (var item in tempc)
             for (var i = 0; i < List_To_Sort_By_TotalStrength.Count; i++)
             {
-                if ((int)(List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Power +
+                if (!used[i] &&
+                    (int)(List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Power +
                           List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Speed +
                           List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Health +
                           List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Defense +
                           List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Stamina) ==
-                    item.totalstrength) ChallengeSorted_List.Add(List_To_Sort_By_TotalStrength[i]);
+                    item.totalstrength)
+                {
+                    used[i] = true;
+                    ChallengeSorted_List.Add(List_To_Sort_By_TotalStrength[i]);
+                    break;
+                }
             }
     }
 
@@ -354,6 +372,9 @@ public class ChallengeScript : MonoBehaviour
                 // and the later code then finds no match for the player.
                 YourFighter = Resources.Load("Fighters/" + ES2.Load<string>("MY_Challange_Lightweight.txt?tag=Name")) as GameObject;
 
+                Challange_Fighters_LW.Clear();
+                Challange_Fighters_LW.AddRange(Challange_Fighters_LW_Roster);
+
                 // Replaces the player's own fighter with the dummy so the player never appears as
                 // their own opponent; the dummy goes to the end, keeping the list length.
                 for (var i = 0; i < Challange_Fighters_LW.Count; i++)
@@ -407,6 +428,9 @@ public class ChallengeScript : MonoBehaviour
             case "MW_Challenge":
                 YourFighter = Resources.Load("Fighters/" + ES2.Load<string>("MY_Challange_Middleweight.txt?tag=Name")) as GameObject;
 
+                Challange_Fighters_MW.Clear();
+                Challange_Fighters_MW.AddRange(Challange_Fighters_MW_Roster);
+
                 for (var i = 0; i < Challange_Fighters_MW.Count; i++)
                 {
                     if (Challange_Fighters_MW[i] == YourFighter)
@@ -451,6 +475,9 @@ public class ChallengeScript : MonoBehaviour
             case "HW_Challenge":
                 YourFighter = Resources.Load("Fighters/" + ES2.Load<string>("MY_Challange_Heavyweight.txt?tag=Name")) as GameObject;
 
+                Challange_Fighters_HW.Clear();
+                Challange_Fighters_HW.AddRange(Challange_Fighters_HW_Roster);
+
                 for (var i = 0; i < Challange_Fighters_HW.Count; i++)
                 {
                     if (Challange_Fighters_HW[i] == YourFighter)
@@ -494,6 +521,9 @@ public class ChallengeScript : MonoBehaviour
                 break;
             case "Rumble_Challenge":
                 YourFighter = Resources.Load("Fighters/" + ES2.Load<string>("MY_Challange_Rumble.txt?tag=Name")) as GameObject;
+
+                Challange_Fighters_Rumble.Clear();
+                Challange_Fighters_Rumble.AddRange(Challange_Fighters_Rumble_Roster);
 
                 for (var i = 0; i < Challange_Fighters_Rumble.Count; i++)
                 {

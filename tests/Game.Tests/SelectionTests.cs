@@ -152,6 +152,7 @@ public class SelectionTests : GameTest {
 		int[] totals = c.ChallengeSorted_List.Select (f => (int)Total (f.GetComponent<FighterStats> ())).ToArray ();
 		Assert.Equal (totals.OrderBy (t => t), totals);
 		Assert.Equal (c.Challange_Fighters_LW.Distinct ().OrderBy (f => f.name), c.ChallengeSorted_List.Distinct ().OrderBy (f => f.name));
+		Assert.Equal (c.Challange_Fighters_LW.Count, c.ChallengeSorted_List.Count);   // fighters of equal strength too, once each
 		Assert.True (c.Stars_List[1].GetComponent<Image> ().enabled);
 		Assert.False (c.Stars_List[2].GetComponent<Image> ().enabled);
 		Assert.True (c.Challenge_Btns_List[2].GetComponent<Animator> ().enabled);
@@ -173,6 +174,14 @@ public class SelectionTests : GameTest {
 		ES2.Save ("My_LW_Fighter", "MY_Challange_Rumble.txt?tag=Name");
 		Mode ("LW_Challenge");
 		Open ("Ch_Tree");
+		// The tournament tab fills the class's list with its seven drawn opponents; the challenge tab takes the whole class again.
+		ES2.Save ("My_LW_Fighter", "MY_Tournament_Lightweight.txt?tag=Name");
+		for (int i = 1; i <= 7; i++) ES2.Save ("NikiGeneric", "MY_Tournament_Lightweight_Opponents.txt?tag=Name" + i);
+		ChallengeScript c = Comp<ChallengeScript> ();
+		var roster = c.Challange_Fighters_LW.ToArray ();
+		Do ("call Ladder ChallengeScript.ChangeGameMode LW_Tournament");
+		Do ("call Ladder ChallengeScript.ChangeGameMode LW_Challenge");
+		Assert.Equal (roster, c.Challange_Fighters_LW);
 		Do ("call Ladder ChallengeScript.ChangeGameMode Rumble_Challenge");
 		Assert.Equal ("Rumble_Challenge", ES2.Load<string> ("Current_GameMode.txt?tag=Name"));
 		Assert.Equal (Color.white, Comp<ChallengeScript> ().ChallengeImages[3].color);
