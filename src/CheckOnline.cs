@@ -41,10 +41,18 @@ public class CheckOnline : MonoBehaviour {
         }
     }
 
+    void OnApplicationPause(bool pauseStatus)
+    {
+        if (!pauseStatus)
+        {
+            ApplicationPause();
+        }
+    }
+
     /// <summary>
     /// Same check as Start; keep the two bodies in step.
     /// </summary>
-    void OnApplicationPause(bool pauseStatus)
+    void ApplicationPause()
     {
         if (ObscuredPrefs.GetInt("NoCommercial") == 0)
         {
