@@ -811,9 +811,14 @@ public class CornerMiniGame : MonoBehaviour {
                     }
                     else
                     {
-                        // In multiplayer the counter is not clamped, so it can go negative.
+                        // In multiplayer the counter also gets a random -1 or 0 before the drop.
                         I_TackledownCounter = I_TackledownCounter + Random.Range(-1, 1);
                         I_TackledownCounter -= 2;
+
+                        if(I_TackledownCounter < 0)
+                        {
+                            I_TackledownCounter = 0;
+                        }
                     }
 
 
@@ -861,6 +866,10 @@ public class CornerMiniGame : MonoBehaviour {
                     {
                         PlayerGetTackledContinue_Counter -= 2;
                         PlayerGetTackledContinue_Counter = PlayerGetTackledContinue_Counter + Random.Range(-1, 1);
+                    }
+                    if(PlayerGetTackledContinue_Counter < 0)
+                    {
+                        PlayerGetTackledContinue_Counter = 0;
                     }
 
                 }
