@@ -33,6 +33,7 @@ public class HealthScript : MonoBehaviour {
 
     float LifeBarStartSize;
     float EnergyBarStartSize;
+    float EditorStartLife; //Life that is set in the editor, before lifePercentage//
 
     //Divides the length of the bar to Total Life and Stamina//
     float EnergyPointMultiplicator;
@@ -280,6 +281,7 @@ public class HealthScript : MonoBehaviour {
 
         // Life starts at lifePercentage percent of the editor value, and StartLife becomes that
         // scaled value. Example: 1000 at 80% gives 800 for both.
+        EditorStartLife = StartLife;
         life = (StartLife * lifePercentage) / 100; //Life Bar//
         StartLife = (StartLife * lifePercentage) / 100; //Life Bar//
         energy = StartEnergy; //Energy Bar aka Stamina Bar//
@@ -314,18 +316,14 @@ public class HealthScript : MonoBehaviour {
 
     public void Restart()
     {
-        life = (StartLife * lifePercentage) / 100; //Life Bar//
-        // StartLife is scaled by lifePercentage again on every call, so it only stays the same
-        // with lifePercentage 100.
-        StartLife = (StartLife * lifePercentage) / 100;
+        life = (EditorStartLife * lifePercentage) / 100; //Life Bar//
+        // StartLife is scaled from the editor value, so it stays the same on every call.
+        StartLife = (EditorStartLife * lifePercentage) / 100;
         energy = StartEnergy; //Energy Bar aka Stamina Bar//
         MaxEnergyPool = StartEnergy;  //Energy Bar aka Stamina Bar//
         LifePointMultiplicator = LifeBarStartSize / life;
 
         My_LifeBar_Rect.sizeDelta = new Vector2(LifeBarStartSize, My_LifeBar_Rect.sizeDelta.y);
-        // Reads the bar's current width instead of the original width, so the multiplier follows
-        // whatever width the bar last had.
-        EnergyBarStartSize = EnergyBar_Transform.sizeDelta.x;
         EnergyPointMultiplicator = EnergyBarStartSize / energy; //whens started the calculation is 1/1 do whats 1 HP in reallife with energybar style//
         //Kind of a Biuld In//
         energy = 250;
