@@ -188,7 +188,8 @@ public class Load_Moves : MonoBehaviour
     {
       if (Fighting_Styles_File.Ground_List[d].GetComponent<Moves>().TakeDownBool)
       {
-        My_TakeDowns.Add(Fighting_Styles_File.Ground_List[d]);
+        My_TakeDowns.Add(Instantiate(Fighting_Styles_File.Ground_List[d]));
+        My_TakeDowns[CheckTakeDown].name = My_TakeDowns[CheckTakeDown].name.Replace("(Clone)", string.Empty);
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[CheckTakeDown].GetComponent<Moves>().Name))
         {
           int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[CheckTakeDown].GetComponent<Moves>().Name);
@@ -207,7 +208,8 @@ public class Load_Moves : MonoBehaviour
       // order.
       if (Fighting_Styles_File.Ground_List[d].GetComponent<Moves>().SubmissionBool && Fighting_Styles_File.Ground_List[d].GetComponent<Moves>().Name == "Armbar")
       {
-        My_Submissions.Add(Fighting_Styles_File.Ground_List[d]);
+        My_Submissions.Add(Instantiate(Fighting_Styles_File.Ground_List[d]));
+        My_Submissions[CheckSubmission].name = My_Submissions[CheckSubmission].name.Replace("(Clone)", string.Empty);
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name))
         {
           int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name);
@@ -241,23 +243,24 @@ public class Load_Moves : MonoBehaviour
 
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name))
         {
+          int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name);
           if (My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name == "Ground Elbow Left")
           {
             // Ground strikes are stored per move name on Tackle. Any other ground strike name is
             // added to My_GroundPunches but sets no damage value.
-            Player1TackleScript.Damage_LeftElbow = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            Player1TackleScript.Damage_LeftElbow = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           }
           if (My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name == "Ground Elbow Right")
           {
-            Player1TackleScript.Damage_RightElbow = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            Player1TackleScript.Damage_RightElbow = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           }
           if (My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name == "Left Hammer")
           {
-            Player1TackleScript.Damage_LeftGroundHammer = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            Player1TackleScript.Damage_LeftGroundHammer = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           }
           if (My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().Name == "Right Hammer")
           {
-            Player1TackleScript.Damage_RightGroundHammer = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            Player1TackleScript.Damage_RightGroundHammer = My_GroundPunches[CheckGroundPunch].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           }
         }
         else
@@ -292,7 +295,8 @@ public class Load_Moves : MonoBehaviour
       {
 
 
-        My_Submissions.Add(Fighting_Styles_File.Ground_List[d]);
+        My_Submissions.Add(Instantiate(Fighting_Styles_File.Ground_List[d]));
+        My_Submissions[CheckSubmission].name = My_Submissions[CheckSubmission].name.Replace("(Clone)", string.Empty);
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name))
         {
           int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name);
@@ -320,7 +324,8 @@ public class Load_Moves : MonoBehaviour
     {
       if (Fighting_Styles_File.Ground_List[d].GetComponent<Moves>().SubmissionBool && Fighting_Styles_File.Ground_List[d].GetComponent<Moves>().Name == "Guitine")
       {
-        My_Submissions.Add(Fighting_Styles_File.Ground_List[d]);
+        My_Submissions.Add(Instantiate(Fighting_Styles_File.Ground_List[d]));
+        My_Submissions[CheckSubmission].name = My_Submissions[CheckSubmission].name.Replace("(Clone)", string.Empty);
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name))
         {
           int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions[CheckSubmission].GetComponent<Moves>().Name);
