@@ -297,9 +297,12 @@ public class MainGui : MonoBehaviour
             {
                 Texture2D MyProfileData = Social.localUser.image;
                 // The sprite spans the whole profile texture with a centred pivot.
-                G_Play_Image.sprite = Sprite.Create(MyProfileData, new Rect(0, 0, MyProfileData.width, MyProfileData.height), new Vector2(0.5f, 0.5f));
-                G_Play_Image.gameObject.SetActive(true);
-                G_Play_Image.color = Color.white;
+                if (MyProfileData != null)
+                {
+                    G_Play_Image.sprite = Sprite.Create(MyProfileData, new Rect(0, 0, MyProfileData.width, MyProfileData.height), new Vector2(0.5f, 0.5f));
+                    G_Play_Image.gameObject.SetActive(true);
+                    G_Play_Image.color = Color.white;
+                }
                 LoggedIN = true;
                 // Authenticate starts the signed-in avatar's download before once is set.
                 Authenticate();
