@@ -265,7 +265,7 @@ public class SelectionScene : MonoBehaviour
             // stats saved under "MultiplayerOpponent", so the prefab only provides the model and
             // component.
             string Name = ES2.Load<string>("MultiplayerOpponent.txt?tag=Name");
-            GameObject Player2GO = Instantiate(Resources.Load("Fighters/" + Name) as GameObject);
+            GameObject Player2GO = Resources.Load("Fighters/" + Name) as GameObject;
             if (Player2GO == null)
             {
                 Player2GO = Resources.Load("Fighters/Generic/" + Name) as GameObject;
@@ -282,8 +282,8 @@ public class SelectionScene : MonoBehaviour
             {
                 Player2GO = Resources.Load("Fighters/NotInCareer/" + Name) as GameObject;
             }
-            // Writes saved data into the component on the object returned by Instantiate, when
-            // that call succeeded.
+            Player2GO = Instantiate(Player2GO);
+            // Writes saved data into the component on the instantiated copy.
             Load_Saved_PlayerStats_To_GO(Player2GO, "MultiplayerOpponent");
             FighterStats Player2ScriptName = Player2GO.GetComponent<FighterStats>();
             CreatePlayer2(Player2GO, this.Player2GO);
