@@ -214,9 +214,11 @@ public class StartScript : MonoBehaviour {
 
             if (Player1AnimationWarmUpString == string.Empty) {
                 Player1_Animator.Play("WarmingUp" + WarmingUpList[index].ToString());
-                // The entry used for player 1 is removed, so player 2's pick below comes from what
-                // is left. The list shrinks every time this runs without a set warm-up string.
+                // The entry used for player 1 is moved to the end of the list, so player 2's pick
+                // below comes from another entry. The list keeps its size between intros.
+                var usedWarmUp = WarmingUpList[index];
                 WarmingUpList.RemoveAt(index);
+                WarmingUpList.Add(usedWarmUp);
             }
             else Player1_Animator.Play(Player1AnimationWarmUpString);
 
@@ -246,8 +248,8 @@ public class StartScript : MonoBehaviour {
 
             Player2_Animator.SetBool("ExitBool", true);
             // Range(1, 2) always returns 1, so player 2 takes the second remaining entry of
-            // WarmingUpList. At least two entries must remain after player 1's removal, or the
-            // indexing throws.
+            // WarmingUpList. The list must hold at least three entries for this to differ from
+            // player 1's entry, which was moved to the end.
             var index = UnityEngine.Random.Range(1, 2);
 
             if (Player2AnimationWarmUpString == string.Empty) {
