@@ -32,13 +32,14 @@ public class TouchScriptCustomization : MonoBehaviour
 
 	void Dragging()
 	{
-		if (UI_Rect.Contains (new Vector2(startPosAttack.x, startPosAttack.y),true))
+		Camera uiCamera = BaseLayer.canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : BaseLayer.canvas.worldCamera;
+		if (RectTransformUtility.RectangleContainsScreenPoint (BaseLayer.rectTransform, new Vector2(startPosAttack.x, startPosAttack.y), uiCamera))
 		{
 			//What is in the Image boundaries?
 			if (directionAttack.x > 0.65f && directionAttack.y < 0.64f &&  directionAttack.y > -0.64f && EndVector2.x > minDistanceX) 
 			{
 			}
-			if (directionAttack.x < 0.65f && directionAttack.y < 0.64f &&  directionAttack.y > -0.64f && EndVector2.x < minDistanceX) 
+			if (directionAttack.x < 0.65f && directionAttack.y < 0.64f &&  directionAttack.y > -0.64f && EndVector2.x > minDistanceX) 
 			{
 			}
 			if (directionAttack.y > 0.65f && directionAttack.x < 0.64f &&  directionAttack.x > -0.64f && ScreenScaleV2.y > minDistanceY) 

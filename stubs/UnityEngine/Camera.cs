@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine not rebuilt): Camera, Light, Canvas (plain state, nothing drawn).
+// Stand-in for UnityEngine (engine not rebuilt): Camera, Light, Canvas, RenderMode (plain state, nothing drawn).
 namespace UnityEngine {
 	public class Camera : Behaviour {
 		public float nearClipPlane = 0.3f;
@@ -8,5 +8,8 @@ namespace UnityEngine {
 
 	public class Canvas : Behaviour {
 		public Camera worldCamera;
+		public RenderMode renderMode;
 	}
+
+	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 }

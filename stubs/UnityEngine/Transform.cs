@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (engine not rebuilt): Transform and RectTransform (hierarchy, local/world position, rotation, scale).
+// Stand-in for UnityEngine (engine not rebuilt): Transform, RectTransform and RectTransformUtility (hierarchy, local/world position, rotation, scale).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -89,5 +89,14 @@ namespace UnityEngine {
 	public class RectTransform : Transform {
 		public Vector2 sizeDelta = new Vector2 (100, 100);
 		public Rect rect { get { return new Rect (-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
+	}
+
+	public static class RectTransformUtility {
+		// Every canvas is taken as an overlay: the rect's position is its pivot in screen pixels,
+		// so the camera is not used.
+		public static bool RectangleContainsScreenPoint (RectTransform rect, Vector2 screenPoint, Camera cam) {
+			Vector3 scale = rect.lossyScale;
+			return rect.rect.Contains (new Vector2 ((screenPoint.x - rect.position.x) / scale.x, (screenPoint.y - rect.position.y) / scale.y));
+		}
 	}
 }

@@ -5,6 +5,13 @@ namespace UnityEngine.UI {
 	public abstract class Graphic : MonoBehaviour {
 		public Color color = Color.white;
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
+		// The nearest Canvas on this object or above it.
+		public Canvas canvas {
+			get {
+				for (Transform t = transform; t != null; t = t.parent) if (t.GetComponent<Canvas> () != null) return t.GetComponent<Canvas> ();
+				return null;
+			}
+		}
 	}
 
 	public class Image : Graphic {
