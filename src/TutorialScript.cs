@@ -770,13 +770,14 @@ public class TutorialScript : MonoBehaviour
 
     /// <summary>
     /// IfEventReady is set only in Start_Dodgeing_Event, so end-of-dodge reports arriving before
-    /// that lesson starts are ignored. The flag is never cleared here, so every later report starts
-    /// another delayed EndDodgingEvent.
+    /// that lesson starts are ignored. The flag is cleared on the first report, so only one delayed
+    /// EndDodgingEvent starts.
     /// </summary>
     public void SendEndOfDodingEvent()
     {
         if (IfEventReady)
             {
+            IfEventReady = false;
             StartCoroutine(EndDodgeDelay());
         }
     }
