@@ -69,9 +69,8 @@ public class UI_Training_Sequence : MonoBehaviour
 	{
 		if (DoneBool == false) 
 		{
-			// Frame count always comes from Sprite_List, so in texture mode with an empty sprite
-			// list no frame is shown and the end branch runs at once.
-			if (CounterInt < Sprite_List.Count) 
+			// Frame count comes from the list used by the current mode.
+			if (CounterInt < (Used_Sprite_Bool ? Sprite_List.Count : BlizzardTexture.Count)) 
 			{
 				Timer += Time.deltaTime;
 				if (Timer > 0.05f) 
