@@ -844,7 +844,7 @@ public class UploadDB : MonoBehaviour {
 			
 			successLogin1 = string.Empty;
 		}
-		if(w4.isDone == true){
+		if(w4.isDone == true && w4.error == null){
 			SaveFileNameMove = string.Empty;
 			for (int i = 0; i < MovesString_DL.Length; i++) {
 				successLogin1 = successLogin1 + MovesString_DL[i];
@@ -890,7 +890,7 @@ public class UploadDB : MonoBehaviour {
 
 			successLogin1 = string.Empty;
 		}
-		if(w3.isDone == true){
+		if(w3.isDone == true && w3.error == null){
 			for (int i = 0; i < PlayerDLString.Length; i++) {
 				successLogin1 = successLogin1 + PlayerDLString[i];
 				if(PlayerDLString[i] == '/'){
@@ -931,7 +931,7 @@ public class UploadDB : MonoBehaviour {
 			//DOWNLOAD 
 			successLogin1 = string.Empty;
 		}
-		if(w2.isDone == true){
+		if(w2.isDone == true && w2.error == null){
 			for (int i = 0; i < PlayerDLString.Length; i++) {
 				successLogin1 = successLogin1 + PlayerDLString[i];
 				if(PlayerDLString[i] == '/'){
