@@ -4,6 +4,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using System.Globalization;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine.SceneManagement;
 
@@ -327,53 +328,53 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		}
 		if (TotalFightersDownload == 16) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Afro");
 		}
 		if (TotalFightersDownload == 17) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Chinese");
 		}
 		if (TotalFightersDownload == 18) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Fat");
 		}
 		if (TotalFightersDownload == 19) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Muscle");
 		}
 		if (TotalFightersDownload == 20) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Health");
 		}
 		if (TotalFightersDownload == 21) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Power");
 		}
 		if (TotalFightersDownload == 22) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Speed");
 		}
 		if (TotalFightersDownload == 23) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Stamina");
 
 		}
 		if (TotalFightersDownload == 24) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "Defense");
 		}
 		if (TotalFightersDownload == 25) {
 			float tempfloatdb = default (float);
-			float.TryParse (DB_SubString, out tempfloatdb);
+			float.TryParse (DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out tempfloatdb);
 			ES2.Save (tempfloatdb, FighterFileName + ".txt?tag=" + "IdleFloat");
 		}
 		if (TotalFightersDownload == 26) {
@@ -483,26 +484,26 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		FightersString += ES2.Load <string> (Player_SaveFileName + ".txt?tag=fightingStyle") + "/";
 
 		if (ES2.Exists (Player_SaveFileName + ".txt?tag=Afro") == true) {
-			FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Afro").ToString (string.Empty) + "/";
+			FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Afro").ToString (CultureInfo.InvariantCulture) + "/";
 		}
 		else {
 			FightersString += "0/";
 		}
 		if (ES2.Exists (Player_SaveFileName + ".txt?tag=Chinese") == true) {
-			FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Chinese").ToString (string.Empty) + "/";
+			FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Chinese").ToString (CultureInfo.InvariantCulture) + "/";
 		}
 		else {
 			FightersString += "0/";
 		}
 
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Fat").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Muscle").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Health").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Power").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Speed").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Stamina").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Defense").ToString (string.Empty) + "/";
-		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=IdleFloat").ToString (string.Empty) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Fat").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Muscle").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Health").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Power").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Speed").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Stamina").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=Defense").ToString (CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load <float> (Player_SaveFileName + ".txt?tag=IdleFloat").ToString (CultureInfo.InvariantCulture) + "/";
 		FightersString += ES2.Load <int> (Player_SaveFileName + ".txt?tag=ColorEnum").ToString (string.Empty) + "/";
 		FightersString += ES2.Load <int> (Player_SaveFileName + ".txt?tag=Height").ToString (string.Empty) + "/";
 		FightersString += ES2.Load <int> (Player_SaveFileName + ".txt?tag=fightingStyleInt").ToString (string.Empty) + "/";
