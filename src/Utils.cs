@@ -21,6 +21,8 @@ using Math = System.Math;
             while (numBytes > 0) {
                 int readCount = Math.Min(buffer.Length, numBytes);
                 int sharedAreaCount = src.Read(buffer, 0, readCount);
+                if (sharedAreaCount == 0)
+                    throw new EndOfStreamException();
                 dst.Write(buffer, 0, sharedAreaCount);
                 numBytes -= sharedAreaCount;
             }
