@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class UploadDB : MonoBehaviour {
 
@@ -363,7 +364,7 @@ public class UploadDB : MonoBehaviour {
 			//Afro
 			float playerprefs916;
 			
-			float.TryParse(DB_SubString, out playerprefs916);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs916);
 			ES2.Save<float>(playerprefs916, FighterFileName + ".txt?tag=Afro");
 			break;
 			
@@ -373,7 +374,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefs917;
 			
-			float.TryParse(DB_SubString, out playerprefs917);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs917);
 			ES2.Save<float>(playerprefs917, FighterFileName + ".txt?tag=Chinese");
 			break;
 			
@@ -384,7 +385,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefs918;
 			
-			float.TryParse(DB_SubString, out playerprefs918);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs918);
 			ES2.Save<float>(playerprefs918, FighterFileName + ".txt?tag=Fat");
 			break;
 			
@@ -396,7 +397,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefs919;
 			
-			float.TryParse(DB_SubString, out playerprefs919);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs919);
 			ES2.Save<float>(playerprefs919, FighterFileName + ".txt?tag=Muscle");
 			break;
 
@@ -405,7 +406,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefs920;
 			
-			float.TryParse(DB_SubString, out playerprefs920);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs920);
 			ES2.Save<float>(playerprefs920, FighterFileName + ".txt?tag=Health");
 			break;
 			
@@ -415,7 +416,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefss921;
 			
-			float.TryParse(DB_SubString, out playerprefss921);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss921);
 			ES2.Save<float>(playerprefss921, FighterFileName + ".txt?tag=Power");
 			break;
 			
@@ -425,7 +426,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefss922;
 			
-			float.TryParse(DB_SubString, out playerprefss922);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss922);
 			ES2.Save<float>(playerprefss922, FighterFileName + ".txt?tag=Speed");
 			break;
 
@@ -435,7 +436,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefss923;
 			
-			float.TryParse(DB_SubString, out playerprefss923);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss923);
 			ES2.Save<float>(playerprefss923, FighterFileName + ".txt?tag=Stamina");
 			break;
 			
@@ -446,7 +447,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefss924;
 			
-			float.TryParse(DB_SubString, out playerprefss924);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss924);
 			ES2.Save<float>(playerprefss924, FighterFileName + ".txt?tag=Defense");
 			break;
 			
@@ -458,7 +459,7 @@ public class UploadDB : MonoBehaviour {
 			
 			float playerprefss925;
 			
-			float.TryParse(DB_SubString, out playerprefss925);
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss925);
 			ES2.Save<float>(playerprefss925, FighterFileName + ".txt?tag=IdleFloat");
 			break;
 			
@@ -569,23 +570,23 @@ public class UploadDB : MonoBehaviour {
 		FightersString += ES2.Load<string>(Player_SaveFileName + ".txt?tag=weightclass") + "/";
 		FightersString += ES2.Load<string>(Player_SaveFileName + ".txt?tag=fightingStyle") + "/";
 		if(ES2.Exists(Player_SaveFileName + ".txt?tag=Afro")){
-			FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Afro").ToString() + "/";
+			FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Afro").ToString(CultureInfo.InvariantCulture) + "/";
 		} else {
 			FightersString += "0/";
 		}
 		if(ES2.Exists(Player_SaveFileName + ".txt?tag=Chinese")){
-			FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Chinese").ToString() + "/";
+			FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Chinese").ToString(CultureInfo.InvariantCulture) + "/";
 		} else {
 			FightersString += "0/";
 		}
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Fat").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Muscle").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Health").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Power").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Speed").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Stamina").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Defense").ToString() + "/";
-		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=IdleFloat").ToString() + "/"; 
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Fat").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Muscle").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Health").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Power").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Speed").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Stamina").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Defense").ToString(CultureInfo.InvariantCulture) + "/";
+		FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=IdleFloat").ToString(CultureInfo.InvariantCulture) + "/"; 
 		FightersString += ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum").ToString() + "/"; 
 		FightersString += ES2.Load<int>(Player_SaveFileName + ".txt?tag=Height").ToString() + "/"; 
 		FightersString += ES2.Load<int>(Player_SaveFileName + ".txt?tag=fightingStyleInt").ToString() + "/"; 
