@@ -1,4 +1,4 @@
-// The boot path (issue 2): the OBB gate, the intro video and the content pack.
+// The boot path: the OBB gate, the intro video and the content pack.
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

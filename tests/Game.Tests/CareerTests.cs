@@ -1,4 +1,4 @@
-// The career (issue 5): the hub, starting a career fight, special abilities, unboxing, training,
+// The career: the hub, starting a career fight, special abilities, unboxing, training,
 // boosts and hints, through the host's Career and CareerFight scenes.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The fight's combat (issue 10) in the host's MMA_GameScene: movement, strikes and damage, block
+// The fight's combat in the host's MMA_GameScene: movement, strikes and damage, block
 // and dodge, the super buttons, the critical event and cuts, knockdown and count, the computer
 // opponent, abilities and rage, the camera and the options sliders. Gestures and buttons go
 // through the host's commands; animation events and contacts are delivered as the engine would.

@@ -1,4 +1,4 @@
-// Customisation and the moves shop (issue 6): the custom fighter, body, clothes, hair and beard,
+// Customisation and the moves shop: the custom fighter, body, clothes, hair and beard,
 // styles and moves, through the host's Customization and MovesShop scenes.
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;

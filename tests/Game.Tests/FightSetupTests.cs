@@ -1,4 +1,4 @@
-// The fight's setup and rounds (issue 9): match setup (SpawnScript, Load_Moves), the intro and the
+// The fight's setup and rounds: match setup (SpawnScript, Load_Moves), the intro and the
 // rounds (StartScript, RoundTimer, RoundPoints) and the decision (WinningByPoints, WinBoard, Ending).
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;

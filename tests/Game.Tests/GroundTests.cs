@@ -1,4 +1,4 @@
-// Issue 11: takedowns, the ground game, submissions, clinch and knee; the end of the fight, the win
+// Takedowns, the ground game, submissions, clinch and knee; the end of the fight, the win
 // board and the result the menus read. Driven through the host's fight scene by the calls the super,
 // ground and meter buttons make, and by the animation events and contacts the engine would deliver.
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,4 +1,4 @@
-// The main menu's jobs (issue 4), through the host's MainMenu (the ads through the Career scene,
+// The main menu's jobs, through the host's MainMenu (the ads through the Career scene,
 // where the boosts and the training are), driven by the calls its UI makes.
 using System;
 using System.Collections.Generic;

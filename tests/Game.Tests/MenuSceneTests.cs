@@ -1,4 +1,4 @@
-// The menu scenes (issue 3): each scene that src/ loads comes up through its builder.
+// The menu scenes: each scene that src/ loads comes up through its builder.
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

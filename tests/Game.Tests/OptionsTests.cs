@@ -1,4 +1,4 @@
-// In-game options, pause and exit, and the small helper scripts (issue 13).
+// In-game options, pause and exit, and the small helper scripts.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Fighter selection, challenge and tournament, multiplayer lobby (issue 7).
+// Fighter selection, challenge and tournament, multiplayer lobby.
 using System.IO;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -218,7 +218,7 @@ public class SelectionTests : GameTest {
 		NoExceptions ();
 	}
 
-	// The player's own fighter among the drawn opponents is swapped for the class's dummy (ChallengeScript.cs:705, 810, 913).
+	// The player's own fighter among the drawn opponents is swapped for the class's dummy (ChallengeScript.cs:735, 840, 943).
 	[Theory]
 	[InlineData ("MW_Tournament", "Middleweight", "KenjiGeneric", "MarcoGeneric", "Costa")]
 	[InlineData ("HW_Tournament", "Heavyweight", "SamGeneric", "TariqGeneric", "Petrov")]

@@ -1,4 +1,4 @@
-// The game server's jobs (issue 8): cloud backup and restore, the multiplayer profile and
+// The game server's jobs: cloud backup and restore, the multiplayer profile and
 // opponent, the content pack, the intro video and the image sequences, each with the server
 // stand-in started in-process.
 using System;

@@ -1,4 +1,4 @@
-// Issue 12: the tutorial's lessons in order, the tutorial choice and the end of the tutorial.
+// The tutorial's lessons in order, the tutorial choice and the end of the tutorial.
 // Through the host's Tutorial scene: the gestures, the lesson panels' buttons (TutorialScript's
 // methods), the attack and meter buttons, and the animation events and contacts of the strikes.
 using CodeStage.AntiCheat.ObscuredTypes;
