@@ -45,7 +45,7 @@ public class UploadDB : MonoBehaviour {
 	private string PlayerPrefsString;
 	private string PlayerPrefsValue;
 	
-	private string successLogin1;
+	private string CurrentToken;
 	private int counter;
 
 	private string vergleich;
@@ -362,20 +362,20 @@ public class UploadDB : MonoBehaviour {
 
 		case 16: //Afro
 			//Afro
-			float playerprefs916;
+			float AfroValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs916);
-			ES2.Save<float>(playerprefs916, FighterFileName + ".txt?tag=Afro");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out AfroValue);
+			ES2.Save<float>(AfroValue, FighterFileName + ".txt?tag=Afro");
 			break;
 			
 		case 17: //Chinese
 			//Chinese
 			
 			
-			float playerprefs917;
+			float ChineseValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs917);
-			ES2.Save<float>(playerprefs917, FighterFileName + ".txt?tag=Chinese");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out ChineseValue);
+			ES2.Save<float>(ChineseValue, FighterFileName + ".txt?tag=Chinese");
 			break;
 			
 			
@@ -383,10 +383,10 @@ public class UploadDB : MonoBehaviour {
 			//Fat
 			
 			
-			float playerprefs918;
+			float FatValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs918);
-			ES2.Save<float>(playerprefs918, FighterFileName + ".txt?tag=Fat");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out FatValue);
+			ES2.Save<float>(FatValue, FighterFileName + ".txt?tag=Fat");
 			break;
 			
 			
@@ -395,49 +395,49 @@ public class UploadDB : MonoBehaviour {
 			//Muscle
 			
 			
-			float playerprefs919;
+			float MuscleValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs919);
-			ES2.Save<float>(playerprefs919, FighterFileName + ".txt?tag=Muscle");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out MuscleValue);
+			ES2.Save<float>(MuscleValue, FighterFileName + ".txt?tag=Muscle");
 			break;
 
 		case 20: //Health
 			
 			
-			float playerprefs920;
+			float HealthValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefs920);
-			ES2.Save<float>(playerprefs920, FighterFileName + ".txt?tag=Health");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out HealthValue);
+			ES2.Save<float>(HealthValue, FighterFileName + ".txt?tag=Health");
 			break;
 			
 		case 21: //Power
 			//Power
 			
 			
-			float playerprefss921;
+			float PowerValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss921);
-			ES2.Save<float>(playerprefss921, FighterFileName + ".txt?tag=Power");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out PowerValue);
+			ES2.Save<float>(PowerValue, FighterFileName + ".txt?tag=Power");
 			break;
 			
 		case 22: //Speed
 			//Speed
 			
 			
-			float playerprefss922;
+			float SpeedValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss922);
-			ES2.Save<float>(playerprefss922, FighterFileName + ".txt?tag=Speed");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out SpeedValue);
+			ES2.Save<float>(SpeedValue, FighterFileName + ".txt?tag=Speed");
 			break;
 
 		case 23://Stamina
 			//Stamina
 			
 			
-			float playerprefss923;
+			float StaminaValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss923);
-			ES2.Save<float>(playerprefss923, FighterFileName + ".txt?tag=Stamina");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out StaminaValue);
+			ES2.Save<float>(StaminaValue, FighterFileName + ".txt?tag=Stamina");
 			break;
 			
 			
@@ -445,10 +445,10 @@ public class UploadDB : MonoBehaviour {
 			//Defense
 			
 			
-			float playerprefss924;
+			float DefenseValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss924);
-			ES2.Save<float>(playerprefss924, FighterFileName + ".txt?tag=Defense");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out DefenseValue);
+			ES2.Save<float>(DefenseValue, FighterFileName + ".txt?tag=Defense");
 			break;
 			
 			
@@ -457,10 +457,10 @@ public class UploadDB : MonoBehaviour {
 			//IdleFloat
 			
 			
-			float playerprefss925;
+			float IdleValue;
 			
-			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out playerprefss925);
-			ES2.Save<float>(playerprefss925, FighterFileName + ".txt?tag=IdleFloat");
+			float.TryParse(DB_SubString, NumberStyles.Float, CultureInfo.InvariantCulture, out IdleValue);
+			ES2.Save<float>(IdleValue, FighterFileName + ".txt?tag=IdleFloat");
 			break;
 			
 		
@@ -468,10 +468,10 @@ public class UploadDB : MonoBehaviour {
 			//ColorEnum
 			
 			
-			int playerpref926;
+			int ColorEnumValue;
 			
-			int.TryParse(DB_SubString, out playerpref926);
-			ES2.Save<int>(playerpref926, FighterFileName + ".txt?tag=ColorEnum");
+			int.TryParse(DB_SubString, out ColorEnumValue);
+			ES2.Save<int>(ColorEnumValue, FighterFileName + ".txt?tag=ColorEnum");
 			break;
 			
 			
@@ -479,20 +479,20 @@ public class UploadDB : MonoBehaviour {
 			//Height
 
 			
-			int playerpref927;
+			int HeightValue;
 
 			
-			int.TryParse(DB_SubString, out playerpref927);
-			ES2.Save<int>(playerpref927, FighterFileName + ".txt?tag=Height");
+			int.TryParse(DB_SubString, out HeightValue);
+			ES2.Save<int>(HeightValue, FighterFileName + ".txt?tag=Height");
 			break;
 
 		case 28:	
 			//fightingStyleInt
-			int playerpref928;
+			int StyleIntValue;
 
 			
-			int.TryParse(DB_SubString, out playerpref928);
-			ES2.Save<int>(playerpref928, FighterFileName + ".txt?tag=fightingStyleInt");
+			int.TryParse(DB_SubString, out StyleIntValue);
+			ES2.Save<int>(StyleIntValue, FighterFileName + ".txt?tag=fightingStyleInt");
 			break;
 			
 		case 29:	//Pants
@@ -505,19 +505,19 @@ public class UploadDB : MonoBehaviour {
 
 		case 30:	//CareerStage
 
-			int playerpref930;
+			int CareerStageValue;
 
-			int.TryParse(DB_SubString, out playerpref930);
-			ES2.Save<int>(playerpref930, FighterFileName + "Career" + ".txt?tag=CareerStage");
+			int.TryParse(DB_SubString, out CareerStageValue);
+			ES2.Save<int>(CareerStageValue, FighterFileName + "Career" + ".txt?tag=CareerStage");
 
 			break;
 
 		case 31:	//CareerMaxStages
 
-			int playerpref931;
+			int CareerMaxStagesValue;
 			
-			int.TryParse(DB_SubString, out playerpref931);
-			ES2.Save<int>(playerpref931, FighterFileName + "Career" + ".txt?tag=Career_Max_Stages");
+			int.TryParse(DB_SubString, out CareerMaxStagesValue);
+			ES2.Save<int>(CareerMaxStagesValue, FighterFileName + "Career" + ".txt?tag=Career_Max_Stages");
 			
 			break;
 
@@ -533,16 +533,16 @@ public class UploadDB : MonoBehaviour {
 			break;
 
 		case 34: //my players startcoach styleInt
-			int playerpref934;
+			int CoachStyleIntValue;
 			
-			int.TryParse(DB_SubString, out playerpref934);
-			ES2.Save<int>(playerpref934, FighterFileName + ".txt?tag=fightingStyleInt");
+			int.TryParse(DB_SubString, out CoachStyleIntValue);
+			ES2.Save<int>(CoachStyleIntValue, FighterFileName + ".txt?tag=fightingStyleInt");
 			break;
 		case 35: //boost
-			int boost1;
+			int BoostValue;
 			
-			int.TryParse(DB_SubString, out boost1);
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("PermanentBoost" + FighterFileName, boost1);
+			int.TryParse(DB_SubString, out BoostValue);
+			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("PermanentBoost" + FighterFileName, BoostValue);
 			break;
 
 		}
@@ -614,8 +614,7 @@ public class UploadDB : MonoBehaviour {
 		FightersString += ES2.Load<string>("ALL_MY_FIGHTERS.txt?tag=" + Player_SaveFileName) + "/";//MY GUYS THE COACHES DONT HAVE
 		
 		f.FightinStyle_String = ES2.Load<string>(Player_SaveFileName + ".txt?tag=fightingStyle");
-		string FighItStytel1 = f.FightinStyle_String;
-		FightersString += FighItStytel1 + "/";
+		FightersString += f.FightinStyle_String + "/";
 		FightersString += ES2.Load<int>(Player_SaveFileName + ".txt?tag=fightingStyleInt")  + "/";
 		FightersString += CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("PermanentBoost" + Player_SaveFileName).ToString() + "/";
 		
@@ -688,12 +687,12 @@ public class UploadDB : MonoBehaviour {
 		PlayerDLString = PlayerProgress;
 		
 		for (int i = 0; i < PlayerDLString.Length; i++) {
-			successLogin1 = successLogin1 + PlayerDLString[i];
+			CurrentToken = CurrentToken + PlayerDLString[i];
 			if(PlayerDLString[i] == '/'){
 				counter ++;
 				if(NonPrefabs == false){
 					if(counter == 1){
-						PlayerPrefsString = successLogin1;
+						PlayerPrefsString = CurrentToken;
 						PlayerPrefsString = PlayerPrefsString.Replace("/",string.Empty);
 						if(PlayerPrefsString == "_CLOTHES"){
 							NonPrefabs = true;
@@ -704,20 +703,20 @@ public class UploadDB : MonoBehaviour {
 					
 					if(counter == 2 && NonPrefabs == false){
 						
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 						PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
-						int playerprefs929;
+						int PrefInt;
 						
-						int.TryParse(PlayerPrefsValue, out playerprefs929);
-						CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(PlayerPrefsString, playerprefs929);
+						int.TryParse(PlayerPrefsValue, out PrefInt);
+						CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(PlayerPrefsString, PrefInt);
 						
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}
 				} else {
 					if(NonPrefabs == true && counter == 1){
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 						PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
 						if(PlayerPrefsValue == "_SHORTS"){
@@ -751,7 +750,7 @@ public class UploadDB : MonoBehaviour {
 						
 						
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}//non prefabs
 					
 					
@@ -767,11 +766,11 @@ public class UploadDB : MonoBehaviour {
 		PlayerDLString = FightersString;
 		
 		for (int i = 0; i < PlayerDLString.Length; i++) {
-			successLogin1 = successLogin1 + PlayerDLString[i];
+			CurrentToken = CurrentToken + PlayerDLString[i];
 			if(PlayerDLString[i] == '/'){
 				counter ++;
 				if(counter == 1){
-					PlayerPrefsValue = successLogin1;
+					PlayerPrefsValue = CurrentToken;
 					PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 					PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
 					if(PlayerPrefsValue == "_FIGHTER"){
@@ -782,7 +781,7 @@ public class UploadDB : MonoBehaviour {
 						Save_Custom_SaveFile(PlayerPrefsValue);
 					}
 					counter = 0;
-					successLogin1 = string.Empty;
+					CurrentToken = string.Empty;
 				}
 			}
 		}
@@ -802,12 +801,12 @@ public class UploadDB : MonoBehaviour {
 		
 		for (int i = 0; i < MovesStringDL.Length; i++) {
 			
-			successLogin1 = successLogin1 + MovesStringDL[i];
+			CurrentToken = CurrentToken + MovesStringDL[i];
 			if(MovesStringDL[i] == '/'){
 				counter ++;
 				if(counter == 1){
 					
-					PlayerPrefsString = successLogin1;
+					PlayerPrefsString = CurrentToken;
 					PlayerPrefsString = PlayerPrefsString.Replace("/",string.Empty);
 					SaveFileNameMove = "ALL_MY_MOVES" + PlayerPrefsString;
 					
@@ -815,17 +814,17 @@ public class UploadDB : MonoBehaviour {
 				
 				if(counter == 2 && NonPrefabs == false){
 					
-					PlayerPrefsValue = successLogin1;
+					PlayerPrefsValue = CurrentToken;
 					PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 					PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
-					int playerprefs9292;
+					int MoveLevel;
 					
-					int.TryParse(PlayerPrefsValue, out playerprefs9292);
-					if(playerprefs9292 > 1){
-						ES2.Save<int>(playerprefs9292, SaveFileNameMove);
+					int.TryParse(PlayerPrefsValue, out MoveLevel);
+					if(MoveLevel > 1){
+						ES2.Save<int>(MoveLevel, SaveFileNameMove);
 					}
 					counter = 0;
-					successLogin1 = string.Empty;
+					CurrentToken = string.Empty;
 				}
 
 			}
@@ -843,18 +842,18 @@ public class UploadDB : MonoBehaviour {
 			
 			MovesString_DL = w4.text;
 			
-			successLogin1 = string.Empty;
+			CurrentToken = string.Empty;
 		}
 		if(w4.isDone == true && w4.error == null){
 			SaveFileNameMove = string.Empty;
 			for (int i = 0; i < MovesString_DL.Length; i++) {
-				successLogin1 = successLogin1 + MovesString_DL[i];
+				CurrentToken = CurrentToken + MovesString_DL[i];
 				
 				if(MovesString_DL[i] == '/'){
 					counter ++;
 					if(counter == 1){
 						
-						PlayerPrefsString = successLogin1;
+						PlayerPrefsString = CurrentToken;
 						PlayerPrefsString = PlayerPrefsString.Replace("/",string.Empty);
 						SaveFileNameMove = "ALL_MY_MOVES" + PlayerPrefsString;
 						
@@ -862,16 +861,16 @@ public class UploadDB : MonoBehaviour {
 					
 					if(counter == 2){
 						
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 						PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
-						int playerprefs9302;
+						int MoveLevel;
 						
-						int.TryParse(PlayerPrefsValue, out playerprefs9302);
+						int.TryParse(PlayerPrefsValue, out MoveLevel);
 						Debug.Log(SaveFileNameMove);
-						ES2.Save<int>(playerprefs9302, SaveFileNameMove );
+						ES2.Save<int>(MoveLevel, SaveFileNameMove );
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}
 				}
 			}
@@ -889,15 +888,15 @@ public class UploadDB : MonoBehaviour {
 			PlayerDLString = w3.text;
 			//DOWNLOAD 
 
-			successLogin1 = string.Empty;
+			CurrentToken = string.Empty;
 		}
 		if(w3.isDone == true && w3.error == null){
 			for (int i = 0; i < PlayerDLString.Length; i++) {
-				successLogin1 = successLogin1 + PlayerDLString[i];
+				CurrentToken = CurrentToken + PlayerDLString[i];
 				if(PlayerDLString[i] == '/'){
 					counter ++;
 					if(counter == 1){
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 						PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
 						if(PlayerPrefsValue == "_FIGHTER"){
@@ -908,7 +907,7 @@ public class UploadDB : MonoBehaviour {
 							Save_Custom_SaveFile(PlayerPrefsValue);
 						}
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}
 				}
 			}
@@ -930,18 +929,18 @@ public class UploadDB : MonoBehaviour {
 		{
 			PlayerDLString = w2.text;
 			//DOWNLOAD 
-			successLogin1 = string.Empty;
+			CurrentToken = string.Empty;
 		}
 		if(w2.isDone == true && w2.error == null){
 			for (int i = 0; i < PlayerDLString.Length; i++) {
-				successLogin1 = successLogin1 + PlayerDLString[i];
+				CurrentToken = CurrentToken + PlayerDLString[i];
 				if(PlayerDLString[i] == '/'){
 					counter ++;
 					
 					
 					if(NonPrefabs == false){
 						if(counter == 1){
-							PlayerPrefsString = successLogin1;
+							PlayerPrefsString = CurrentToken;
 							PlayerPrefsString = PlayerPrefsString.Replace("/",string.Empty);
 							if(PlayerPrefsString == "_CLOTHES"){
 								NonPrefabs = true;
@@ -952,25 +951,25 @@ public class UploadDB : MonoBehaviour {
 						
 						if(counter == 2 && NonPrefabs == false){
 							
-							PlayerPrefsValue = successLogin1;
+							PlayerPrefsValue = CurrentToken;
 							PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 							PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
 							if(PlayerPrefsString != "Current_Career_Fighter"){
-								int playerprefs92922;
+								int PrefInt;
 								
-								int.TryParse(PlayerPrefsValue, out playerprefs92922);
-								CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(PlayerPrefsString, playerprefs92922);
+								int.TryParse(PlayerPrefsValue, out PrefInt);
+								CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt(PlayerPrefsString, PrefInt);
 								
 							} else {
 								CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("Current_Career_Fighter", "My_LW_Fighter");
 							}
 							
 							counter = 0;
-							successLogin1 = string.Empty;
+							CurrentToken = string.Empty;
 						}
 					} else {
 						if(NonPrefabs == true && counter == 1){
-							PlayerPrefsValue = successLogin1;
+							PlayerPrefsValue = CurrentToken;
 							PlayerPrefsValue = PlayerPrefsValue.Replace("/",string.Empty);
 							PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString,string.Empty);
 							if(PlayerPrefsValue == "_SHORTS"){
@@ -1004,7 +1003,7 @@ public class UploadDB : MonoBehaviour {
 							
 							
 							counter = 0;
-							successLogin1 = string.Empty;
+							CurrentToken = string.Empty;
 						}//non prefabs
 						
 						
