@@ -38,7 +38,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 	string successLogin;
 	string PlayerPrefsString;
 	string PlayerPrefsValue;
-	string successLogin1;
+	string CurrentToken;
 	int counter;
 	string vergleich;
 	
@@ -213,9 +213,9 @@ public class UploadDBMultiplayer : MonoBehaviour {
 	public string PlayerDLString;
 	
 	void UploadClothes () {
-		Object[] SkinMesh = Resources.LoadAll ("GlovesPrefab");
-		for (int i = 0; i < SkinMesh.Length; ++i) {
-			AvaibleGloves.Add (SkinMesh [i] as GameObject);
+		Object[] GlovePrefabs = Resources.LoadAll ("GlovesPrefab");
+		for (int i = 0; i < GlovePrefabs.Length; ++i) {
+			AvaibleGloves.Add (GlovePrefabs [i] as GameObject);
 		}
 		
 		for (int i = 0; i < AvaibleGloves.Count; ++i) {
@@ -240,9 +240,9 @@ public class UploadDBMultiplayer : MonoBehaviour {
 	public List<string> ALL_AvaibleShorts = new List<string> ();
 	void UploadShorts () {
 		
-		Object[] SkinMesh = Resources.LoadAll ("ShortsPrefab");
-		for (int i = 0; i < SkinMesh.Length; ++i) {
-			ALL_Shorts_Prefab.Add (SkinMesh [i] as GameObject);
+		Object[] ShortsPrefabs = Resources.LoadAll ("ShortsPrefab");
+		for (int i = 0; i < ShortsPrefabs.Length; ++i) {
+			ALL_Shorts_Prefab.Add (ShortsPrefabs [i] as GameObject);
 		}
 		
 		for (int i = 0; i < ALL_Shorts_Prefab.Count; ++i) {
@@ -534,9 +534,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		
 		LoadStats.FightinStyle_String = ES2.Load <string> (Player_SaveFileName + ".txt?tag=fightingStyle");
 		
-		string FightingCOachStyle = LoadStats.FightinStyle_String;
-		
-		FightersString += FightingCOachStyle + "/";
+		FightersString += LoadStats.FightinStyle_String + "/";
 		
 		FightersString += ES2.Load <int> (Player_SaveFileName + ".txt?tag=fightingStyleInt") + "/";
 		
@@ -614,23 +612,23 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		yield return w2;
 		if (w2.isDone == true) {
 			
-			int tempintdb = default (int);
-			int.TryParse (w2.text, out tempintdb);
-			if (tempintdb < 1) {
-				tempintdb = 1;
+			int MaxID = default (int);
+			int.TryParse (w2.text, out MaxID);
+			if (MaxID < 1) {
+				MaxID = 1;
 			}
-			int MaxIDInt = Random.Range (1, tempintdb + 1);
+			int OpponentID = Random.Range (1, MaxID + 1);
 			
-			if (MaxIDInt < 1) {
-				MaxIDInt = 1;
+			if (OpponentID < 1) {
+				OpponentID = 1;
 			}
 			
-			if (MaxIDInt > tempintdb) {
-				MaxIDInt = tempintdb;
+			if (OpponentID > MaxID) {
+				OpponentID = MaxID;
 			}
 			
 			WWWForm form = new WWWForm ();
-			form.AddField ("UniqueID", MaxIDInt);
+			form.AddField ("UniqueID", OpponentID);
 			
 			
 			WWW w = new WWW ("http://www.game-server.example/Boxing2_PHP/DownloadMMA_Fighter_Opponent.php", form);
@@ -647,11 +645,11 @@ public class UploadDBMultiplayer : MonoBehaviour {
 	void SimulateDownloadMoves () {
 		MovesStringDL = MovesString;
 		for (int i = 0; i < MovesStringDL.Length; ++i) {
-			successLogin1 += MovesStringDL [i];
+			CurrentToken += MovesStringDL [i];
 			if (MovesStringDL [i] == '/') {
 				counter += 1;
 				if (counter == 1) {
-					PlayerPrefsString = successLogin1;
+					PlayerPrefsString = CurrentToken;
 					PlayerPrefsString = PlayerPrefsString.Replace ("/", string.Empty);
 					
 					SaveFileNameMove = "ALL_MY_MOVES" + PlayerPrefsString;
@@ -661,7 +659,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 				
 				if (counter == 2) {
 					if (NonPrefabs == false) {
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace ("/", string.Empty);
 						PlayerPrefsValue = PlayerPrefsValue.Replace (PlayerPrefsString, string.Empty);
 						
@@ -672,7 +670,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 							ES2.Save (tempint1, SaveFileNameMove);
 						}
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}
 				}
 				
@@ -701,18 +699,18 @@ public class UploadDBMultiplayer : MonoBehaviour {
 		if (w4.error == null) {
 			PlayerDLString = w4.text;
 			
-			successLogin1 = string.Empty;
+			CurrentToken = string.Empty;
 		}
 		if (w4.isDone == true) {
 			
 			for (int i = 0; i < PlayerDLString.Length; ++i) {
-				successLogin1 += PlayerDLString [i];
+				CurrentToken += PlayerDLString [i];
 				if (PlayerDLString [i] == '/') {
 					counter += 1;
 					
 					
 					if (counter == 1) {
-						PlayerPrefsValue = successLogin1;
+						PlayerPrefsValue = CurrentToken;
 						PlayerPrefsValue = PlayerPrefsValue.Replace ("/", string.Empty);
 						if (PlayerPrefsValue == "_FIGHTER") {
 							TotalFightersDownload = 0;
@@ -752,7 +750,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 						}
 						
 						counter = 0;
-						successLogin1 = string.Empty;
+						CurrentToken = string.Empty;
 					}
 				}
 			}
