@@ -127,8 +127,8 @@ public class AI_Options : MonoBehaviour
 		QualityText.text = "MEDIUM";
 		if (Mainlight) {
 			// MEDIUM divides by 1.25. Example: 1920x1080 becomes 1536x864.
-			int ResoutionX = (int)((float)ObscuredPrefs.GetInt ("StartResultionX") / 1.25f);
-			int ResoutionY = (int)((float)ObscuredPrefs.GetInt ("StartResultionY") / 1.25f);
+			int ResoutionX = (int)(ObscuredPrefs.GetInt ("StartResultionX") / 1.25f);
+			int ResoutionY = (int)(ObscuredPrefs.GetInt ("StartResultionY") / 1.25f);
 			Screen.SetResolution (ResoutionX, ResoutionY, true);
 		}
 	}

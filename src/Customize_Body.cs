@@ -288,20 +288,20 @@ public class Customize_Body : MonoBehaviour
 
         // The skin prefab must share its name with the texture in Skins, since both are found
         // through the same AvaibleSkins entry.
-        var BLA = Resources.Load("SkinsPrefab/" + AvaibleSkins[Skins_Counter]) as GameObject;
+        var SkinPrefab = Resources.Load("SkinsPrefab/" + AvaibleSkins[Skins_Counter]) as GameObject;
 
-       ES2.Save(BLA.GetComponent<SkinScript>().Afrof,Fighter_File_Name + ".txt?tag=Afro");
-       ES2.Save(BLA.GetComponent<SkinScript>().Chinesef, Fighter_File_Name + ".txt?tag=Chinese");
+       ES2.Save(SkinPrefab.GetComponent<SkinScript>().Afrof,Fighter_File_Name + ".txt?tag=Afro");
+       ES2.Save(SkinPrefab.GetComponent<SkinScript>().Chinesef, Fighter_File_Name + ".txt?tag=Chinese");
 
         if (Fighter_File_Name == "My_LW_Fighter")
         {
-            PlayerMesh_KB.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, BLA.GetComponent<SkinScript>().Afrof);
-            PlayerMesh_KB.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, BLA.GetComponent<SkinScript>().Chinesef);
+            PlayerMesh_KB.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, SkinPrefab.GetComponent<SkinScript>().Afrof);
+            PlayerMesh_KB.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, SkinPrefab.GetComponent<SkinScript>().Chinesef);
         }
         else
         {
-            PlayerMesh_MT.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5,BLA.GetComponent<SkinScript>().Afrof);
-            PlayerMesh_MT.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, BLA.GetComponent<SkinScript>().Chinesef);
+            PlayerMesh_MT.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5,SkinPrefab.GetComponent<SkinScript>().Afrof);
+            PlayerMesh_MT.GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(6, SkinPrefab.GetComponent<SkinScript>().Chinesef);
         }
     }
 

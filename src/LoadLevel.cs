@@ -404,12 +404,12 @@ public class LoadLevel : MonoBehaviour {
 			// Leaving a multiplayer fight counts as a loss and lowers the stage counter by one
 			// unless DoNotCalcLooseBool is set, for example 4 becomes 3.
 			if(!DoNotCalcLooseBool){
-				int c = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MultiplayerLooses", 0);
-				c += 1;
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("MultiplayerLooses", c);
-				int c2 = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("StageCounterMultiplayer", 0);
-				c2 -= 1;
-				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("StageCounterMultiplayer", c2);
+				int LoosesInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("MultiplayerLooses", 0);
+				LoosesInt += 1;
+				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("MultiplayerLooses", LoosesInt);
+				int StageCounterInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("StageCounterMultiplayer", 0);
+				StageCounterInt -= 1;
+				CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("StageCounterMultiplayer", StageCounterInt);
 			}
 		}
 		if(GameMode == "LW_Challenge"){

@@ -12,7 +12,7 @@ public class ReplayScript : MonoBehaviour {
 	public GameObject MainCamera;
 	public GameObject ReplayCam1, ReplayCam2, ReplayCam3;
 	public GameObject CelebrationCamPlayerWin, CelebrationCamPlayer1Loose;
-	bool Playerbool;
+	bool Player1KOBool;
 	public GameObject BoxingLogo, SoundsGO, WhooshSoundsGO;
 	public GameObject ParticlePapersGO;
 	public GameObject WinCamera1;
@@ -24,7 +24,7 @@ public class ReplayScript : MonoBehaviour {
 	/// Hands both fighters to InputScript with the AI turned off, then copies the winner flag to
 	/// all three replay cameras.
 	/// </summary>
-	public void FirsCamStart(bool Player1Wins)
+	public void FirsCamStart(bool Player1KO)
 	{
 		gameObject.GetComponent<TouchScript> ().enabled = false;
 		gameObject.GetComponent<StartScript> ().DisableAnimations ();
@@ -36,11 +36,11 @@ public class ReplayScript : MonoBehaviour {
 		Player2.GetComponent<AIMovement> ().enabled = false;
 		Player1.GetComponent<HealthScript> ().GetEnergy (100);
 		Player2.GetComponent<HealthScript> ().GetEnergy (100);
-		Playerbool = Player1Wins;
+		Player1KOBool = Player1KO;
 		StartCoroutine (StartFirstCam ());
-		ReplayCam1.GetComponent<ReplayCams> ().Player1WinsBool = Playerbool;
-		ReplayCam2.GetComponent<ReplayCams> ().Player1WinsBool = Playerbool;
-		ReplayCam3.GetComponent<ReplayCams> ().Player1WinsBool = Playerbool;
+		ReplayCam1.GetComponent<ReplayCams> ().Player1WinsBool = Player1KOBool;
+		ReplayCam2.GetComponent<ReplayCams> ().Player1WinsBool = Player1KOBool;
+		ReplayCam3.GetComponent<ReplayCams> ().Player1WinsBool = Player1KOBool;
 
 
 	}
@@ -111,9 +111,9 @@ public class ReplayScript : MonoBehaviour {
 			BoxingLogo.GetComponent<Animator> ().Play ("BoxingLogoAnim");
 			yield return new WaitForSeconds (0.5f);
 			SoundsGO.GetComponent<Sounds> ().WinSoundFunc ();
-			// When Playerbool is true, Player1 gets the defeat animation and the Player1Loose
+			// When Player1KOBool is true, Player1 gets the defeat animation and the Player1Loose
 			// camera. When it is false, Player1 gets the victory jump.
-			if (Playerbool) {
+			if (Player1KOBool) {
 				Player1.GetComponent<Animator> ().Play ("DefeatCelebration");
 				Player2.GetComponent<Animator> ().Play ("VictoryJump");
 			} else {
@@ -121,7 +121,7 @@ public class ReplayScript : MonoBehaviour {
 				Player2.GetComponent<Animator> ().Play ("DefeatCelebration");
 			}
 			ReplayCam3.SetActive (false);
-			if (!Playerbool) {
+			if (!Player1KOBool) {
 				MainCamera.SetActive (false);
 				CelebrationCamPlayerWin.SetActive (true);
 			} else {

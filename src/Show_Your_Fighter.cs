@@ -245,8 +245,8 @@ public class Show_Your_Fighter : MonoBehaviour
 
         // Used as the Y scale: Height 182.5 gives 0.16438356 × 182.5 = 30, the same as the other
         // axes.
-        float Zvalue = 0.16438356f * Script_Prefab_Player1.Height;
-        Player_GO.transform.localScale = new Vector3(30f, Zvalue, 30f);
+        float YScale = 0.16438356f * Script_Prefab_Player1.Height;
+        Player_GO.transform.localScale = new Vector3(30f, YScale, 30f);
 
 
         Script_Prefab_Player1.Fighting_Style();

@@ -1686,18 +1686,18 @@ public class TutorialScript : MonoBehaviour
 
         // The CompletedTutorial key gates the reward, so it is paid once per stored prefs. The key
         // is written before Silver is changed, and both go through ObscuredPrefs.
-        int Check10KIfFirstTimeBool = ObscuredPrefs.GetInt("CompletedTutorial");
+        int CompletedTutorialInt = ObscuredPrefs.GetInt("CompletedTutorial");
 
-        if (Check10KIfFirstTimeBool == 0)
+        if (CompletedTutorialInt == 0)
         {
             Completed_10K_COins_GO.SetActive(true);
             Cash_Sound();
             ObscuredPrefs.SetInt("CompletedTutorial", 1);
             // A read-add-write of the Silver balance adds 2500. For example, a stored 1000 becomes
             // 3500. A missing key reads as 0, so the result is then 2500.
-            int late = ObscuredPrefs.GetInt("Silver");
-            late = late + 2500;
-            ObscuredPrefs.SetInt("Silver", late);
+            int SilverInt = ObscuredPrefs.GetInt("Silver");
+            SilverInt = SilverInt + 2500;
+            ObscuredPrefs.SetInt("Silver", SilverInt);
         }
 
 
@@ -1713,9 +1713,9 @@ public class TutorialScript : MonoBehaviour
 
         // This reads FirstTimeTutorialEnded, a different key from CompletedTutorial. The first
         // end sends the player to Customization and sets it; later ends go to MainMenu.
-        int Check10KIfFirstTimeBool = ObscuredPrefs.GetInt("FirstTimeTutorialEnded"); ;
+        int FirstTimeEndedInt = ObscuredPrefs.GetInt("FirstTimeTutorialEnded"); ;
 
-        if (Check10KIfFirstTimeBool == 0)
+        if (FirstTimeEndedInt == 0)
         {
             ObscuredPrefs.SetInt("FirstTimeTutorialEnded", 1);
             SceneManager.LoadScene("Customization");
