@@ -72,10 +72,10 @@ public class CreateNewPlayer : MonoBehaviour {
 		
 			ObscuredPrefs.SetString("Current_Career_Fighter", "My_LW_Fighter");
 		
-			Object[] AA = Resources.LoadAll("Fighters");
-			for(int i = 0; i < AA.Length; i++)
+			Object[] FighterPrefabs = Resources.LoadAll("Fighters");
+			for(int i = 0; i < FighterPrefabs.Length; i++)
 			{
-				AllFighters.Add(AA[i] as GameObject);
+				AllFighters.Add(FighterPrefabs[i] as GameObject);
 			}
 		
 			// Each flag picks one prefab per slot; if several prefabs share a flag, the last
@@ -152,10 +152,10 @@ public class CreateNewPlayer : MonoBehaviour {
     {
 		int Created_NewFighters = ObscuredPrefs.GetInt("Created_Fighter");
 		
-		Object[] AA = Resources.LoadAll("Fighters");
-		for(int i = 0; i < AA.Length; i++)
+		Object[] FighterPrefabs = Resources.LoadAll("Fighters");
+		for(int i = 0; i < FighterPrefabs.Length; i++)
 		{
-			AllFighters.Add(AA[i] as GameObject);
+			AllFighters.Add(FighterPrefabs[i] as GameObject);
 		}
 		
 		for(int i = 0; i < AllFighters.Count; i++)
@@ -179,7 +179,7 @@ public class CreateNewPlayer : MonoBehaviour {
 		{
 			Save_Custom_SaveFile(Light_Weight, "My_LW_Fighter");
 
-			string A = ObscuredPrefs.GetString("Current_Career_Fighter", "My_LW_Fighter");
+			string CareerFighter = ObscuredPrefs.GetString("Current_Career_Fighter", "My_LW_Fighter");
 			
 			if(ES2.Exists("ALL_MY_FIGHTERS.txt?tag=My_LW_Fighter") == false)
 			{
@@ -202,12 +202,12 @@ public class CreateNewPlayer : MonoBehaviour {
 		ES2.Save<string> (FS.ShownName, Fighter_File_Name + ".txt?tag=ShownName");
 
 		//GENERATE SKIN
-		int RandomColor2 = Random.Range (149, 1049);
+		int RandomSkin = Random.Range (149, 1049);
 		// Range(149, 1049) gives 149..1048; after /100 and truncation the skin index is 1..10,
 		// e.g. 149 -> "Skin1", 1048 -> "Skin10".
-		float Float = RandomColor2 / 100.0f;
+		float SkinValue = RandomSkin / 100.0f;
 	
-		ES2.Save<string>("Skin" + (int)Float , Fighter_File_Name + ".txt?tag=Skin_Name");
+		ES2.Save<string>("Skin" + (int)SkinValue , Fighter_File_Name + ".txt?tag=Skin_Name");
 
 		ES2.Save<string> (FS.Surname, Fighter_File_Name + ".txt?tag=Surname");
 		ES2.Save<string> (FS.CountryName, Fighter_File_Name + ".txt?tag=CountryName");
@@ -215,17 +215,17 @@ public class CreateNewPlayer : MonoBehaviour {
 		ES2.Save<bool>(FS.PantsBool, Fighter_File_Name + ".txt?tag=PantsBool");
 
 		//GENERATE SHORTS
-		Object[] AA = Resources.LoadAll("ShortsPrefab");
-		for(int i = 0; i < AA.Length; i++)
+		Object[] ShortsPrefabs = Resources.LoadAll("ShortsPrefab");
+		for(int i = 0; i < ShortsPrefabs.Length; i++)
 		{
-			ALL_Shorts_Prefab.Add(AA[i] as GameObject);
+			ALL_Shorts_Prefab.Add(ShortsPrefabs[i] as GameObject);
 		}
 		
 		// The lists are never cleared, so a second call within the same object's lifetime keeps
 		// appending; the random pick still lands on a valid entry.
 		for(int i = 0; i < ALL_Shorts_Prefab.Count; i++)
 		{
-			ALL_AvaibleShorts.Add(ALL_Shorts_Prefab[i] as GameObject);
+			ALL_AvaibleShorts.Add(ALL_Shorts_Prefab[i]);
 
 		}
 		
@@ -235,15 +235,15 @@ public class CreateNewPlayer : MonoBehaviour {
 
 		//GENERATE GLOVES
 		
-		Object[] AAA = Resources.LoadAll("GlovesPrefab");
-		for(int i = 0; i < AAA.Length; i++)
+		Object[] GlovesPrefabs = Resources.LoadAll("GlovesPrefab");
+		for(int i = 0; i < GlovesPrefabs.Length; i++)
 		{
-			ALL_Gloves_Prefab.Add(AAA[i] as GameObject);
+			ALL_Gloves_Prefab.Add(GlovesPrefabs[i] as GameObject);
 		}
 		
 		for(int i = 0; i < ALL_Gloves_Prefab.Count; i++)
 		{
-			ALL_AvaibleGloves.Add(ALL_Gloves_Prefab[i] as GameObject);
+			ALL_AvaibleGloves.Add(ALL_Gloves_Prefab[i]);
 		}
 		
 		int RandomGloves = Random.Range(0, ALL_AvaibleGloves.Count);
@@ -254,16 +254,16 @@ public class CreateNewPlayer : MonoBehaviour {
 		int RandomColor = Random.Range(0, 14);
 		
 		ES2.Save<int>(RandomColor, Fighter_File_Name + ".txt?tag=ColorEnum");
-		ES2.Save<int>((int)RandomColor, Fighter_File_Name + ".txt?tag=ColorEnum_Beard");
+		ES2.Save<int>(RandomColor, Fighter_File_Name + ".txt?tag=ColorEnum_Beard");
 
 		ES2.Save<string> (FS.NormalMap_Name, Fighter_File_Name + ".txt?tag=NormalMap_Name");
 		ES2.Save<string> (FS.SpecularMap_Name, Fighter_File_Name + ".txt?tag=SpecularMap_Name");
 
 		//GENERATE TATTOOS
-		Object[] AAAA = Resources.LoadAll("TattoosPrefab");
-		for(int i = 0; i < AAAA.Length; i++)
+		Object[] TattooPrefabs = Resources.LoadAll("TattoosPrefab");
+		for(int i = 0; i < TattooPrefabs.Length; i++)
 		{
-			ALL_Tattoo_Prefab.Add(AAAA[i] as GameObject);
+			ALL_Tattoo_Prefab.Add(TattooPrefabs[i] as GameObject);
 		}
 		
 		int RandomTattoo = Random.Range(0, ALL_Tattoo_Prefab.Count);
@@ -271,16 +271,16 @@ public class CreateNewPlayer : MonoBehaviour {
 		
 		//GENERATE HAIRS
 
-		Object[] AAAAA = Resources.LoadAll("HairsPrefab");
-		for(int i = 0; i < AAAAA.Length; i++)
+		Object[] HairPrefabs = Resources.LoadAll("HairsPrefab");
+		for(int i = 0; i < HairPrefabs.Length; i++)
 		{
-			ALL_Hairs_Prefab.Add(AAAAA[i] as GameObject);
+			ALL_Hairs_Prefab.Add(HairPrefabs[i] as GameObject);
 		}
 		
 		
 		for(int i = 0; i < ALL_Hairs_Prefab.Count; i++)
 		{
-			ALL_AvaibleHairs.Add(ALL_Hairs_Prefab[i] as GameObject);
+			ALL_AvaibleHairs.Add(ALL_Hairs_Prefab[i]);
 		}
 		
 		int RandomHair = Random.Range(0, ALL_AvaibleHairs.Count);
@@ -307,10 +307,10 @@ public class CreateNewPlayer : MonoBehaviour {
 
 		// The style is fixed at 0, so only the "STANDARD" case runs; the other cases keep the same
 		// int-to-name mapping.
-		int getRandomFightingStyle = 0;
-		ES2.Save<int>(getRandomFightingStyle, Fighter_File_Name + ".txt?tag=fightingStyleInt");
+		int FightingStyleInt = 0;
+		ES2.Save<int>(FightingStyleInt, Fighter_File_Name + ".txt?tag=fightingStyleInt");
 
-		switch (getRandomFightingStyle)
+		switch (FightingStyleInt)
 		{
 		case 0:
 			ES2.Save<string> ("STANDARD", Fighter_File_Name + ".txt?tag=fightingStyle");
@@ -370,13 +370,13 @@ public class CreateNewPlayer : MonoBehaviour {
 		ES2.Save<string> (FS.Gloves_Name, Fighter_File_Name + ".txt?tag=Gloves_Name");
 
 		// The career fighter always gets colour 6 for body and beard instead of a random one.
-		int RandomColor = 6;
+		int CareerColor = 6;
 		
-		ES2.Save<int>(RandomColor, Fighter_File_Name + ".txt?tag=ColorEnum");
+		ES2.Save<int>(CareerColor, Fighter_File_Name + ".txt?tag=ColorEnum");
 
-		int RandomColor_Beard = 6;
+		int CareerBeardColor = 6;
 		
-		ES2.Save<int>(RandomColor_Beard, Fighter_File_Name + ".txt?tag=ColorEnum_Beard");
+		ES2.Save<int>(CareerBeardColor, Fighter_File_Name + ".txt?tag=ColorEnum_Beard");
 		ES2.Save<string> (FS.NormalMap_Name, Fighter_File_Name + ".txt?tag=NormalMap_Name");
 		ES2.Save<string> (FS.SpecularMap_Name, Fighter_File_Name + ".txt?tag=SpecularMap_Name");
 
