@@ -62,17 +62,17 @@ public class Load_Moves : MonoBehaviour
     DamageMultiplicator = (.1f + (1f * Fighter_Script.Power / 2000) + (1f * Fighter_Script.Power / 2000) * .5f * (Fighter_Script.Speed / 2000f)) * 3f * .75f;
 
 
-    UnityEngine.Object[] SpriteLoad_Mem = Resources.LoadAll("MovesPrefab");
-    for (int i = 0; i < SpriteLoad_Mem.Length; i++)
+    UnityEngine.Object[] Move_Prefabs = Resources.LoadAll("MovesPrefab");
+    for (int i = 0; i < Move_Prefabs.Length; i++)
     {
-      All_Moves.Add(Instantiate(SpriteLoad_Mem[i] as GameObject));
+      All_Moves.Add(Instantiate(Move_Prefabs[i] as GameObject));
       // Instantiate appends "(Clone)". Removing it lets name lookups such as "MoveSprites/" + name
       // match the asset name.
       All_Moves[i].name = All_Moves[i].name.Replace("(Clone)", string.Empty);
     } // END FOR LOOP
 
 
-    int text_count = 0;
+    int CheckPunch = 0;
 
     for (int o = 0; o < Fighter_Script.SuperPunchesList.Count; o++)
     {
@@ -81,26 +81,26 @@ public class Load_Moves : MonoBehaviour
       {
         if (Fighter_Script.SuperPunchesList[o] == All_Moves[j].GetComponent<Moves>().Attack_Int)
         {
-          // The counter tracks MY_Punches.Count, so MY_Punches[text_count] is the item added on
+          // The counter tracks MY_Punches.Count, so MY_Punches[CheckPunch] is the item added on
           // the line above.
           MY_Punches.Add(All_Moves[j]);
 
           // Upgrade levels are stored in Easy Save under the fighter name as the file and the move
           // Name as the tag.
-          if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + MY_Punches[text_count].GetComponent<Moves>().Name))
+          if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + MY_Punches[CheckPunch].GetComponent<Moves>().Name))
           {
-            int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + MY_Punches[text_count].GetComponent<Moves>().Name);
+            int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + MY_Punches[CheckPunch].GetComponent<Moves>().Name);
             // Saved upgrade level i adds i/6.666 to the factor. i is an int divided by a float, so
             // the division is fractional: level 2 gives 1 + 0.30 ≈ 1.30.
-            MY_Punches[text_count].GetComponent<Moves>().BaseDamage = MY_Punches[text_count].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
+            MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage = MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           } // END IF
           else
           {
             // A move with no saved level is scaled by the fighter's total stats instead. Example:
             // a total of 3500 gives 1 + 3500/7000 = 1.5.
-            MY_Punches[text_count].GetComponent<Moves>().BaseDamage = MY_Punches[text_count].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage = MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
           }// END ELSE
-          text_count++;
+          CheckPunch++;
 
         } // END IF
 
@@ -108,7 +108,7 @@ public class Load_Moves : MonoBehaviour
 
     } // END FOR LOOP
 
-    int text_count2 = 0;
+    int CheckKick = 0;
 
     for (int o = 0; o < Fighter_Script.SuperKicksList.Count; o++)
     {
@@ -119,17 +119,17 @@ public class Load_Moves : MonoBehaviour
         if (All_Moves[j].GetComponent<Moves>().Attack_Int == Fighter_Script.SuperKicksList[o])
         {
           My_Kicks.Add(All_Moves[j]);
-          if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Kicks[text_count2].GetComponent<Moves>().Name))
+          if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Kicks[CheckKick].GetComponent<Moves>().Name))
           {
-            int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Kicks[text_count2].GetComponent<Moves>().Name);
-            My_Kicks[text_count2].GetComponent<Moves>().BaseDamage = My_Kicks[text_count2].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
+            int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Kicks[CheckKick].GetComponent<Moves>().Name);
+            My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage = My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
           } // END IF
           else
           {
-            My_Kicks[text_count2].GetComponent<Moves>().BaseDamage = My_Kicks[text_count2].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
+            My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage = My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage * (1 + Fighter_Total / 7000) * DamageMultiplicator;
           }// END ELSE
 
-          text_count2++;
+          CheckKick++;
         } // END IF
 
       } // END FOR LOOP
@@ -165,10 +165,10 @@ public class Load_Moves : MonoBehaviour
 
     }// END FOR LOOP
 
-    UnityEngine.Object[] GroundSpriteLoad = Resources.LoadAll("GroundPrefabs");
-    for (int i = 0; i < GroundSpriteLoad.Length; i++)
+    UnityEngine.Object[] Ground_Prefabs = Resources.LoadAll("GroundPrefabs");
+    for (int i = 0; i < Ground_Prefabs.Length; i++)
     {
-      All_Moves_Ground.Add(Instantiate(GroundSpriteLoad[i] as GameObject));
+      All_Moves_Ground.Add(Instantiate(Ground_Prefabs[i] as GameObject));
       All_Moves_Ground[i].name = All_Moves_Ground[i].name.Replace("(Clone)", string.Empty);
     } // END FOR LOOP
 
@@ -384,7 +384,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("MoveSprites/" + My_Kicks[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.KickImage.Add(LoadImage as Sprite);
+        player2HelathScript.KickImage.Add(LoadImage);
       }
     }
     // For a non-AI fighter, a second shuffled pass appends every kick id and image again, so
@@ -401,7 +401,7 @@ public class Load_Moves : MonoBehaviour
         Player1InputScript.SuperKicksF.Add(My_Kicks[i].GetComponent<Moves>().Attack_Int);
 
         var LoadImage = Resources.Load<Sprite>("MoveSprites/" + My_Kicks[i].GetComponent<Moves>().name);
-        player2HelathScript.KickImage.Add(LoadImage as Sprite);
+        player2HelathScript.KickImage.Add(LoadImage);
       }
     }
     Fisher_Yates_CardDeck_Shuffle(MY_Punches);
@@ -413,7 +413,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("MoveSprites/" + MY_Punches[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.PunchImage.Add(LoadImage as Sprite);
+        player2HelathScript.PunchImage.Add(LoadImage);
       }
     }
     if (!AIBOOL)
@@ -424,7 +424,7 @@ public class Load_Moves : MonoBehaviour
         Player1InputScript.SuperPunchesF.Add(MY_Punches[i].GetComponent<Moves>().Attack_Int);
         Player1InputScript.AttackListDmg2[MY_Punches[i].GetComponent<Moves>().Attack_Int] = MY_Punches[i].GetComponent<Moves>().BaseDamage * -1; //PLAYER 1 ATTACK LIST
         var LoadImage = Resources.Load<Sprite>("MoveSprites/" + MY_Punches[i].GetComponent<Moves>().name);
-        player2HelathScript.PunchImage.Add(LoadImage as Sprite);
+        player2HelathScript.PunchImage.Add(LoadImage);
       }
     }
     // PLAYER 1 ATTACK LIST
@@ -449,7 +449,7 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(1);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
       }
       if (My_TakeDowns[i].GetComponent<Moves>().Name == "Throw Takedown")
@@ -458,7 +458,7 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(2);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name))
         {
@@ -475,7 +475,7 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(3);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name))
         {
@@ -494,7 +494,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("GroundSprites/" + My_Submissions[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.SubmissionImage.Add(LoadImage as Sprite);
+        player2HelathScript.SubmissionImage.Add(LoadImage);
       }
 
     }
@@ -561,10 +561,10 @@ public class Load_Moves : MonoBehaviour
 
 
 
-    UnityEngine.Object[] SpriteLoad_Mem = Resources.LoadAll("MovesPrefab");
-    for (int i = 0; i < SpriteLoad_Mem.Length; i++)
+    UnityEngine.Object[] Move_Prefabs = Resources.LoadAll("MovesPrefab");
+    for (int i = 0; i < Move_Prefabs.Length; i++)
     {
-      All_Moves.Add(Instantiate(SpriteLoad_Mem[i] as GameObject));
+      All_Moves.Add(Instantiate(Move_Prefabs[i] as GameObject));
       All_Moves[i].name = All_Moves[i].name.Replace("(Clone)", string.Empty);
     } // END FOR LOOP
 
@@ -574,8 +574,8 @@ public class Load_Moves : MonoBehaviour
     GameObject Fighting_Styles_GO = Resources.Load<GameObject>("Styles/" + Fighter_Script.FightinStyle_String);
     Fighting_Styles Fighting_Styles_File = Fighting_Styles_GO.GetComponent<Fighting_Styles>();
 
-    int text_count = 0;
-    int text_count3 = 0;
+    int CheckPunch = 0;
+    int CheckKick = 0;
 
     for (int i = 0; i < Fighting_Styles_File.Standup_List.Count; i++)
     {
@@ -585,22 +585,22 @@ public class Load_Moves : MonoBehaviour
       {
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name))
         {
-          int DmgMulti = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name);
+          int UpgradeLevel = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name);
           // Unlike the custom loader, this loader clones the style prefab, so changing BaseDamage
           // does not alter the asset.
           MY_Punches.Add(Instantiate(Fighting_Styles_File.Standup_List[i]));
-          MY_Punches[text_count].name = MY_Punches[text_count].name.Replace("(Clone)", string.Empty);
+          MY_Punches[CheckPunch].name = MY_Punches[CheckPunch].name.Replace("(Clone)", string.Empty);
           // The stat multiplier is left out here and applied when the damage table is filled.
-          MY_Punches[text_count].GetComponent<Moves>().BaseDamage = MY_Punches[text_count].GetComponent<Moves>().BaseDamage * (1 + DmgMulti / 6.666f);
-          text_count++;
+          MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage = MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage * (1 + UpgradeLevel / 6.666f);
+          CheckPunch++;
         } // END IF
         else
         {
           MY_Punches.Add(Instantiate(Fighting_Styles_File.Standup_List[i]));
-          MY_Punches[text_count].name = MY_Punches[text_count].name.Replace("(Clone)", string.Empty);
+          MY_Punches[CheckPunch].name = MY_Punches[CheckPunch].name.Replace("(Clone)", string.Empty);
           // With no saved level, the damage stays as the prefab's own value.
-          MY_Punches[text_count].GetComponent<Moves>().BaseDamage = MY_Punches[text_count].GetComponent<Moves>().BaseDamage;
-          text_count++;
+          MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage = MY_Punches[CheckPunch].GetComponent<Moves>().BaseDamage;
+          CheckPunch++;
         }// END ELSE
 
       } // END IF
@@ -608,18 +608,18 @@ public class Load_Moves : MonoBehaviour
       {
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name))
         {
-          int DmgMulti = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name);
+          int UpgradeLevel = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + Fighting_Styles_File.Standup_List[i].GetComponent<Moves>().Name);
           My_Kicks.Add(Instantiate(Fighting_Styles_File.Standup_List[i]));
-          My_Kicks[text_count3].name = My_Kicks[text_count3].name.Replace("(Clone)", string.Empty);
-          My_Kicks[text_count3].GetComponent<Moves>().BaseDamage = My_Kicks[text_count3].GetComponent<Moves>().BaseDamage * (1 + DmgMulti / 6.666f);
-          text_count3++;
+          My_Kicks[CheckKick].name = My_Kicks[CheckKick].name.Replace("(Clone)", string.Empty);
+          My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage = My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage * (1 + UpgradeLevel / 6.666f);
+          CheckKick++;
         } // END IF
         else
         {
           My_Kicks.Add(Instantiate(Fighting_Styles_File.Standup_List[i]));
-          My_Kicks[text_count3].name = My_Kicks[text_count3].name.Replace("(Clone)", string.Empty);
-          My_Kicks[text_count3].GetComponent<Moves>().BaseDamage = My_Kicks[text_count3].GetComponent<Moves>().BaseDamage;
-          text_count3++;
+          My_Kicks[CheckKick].name = My_Kicks[CheckKick].name.Replace("(Clone)", string.Empty);
+          My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage = My_Kicks[CheckKick].GetComponent<Moves>().BaseDamage;
+          CheckKick++;
         }// END ELSE
 
       } // END IF
@@ -653,14 +653,14 @@ public class Load_Moves : MonoBehaviour
       }//// END CLINCH
 
     }// END FOR LOOP
-    UnityEngine.Object[] GroundSpriteLoad = Resources.LoadAll("GroundPrefabs");
-    for (int i = 0; i < GroundSpriteLoad.Length; i++)
+    UnityEngine.Object[] Ground_Prefabs = Resources.LoadAll("GroundPrefabs");
+    for (int i = 0; i < Ground_Prefabs.Length; i++)
     {
-      All_Moves_Ground.Add(Instantiate(GroundSpriteLoad[i] as GameObject));
+      All_Moves_Ground.Add(Instantiate(Ground_Prefabs[i] as GameObject));
       All_Moves_Ground[i].name = All_Moves_Ground[i].name.Replace("(Clone)", string.Empty);
     } // END FOR LOOP
 
-    int text_count2 = 0;
+    int CheckTakeDown = 0;
     int check_submission = 0, CheckGroundPunch = 0;
 
     for (int l = 0; l < Fighting_Styles_File.Ground_List.Count; l++)
@@ -668,20 +668,20 @@ public class Load_Moves : MonoBehaviour
       if (Fighting_Styles_File.Ground_List[l].GetComponent<Moves>().TakeDownBool)
       {
         My_TakeDowns.Add(Instantiate(Fighting_Styles_File.Ground_List[l]));
-        My_TakeDowns[text_count2].name = My_TakeDowns[text_count2].name.Replace("(Clone)", string.Empty);
-        if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[text_count2].GetComponent<Moves>().Name))
+        My_TakeDowns[CheckTakeDown].name = My_TakeDowns[CheckTakeDown].name.Replace("(Clone)", string.Empty);
+        if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[CheckTakeDown].GetComponent<Moves>().Name))
         {
-          int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[text_count2].GetComponent<Moves>().Name);
-          My_TakeDowns[text_count2].GetComponent<Moves>().BaseDamage = My_TakeDowns[text_count2].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
+          int i = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[CheckTakeDown].GetComponent<Moves>().Name);
+          My_TakeDowns[CheckTakeDown].GetComponent<Moves>().BaseDamage = My_TakeDowns[CheckTakeDown].GetComponent<Moves>().BaseDamage * (1 + i / 6.666f) * DamageMultiplicator;
         } //// END IF 
         else
         {
           // With no saved level, takedowns here get only the stat multiplier, without the
           // total-stats bonus the custom loader adds.
-          My_TakeDowns[text_count2].GetComponent<Moves>().BaseDamage = My_TakeDowns[text_count2].GetComponent<Moves>().BaseDamage * DamageMultiplicator;
+          My_TakeDowns[CheckTakeDown].GetComponent<Moves>().BaseDamage = My_TakeDowns[CheckTakeDown].GetComponent<Moves>().BaseDamage * DamageMultiplicator;
         } // END ELSE
 
-        text_count2++;
+        CheckTakeDown++;
       }
       if (Fighting_Styles_File.Ground_List[l].GetComponent<Moves>().SubmissionBool && Fighting_Styles_File.Ground_List[l].GetComponent<Moves>().Name == "Armbar")
       {
@@ -856,7 +856,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("MoveSprites/" + My_Kicks[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.KickImage.Add(LoadImage as Sprite);
+        player2HelathScript.KickImage.Add(LoadImage);
       }
     }
     if (!AIBOOL)
@@ -869,7 +869,7 @@ public class Load_Moves : MonoBehaviour
         var LoadImage = Resources.Load<Sprite>("MoveSprites/" + My_Kicks[i].GetComponent<Moves>().name);
         if (!AIBOOL)
         {
-          player2HelathScript.KickImage.Add(LoadImage as Sprite);
+          player2HelathScript.KickImage.Add(LoadImage);
         }
       }
     }
@@ -885,7 +885,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("MoveSprites/" + MY_Punches[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.PunchImage.Add(LoadImage as Sprite);
+        player2HelathScript.PunchImage.Add(LoadImage);
       }
     }
     if (!AIBOOL)
@@ -898,7 +898,7 @@ public class Load_Moves : MonoBehaviour
         var LoadImage = Resources.Load<Sprite>("MoveSprites/" + MY_Punches[i].GetComponent<Moves>().name);
         if (!AIBOOL)
         {
-          player2HelathScript.PunchImage.Add(LoadImage as Sprite);
+          player2HelathScript.PunchImage.Add(LoadImage);
         }
       }
     }
@@ -920,7 +920,7 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(1);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
       }
       if (My_TakeDowns[i].GetComponent<Moves>().Name == "Throw Takedown")
@@ -929,12 +929,12 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(2);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name))
         {
           // The loaded level is not used, so this branch gives the same value as the else branch.
-          int Base_Damage = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name);
+          int UpgradeLevel = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name);
           Player1TackleScript.TakeDownDamageF[1] = My_TakeDowns[i].GetComponent<Moves>().BaseDamage;
         }
         else
@@ -948,11 +948,11 @@ public class Load_Moves : MonoBehaviour
         GetComponent<Controller>().TakeDownList.Add(3);
         if (!AIBOOL)
         {
-          player2HelathScript.GroundImage.Add(LoadImage as Sprite);
+          player2HelathScript.GroundImage.Add(LoadImage);
         }
         if (ES2.Exists("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name))
         {
-          int Base_Damage = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name);
+          int UpgradeLevel = ES2.Load<int>("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns[i].GetComponent<Moves>().Name);
           Player1TackleScript.TakeDownDamageF[2] = My_TakeDowns[i].GetComponent<Moves>().BaseDamage;
         }
         else
@@ -969,7 +969,7 @@ public class Load_Moves : MonoBehaviour
       var LoadImage = Resources.Load<Sprite>("GroundSprites/" + My_Submissions[i].GetComponent<Moves>().name);
       if (!AIBOOL)
       {
-        player2HelathScript.SubmissionImage.Add(LoadImage as Sprite);
+        player2HelathScript.SubmissionImage.Add(LoadImage);
       }
 
     }
