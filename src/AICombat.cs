@@ -37,7 +37,7 @@ public class AICombat : MonoBehaviour {
 	public bool GroundBool2;
 	private int SuperKicksCounter;
 	public List<int> SuperKicksF = new List<int>();
-	private int counterinty;
+	private int SuperKicksThrown;
 	public bool LastPunchLeftBool;
 
 	private bool NoMoreAttack;
@@ -226,13 +226,13 @@ public class AICombat : MonoBehaviour {
 					if (AI_Inputscript.TotalPunches > 4) {
 						// Integer division: with SuperPunchesCounter2 at 2, a sum of 8..11 passes,
 						// because 8/4 is 2.
-						if ((GetComponent<InputScript> ().TotalPunches + counterinty) / 4 >= SuperPunchesCounter2) {
+						if ((GetComponent<InputScript> ().TotalPunches + SuperKicksThrown) / 4 >= SuperPunchesCounter2) {
 							RandomSuperKick ();
 						} else {
-							// Random.Range with ints excludes the maximum, so f55 is 0..99. Values
+							// Random.Range with ints excludes the maximum, so GuardRoll is 0..99. Values
 							// below 75 block, about a 75% chance, and the rest throw the special.
-							float f55 = Random.Range (0, 100);
-							if (f55 < 75) {
+							float GuardRoll = Random.Range (0, 100);
+							if (GuardRoll < 75) {
 								RandomBlock ();
 							} else {
 								RandomSuperKick ();
@@ -248,8 +248,8 @@ public class AICombat : MonoBehaviour {
 							GetComponent<InputScript> ().TotalKicks) / 4 >= SuperPunchesCounter2) {
 							RandomSuperHit ();
 						} else {
-							float f55 = Random.Range (0, 100);
-							if (f55 < 75) {
+							float GuardRoll = Random.Range (0, 100);
+							if (GuardRoll < 75) {
 								RandomBlock ();
 							} else {
 								RandomSuperHit ();
@@ -434,10 +434,10 @@ public class AICombat : MonoBehaviour {
 	}
 	public void RandomSuperKick(){
 		if (!NoAttacksAIBool2) {
-			// Kick variant. counterinty takes the place of the kick total and rises with every
+			// Kick variant. SuperKicksThrown takes the place of the kick total and rises with every
 			// special kick.
-			if (((GetComponent<InputScript> ().TotalPunches + counterinty) / 5) >= SuperPunchesCounter2) {
-				counterinty++;
+			if (((GetComponent<InputScript> ().TotalPunches + SuperKicksThrown) / 5) >= SuperPunchesCounter2) {
+				SuperKicksThrown++;
 				SuperPunchesCounter2++;
 				AI_Animator.SetBool ("BlockUp", false);
 				BlockTimer = 0;
@@ -679,8 +679,8 @@ public class AICombat : MonoBehaviour {
 			if (AI_Animator.GetCurrentAnimatorStateInfo (2).IsName ("New State") && AI_Animator.GetInteger ("Attack") == 0 && CanBlockAgain && !AI_Animator.GetBool("Injured")) {
 				if (!NoAttacksAIBool2) {
 						if (!AI_Animator.GetBool ("BlockUp")) {
-							int Randome33 = Random.Range (0, 100);
-							if (AI_Animator.GetCurrentAnimatorStateInfo (2).IsName ("New State") && Blockchance > Randome33 && AI_LoockAtScript.Distance < 2.65f) {
+							int BlockRoll = Random.Range (0, 100);
+							if (AI_Animator.GetCurrentAnimatorStateInfo (2).IsName ("New State") && Blockchance > BlockRoll && AI_LoockAtScript.Distance < 2.65f) {
 								AI_Animator.SetBool ("BlockUp", true);
 								// Layer 4 is weighted to 0.85 so the guard pose blends over the
 								// other layers.
@@ -691,8 +691,8 @@ public class AICombat : MonoBehaviour {
 								BlockTimer = 0;
 							}
 						} else if (!AI_Animator.GetBool ("BlockUp")) {
-							int Randome33 = Random.Range (0, 100);
-							if (Blockchance > Randome33 && AI_LoockAtScript.Distance < 2.65f) {
+							int BlockRoll = Random.Range (0, 100);
+							if (Blockchance > BlockRoll && AI_LoockAtScript.Distance < 2.65f) {
 								AI_Animator.SetBool ("BlockUp", true);
 								AI_Animator.SetLayerWeight (4, 0.85f);
 								AI_HealthScript.BlockCounter2 = 0;
@@ -700,8 +700,8 @@ public class AICombat : MonoBehaviour {
 							}
 						}
 				} else if (!AI_Animator.GetBool ("BlockUp")) {
-					int Randome33 = Random.Range (0, 100);
-					if (Blockchance > Randome33 && AI_LoockAtScript.Distance < 2.65f) {
+					int BlockRoll = Random.Range (0, 100);
+					if (Blockchance > BlockRoll && AI_LoockAtScript.Distance < 2.65f) {
 						AI_Animator.SetBool ("BlockUp", true);
 						AI_HealthScript.BlockCounter2 = 0;
 												AI_Animator.SetLayerWeight (4, 0.85f);
@@ -742,9 +742,9 @@ public class AICombat : MonoBehaviour {
 				BlockTimer = 0;
 				// Blockchance/20 is compared against 0..100, so a Blockchance of 100 gives a 5%
 				// roll here.
-				float SaveAI_Blochchance41 = Blockchance / 20;
-				float parolF20 = Random.Range (0f, 100f);
-				if (SaveAI_Blochchance41 > parolF20) {
+				float BlockResetChance = Blockchance / 20;
+				float BlockResetRoll = Random.Range (0f, 100f);
+				if (BlockResetChance > BlockResetRoll) {
 					BlockTimer = 0;
 					AI_HealthScript.BlockCounter2 = 0;
 				}
@@ -787,7 +787,7 @@ public class AICombat : MonoBehaviour {
 
 			// Energy as a fraction of the starting energy. This ratio gates how often the AI
 			// attacks.
-			float AI_HealthFloat100 = AI_HealthScript.energy / AI_HealthScript.StartEnergy;
+			float AI_EnergyRatio = AI_HealthScript.energy / AI_HealthScript.StartEnergy;
 			if (!GroundBool2) {
 				if (!NoAttacksAIBool2 && !AI_Animator.GetBool ("BlockUp") && !AI_Inputscript.NoPunchesKnockedOn && !NoMoreAttack) {
 					AttackTimer += Time.deltaTime;
@@ -797,7 +797,7 @@ public class AICombat : MonoBehaviour {
 						// weight of the others.
 						RandomAttack = Random.Range (1499, 20499);
 						RandomAttack = RandomAttack / 1000;
-						if (AI_HealthFloat100 > 0.5f) {
+						if (AI_EnergyRatio > 0.5f) {
 							CombatAI3 ();
 							AttackTimer = 0;
 						} else {
@@ -816,7 +816,7 @@ public class AICombat : MonoBehaviour {
 						if (AIMovement.Distance >= 1.25f && AIMovement.Distance<1.65f) {
 							RandomAttack = Random.Range (1499, 9499);
 							RandomAttack = RandomAttack / 1000;
-							if (AI_HealthFloat100 > 0.75f) {
+							if (AI_EnergyRatio > 0.75f) {
 								CombatAI ();
 							}
 							AttackTimer = 0;
@@ -825,7 +825,7 @@ public class AICombat : MonoBehaviour {
 						if(AIMovement.Distance>=1.65f && AIMovement.Distance<2f && AttackTimer>1.75f - MoreAgressivF){
 							RandomAttack = Random.Range (1499, 2499);
 							RandomAttack = RandomAttack / 1000;
-							if (AI_HealthFloat100 > 0.85f) {
+							if (AI_EnergyRatio > 0.85f) {
 								TapJabHead ();
 							}
 							AttackTimer = 0;
@@ -847,8 +847,8 @@ public class AICombat : MonoBehaviour {
 			//PASSIV MODE 
 			if (gotoncebelow20_Energy && AI_Animator.GetInteger ("Attack") == 0 && AI_LoockAtScript.Distance<2) {
 				if (AI_Animator.GetCurrentAnimatorStateInfo (2).IsName ("New State")) {
-					float P3 = Random.Range (0f, 100f);
-					if (P3 > 50 && !notSoSmart && CanBlockAgain) {
+					float PassiveBlockRoll = Random.Range (0f, 100f);
+					if (PassiveBlockRoll > 50 && !notSoSmart && CanBlockAgain) {
 						AI_Animator.SetBool ("BlockUp", true);
 						BlockTimer = 0;
 						gotoncebelow20_Energy = false;

@@ -15,7 +15,7 @@ public class AIMovement : MonoBehaviour
 	public float Distance;
 	public int StepCounter;
 
-	int notEveryFrame;
+	int FrameCounter;
 	float Add_ExtraTime;
 	public float StartBlockChance;
 	public bool DefensivBool;
@@ -32,10 +32,10 @@ public class AIMovement : MonoBehaviour
 	void Update ()
 	{
 
-		notEveryFrame += 1;
+		FrameCounter += 1;
 		// Decisions run only every fifth frame and never while an attack animation is playing
 		// (Attack != 0).
-		if (notEveryFrame % 5 == 0 && AI_AnimC.GetInteger ("Attack") == 0) {
+		if (FrameCounter % 5 == 0 && AI_AnimC.GetInteger ("Attack") == 0) {
 			// Scaled by 5 because Timer only advances on every fifth frame, so it roughly tracks
 			// real seconds.
 			Timer += Time.deltaTime * 5;
@@ -69,8 +69,8 @@ public class AIMovement : MonoBehaviour
 							// Chance of keeping the normal block rate rises with StepCounter.
 							// Example: StepCounter 100 means rolls over 700 win, about 30%;
 							// otherwise the block chance is forced to 100.
-							int PosRandTauntInt = Random.Range (0, 1000);
-							if (PosRandTauntInt > 800 - StepCounter) {
+							int BlockRoll = Random.Range (0, 1000);
+							if (BlockRoll > 800 - StepCounter) {
 								AI_AnimC.SetBool ("Injured", true);
 
 								gameObject.GetComponent<AICombat> ().Blockchance = StartBlockChance;
@@ -92,8 +92,8 @@ public class AIMovement : MonoBehaviour
 						} else {
 							ResetMovement ();
 
-							int PosRandTauntInt = Random.Range (0, 1000);
-							if (PosRandTauntInt > 800 - StepCounter) {
+							int BlockRoll = Random.Range (0, 1000);
+							if (BlockRoll > 800 - StepCounter) {
 								AI_AnimC.SetBool ("Injured", true);
 								gameObject.GetComponent<AICombat> ().Blockchance = StartBlockChance;
 							} else {
@@ -114,8 +114,8 @@ public class AIMovement : MonoBehaviour
 
 
 
-							int PosRandTauntInt = Random.Range (0, 1000);
-							if (PosRandTauntInt > 800 - StepCounter) {
+							int BlockRoll = Random.Range (0, 1000);
+							if (BlockRoll > 800 - StepCounter) {
 								gameObject.GetComponent<AICombat> ().Blockchance = StartBlockChance;
 								AI_AnimC.SetBool ("Injured", true);
 								Add_ExtraTime = 2f;

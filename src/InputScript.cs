@@ -106,11 +106,11 @@ public class InputScript : MonoBehaviour {
 	/// Counted down on each StaminaCostPunch call; stamina is charged only at zero or below.
 	/// </summary>
 	public int NoEnergyCounter;
-	private bool not2energylost;
+	private bool EnergyLossLocked;
 	
 	public bool ComboMissedBool;
 	public int ComboThroughCounter;
-	private int MyLastAttacKFunction;
+	private int MyLastAttackInt;
 	public bool FirstComboAttackBool;
 	
 	public int AttackInt_Passiv;
@@ -179,11 +179,11 @@ public class InputScript : MonoBehaviour {
             if (NotSoMuchDodges == false)
             {
 
-                // Integer Random.Range excludes 10000, so f1 runs from 0 to 99.99 in steps of
-                // 0.01. DodgeChance works as a percentage: a value of 25 dodges when f1 < 25, a
+                // Integer Random.Range excludes 10000, so DodgeRoll runs from 0 to 99.99 in steps of
+                // 0.01. DodgeChance works as a percentage: a value of 25 dodges when DodgeRoll < 25, a
                 // 25% chance.
-                float f1 = Random.Range(0, 10000);
-                f1 = f1 / 100;
+                float DodgeRoll = Random.Range(0, 10000);
+                DodgeRoll = DodgeRoll / 100;
 
                 if (AI_Bool == false)
                 {
@@ -191,7 +191,7 @@ public class InputScript : MonoBehaviour {
                     // The rolled dodge runs only when AI_Bool is false on this script. It reads
                     // the opponent's DodgeChance and needs the opponent's layer 4 to be in
                     // "NoBlock" and the distance to be under 1.85.
-                    if (OtherPlayerAnimC.gameObject.GetComponent<InputScript>().DodgeChance > f1)
+                    if (OtherPlayerAnimC.gameObject.GetComponent<InputScript>().DodgeChance > DodgeRoll)
                     {
 
                         if (OtherPlayerAnimC.GetCurrentAnimatorStateInfo(4).IsName("NoBlock") && GetComponent<LookAtScript>().Distance < 1.85f)
@@ -770,11 +770,11 @@ public class InputScript : MonoBehaviour {
 	
 	IEnumerator DontLooeAgainSoFast(){
 		
-		not2energylost = true;
+		EnergyLossLocked = true;
 		
 		yield return new WaitForSeconds( 0.25f );
 		
-		not2energylost = false;
+		EnergyLossLocked = false;
 	}
 
     /// <summary>
@@ -864,7 +864,7 @@ public class InputScript : MonoBehaviour {
 		NoEnergyCounter--;
 		
 		if(NoEnergyCounter <= 0){
-			if(!not2energylost){
+			if(!EnergyLossLocked){
                 
                 // With the reduced-cost flag, 2 is taken off the cost, so a cost of 10 charges 8.
                 // A cost below 2 becomes a positive GetEnergy amount.
@@ -884,7 +884,7 @@ public class InputScript : MonoBehaviour {
 
 		// Stored before the fold above 200. PassivFunction compares it with 12 to tell punches
 		// from kicks.
-		MyLastAttacKFunction = AttackInt;
+		MyLastAttackInt = AttackInt;
 		
 		GetComponent<HealthScript>().StopRegenSomeTime2();
 		
@@ -898,15 +898,15 @@ public class InputScript : MonoBehaviour {
 		
 		FirstComboAttackBool = true;
 		
-		float test = GetComponent<HealthScript>().energy / GetComponent<HealthScript>().StartEnergy;
+		float EnergyRatio = GetComponent<HealthScript>().energy / GetComponent<HealthScript>().StartEnergy;
 		
 		if( AI_Bool == false){
 			// Each attack shrinks StartEnergy by 0.51 × (1 − energy / StartEnergy), so a fighter
-			// at full energy loses nothing. Example: energy 40 and StartEnergy 100 give test 0.4
+			// at full energy loses nothing. Example: energy 40 and StartEnergy 100 give EnergyRatio 0.4
 			// and a loss of 0.51 × 0.6 = 0.306.
-			GetComponent<HealthScript>().StartEnergy = GetComponent<HealthScript>().StartEnergy - 0.60f * ( 1f - test ) * 0.850f;
+			GetComponent<HealthScript>().StartEnergy = GetComponent<HealthScript>().StartEnergy - 0.60f * ( 1f - EnergyRatio ) * 0.850f;
 		}else{
-			GetComponent<HealthScript>().StartEnergy = GetComponent<HealthScript>().StartEnergy - 0.60f * ( 1f - test ) * 0.850f;
+			GetComponent<HealthScript>().StartEnergy = GetComponent<HealthScript>().StartEnergy - 0.60f * ( 1f - EnergyRatio ) * 0.850f;
 		}
 		
 		
@@ -955,7 +955,7 @@ public class InputScript : MonoBehaviour {
 			OtherPlayerAnimC.GetComponent<HealthScript>().KOInteger = AttackInt;
 			
 			// IDs above 200 are folded down by 100 before the switch. So 215 reaches case 115, and
-			// the opponent's KOInt and KOInteger become 115. MyLastAttacKFunction and the
+			// the opponent's KOInt and KOInteger become 115. MyLastAttackInt and the
 			// started-move tallies above still see the unfolded value.
 			if( AttackInt > 200){
 				AttackInt = AttackInt - 100;
@@ -1663,7 +1663,7 @@ public class InputScript : MonoBehaviour {
 		}else{
 			
 			// This uses the unfolded ID, so 215 counts as a kick.
-			if( MyLastAttacKFunction <= 12 ){	
+			if( MyLastAttackInt <= 12 ){	
 				
 				if( OtherPlayerAnimC.GetCurrentAnimatorStateInfo(0).IsName("StepForward")||
 				    OtherPlayerAnimC.GetCurrentAnimatorStateInfo(0).IsName("StepRight")||

@@ -20,11 +20,11 @@ using Math = System.Math;
         public static void CopyToStream(Stream src, Stream dst, byte[] buffer, int numBytes) {
             while (numBytes > 0) {
                 int readCount = Math.Min(buffer.Length, numBytes);
-                int sharedAreaCount = src.Read(buffer, 0, readCount);
-                if (sharedAreaCount == 0)
+                int bytesRead = src.Read(buffer, 0, readCount);
+                if (bytesRead == 0)
                     throw new EndOfStreamException();
-                dst.Write(buffer, 0, sharedAreaCount);
-                numBytes -= sharedAreaCount;
+                dst.Write(buffer, 0, bytesRead);
+                numBytes -= bytesRead;
             }
          }
     }
