@@ -172,13 +172,13 @@ public class ChallengeScript : MonoBehaviour
         // Cleared first because this list is reused for every mode; without it entries from an
         // earlier mode would stay ahead of the new ranking.
         ChallengeSorted_List.Clear();
-        var tempc = new List<LeagueSorting>();
+        var Strengths = new List<LeagueSorting>();
         for (var i = 0; i < List_To_Sort_By_TotalStrength.Count; i++)
         {
             // Total strength is the sum of Power, Speed, Health, Defense and Stamina, cast to int
             // after the sum; for example 12.4 + 10 + 15.3 + 9 + 8.2 = 54.9 becomes 54, so fighters
             // whose sums differ only in the fraction rank as equal.
-            tempc.Add(new LeagueSorting((int)(List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Power +
+            Strengths.Add(new LeagueSorting((int)(List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Power +
                                               List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Speed +
                                               List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Health +
                                               List_To_Sort_By_TotalStrength[i].GetComponent<FighterStats>().Defense +
@@ -187,11 +187,11 @@ public class ChallengeScript : MonoBehaviour
 
         // Sorting relies on LeagueSorting's comparison, so the ladder order (ascending or
         // descending) is whatever that type defines.
-        tempc.Sort();
+        Strengths.Sort();
         // Each sorted total is matched back to the first fighter with the same int sum that has
         // not been placed yet, so fighters sharing a total are each added exactly once.
         var used = new bool[List_To_Sort_By_TotalStrength.Count];
-        foreach (var item in tempc)
+        foreach (var item in Strengths)
             for (var i = 0; i < List_To_Sort_By_TotalStrength.Count; i++)
             {
                 if (!used[i] &&

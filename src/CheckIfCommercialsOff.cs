@@ -10,8 +10,8 @@ public class CheckIfCommercialsOff : MonoBehaviour {
 
     void Start()
     {
-        int CommercialsOn = ObscuredPrefs.GetInt("NoCommercial");
-        if (CommercialsOn == 1)
+        int NoCommercial = ObscuredPrefs.GetInt("NoCommercial");
+        if (NoCommercial == 1)
         {
             this.gameObject.SetActive(false);
         }

@@ -25,9 +25,9 @@ public class Custom_Hairs_Beards : MonoBehaviour {
 
 	void Start () {
 		// Hairs free from the start, and bought ones listed in ALL_MY_HAIRS.
-		Object[] array = Resources.LoadAll ("HairsPrefab");
-		for (int i = 0; i < array.Length; i++) {
-			AvaibleHairs.Add (array [i] as GameObject);
+		Object[] HairPrefabs = Resources.LoadAll ("HairsPrefab");
+		for (int i = 0; i < HairPrefabs.Length; i++) {
+			AvaibleHairs.Add (HairPrefabs [i] as GameObject);
 		}
 		for (int i = 0; i < AvaibleHairs.Count; i++) {
 			SkinScript Hair = AvaibleHairs [i].GetComponent<SkinScript> ();

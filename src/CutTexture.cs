@@ -44,9 +44,9 @@ public static class CutTexture
             outputPixels[i] = outPix;
         }
 
-        var standout = new Texture2D(aTop.width, aTop.height);
-        standout.SetPixels(outputPixels);
-        standout.Apply();
-        return standout;
+        var result = new Texture2D(aTop.width, aTop.height);
+        result.SetPixels(outputPixels);
+        result.Apply();
+        return result;
     }
 }

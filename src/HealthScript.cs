@@ -240,7 +240,7 @@ public class HealthScript : MonoBehaviour {
     public bool LifeRegenBool;
     float RegenTimer;
     float RecovyryRegenHealth;
-    float currentEnergyBoost;
+    float ShownEnergy;
     int notEveryTimeEnergy;
     //Energy and Health regenration variables called in FixedUpdate methods//
     bool Update_Once;
@@ -266,12 +266,12 @@ public class HealthScript : MonoBehaviour {
             RectTransform Scaling_Rect = (KickBarOtherPlayer.GetComponent(typeof(RectTransform)) as RectTransform);
             // Pixels per landed hit. A 300-wide bar with SuperPunchIntervall 3 gives 100 pixels
             // per hit. The bar then starts empty.
-            SuperBarMultiplicator = Scaling_Rect.sizeDelta.x / (float)SuperPunchIntervall;
+            SuperBarMultiplicator = Scaling_Rect.sizeDelta.x / SuperPunchIntervall;
             Scaling_Rect.sizeDelta = new Vector2(0f, Scaling_Rect.sizeDelta.y);
 
             RectTransform Scaling_Rect2 = (GroundBarImage.GetComponent(typeof(RectTransform)) as RectTransform);
             // Same for ground attacks, scaled by GroundPunchIntervall2.
-            GroundBarMultiplicator = Scaling_Rect2.sizeDelta.x / (float)GroundPunchIntervall2;
+            GroundBarMultiplicator = Scaling_Rect2.sizeDelta.x / GroundPunchIntervall2;
             Scaling_Rect2.sizeDelta = new Vector2(0f, Scaling_Rect2.sizeDelta.y);
         }
         //Super Bar Calculations//
@@ -341,12 +341,12 @@ public class HealthScript : MonoBehaviour {
         StartCoroutine(GetExtraDamage(Duration)); 
     }
     
-    IEnumerator GetExtraDamage(float Time)
+    IEnumerator GetExtraDamage(float Duration)
     {
         // Damage boost of 50% for the given seconds. With overlapping calls the first one to
         // finish sets it back to 1.
         ExtraDamageForSomeTime = 1.5f;
-        yield return new WaitForSeconds(Time);
+        yield return new WaitForSeconds(Duration);
         ExtraDamageForSomeTime = 1f;
     }
 	//Once receiving a Critical Hand//
@@ -490,9 +490,9 @@ public class HealthScript : MonoBehaviour {
             // Meter decay per tick is 1.89 * (1.4 - stamina fraction / 2.5): 1.89 at full stamina
             // and 2.65 at zero. Ticks come every 1.65 seconds, or every 2.35 seconds when
             // BetweenTheRoundsRegen is set.
-            float CounterIncrease = 1.4F - (energy / MaxEnergyPool / 2.5f);
+            float CounterDecay = 1.4F - (energy / MaxEnergyPool / 2.5f);
 
-            CriticalCounter -= (1.89f * CounterIncrease);
+            CriticalCounter -= (1.89f * CounterDecay);
             if (CriticalCounter < 0)
             {
                 CriticalCounter = 0;
@@ -1414,8 +1414,7 @@ public class HealthScript : MonoBehaviour {
         LogoTransition.GetComponent<Animator>().Play("BoxingLogoAnim");
 
         // The getting-up camera sits 2.15 units in front of the fighter at a fixed height of 2.41.
-        Vector3 Dir = transform.position + transform.forward * 2.15f;
-        GettingUpCamGO.transform.position = Dir;
+        GettingUpCamGO.transform.position = transform.position + transform.forward * 2.15f;
 
         GettingUpCamGO.transform.position = new Vector3(GettingUpCamGO.transform.position.x, 2.41f, GettingUpCamGO.transform.position.z);
        
@@ -2869,14 +2868,14 @@ public class HealthScript : MonoBehaviour {
             energy = StartEnergy;
             
            
-            // The caption uses currentEnergyBoost before it is updated, so it shows the stamina
+            // The caption uses ShownEnergy before it is updated, so it shows the stamina
             // from the previous call.
-            EnergyText.text = currentEnergyBoost.ToString("0.");
+            EnergyText.text = ShownEnergy.ToString("0.");
         }else{
-            EnergyText.text = currentEnergyBoost.ToString("0.");
+            EnergyText.text = ShownEnergy.ToString("0.");
         }
-        currentEnergyBoost = energy;
-        EnergyBar_Transform.sizeDelta = new Vector2(currentEnergyBoost * EnergyPointMultiplicator, EnergyBar_Transform.sizeDelta.y); //Once we now the styl we can destinguish what the energy will be at the very begining
+        ShownEnergy = energy;
+        EnergyBar_Transform.sizeDelta = new Vector2(ShownEnergy * EnergyPointMultiplicator, EnergyBar_Transform.sizeDelta.y); //Once we now the styl we can destinguish what the energy will be at the very begining
         //Energy Stuff//
 
     }

@@ -52,11 +52,11 @@ public class My_Download : MonoBehaviour {
 	public void StartDownload()
 	{
 
-		StartCoroutine (Test());
+		StartCoroutine (DownloadNext());
 	}
 
 
-	IEnumerator Test ()
+	IEnumerator DownloadNext ()
 	{
 
 
@@ -96,7 +96,7 @@ public class My_Download : MonoBehaviour {
 			Debug.Log (Application.persistentDataPath + "/" + SubFolderOnServer[FolderCounter] + "/Seq" + DownloadingInt.ToString() + ".jpg");
 			DownloadingInt++;
 
-		StartCoroutine (Test());
+		StartCoroutine (DownloadNext());
 			}
 
 
@@ -109,7 +109,7 @@ public class My_Download : MonoBehaviour {
 	
 			ProgressText.text = "DONE";
 		} else if (DownloadingInt == 0) {
-			StartCoroutine (Test());
+			StartCoroutine (DownloadNext());
 		}
 	}
 

@@ -46,7 +46,7 @@ public class RandomRage : MonoBehaviour
 		SoundsGO.GetComponent<AudioSource> ().Play ();
 	}
 
-	void MoreDamage()
+	void StartRage()
 	{
 		if (!AIBool) 
 		{
@@ -82,7 +82,7 @@ public class RandomRage : MonoBehaviour
 			Player2.GetComponent<Animator> ().SetFloat ("Speed",GetSpeedFP2);
 		}
 	}
-	void ReduceDamage()
+	void EndRage()
 	{
 		Time.timeScale = 1f;
 		if (!AIBool) 
@@ -118,7 +118,7 @@ public class RandomRage : MonoBehaviour
 		RageBool = false;
 		RageTimer = 0f;
 		RandomTimer = 0f;
-		ReduceDamage ();
+		EndRage ();
 	}
 
 	public void StartAgain()
@@ -139,7 +139,7 @@ public class RandomRage : MonoBehaviour
 				float RandomFloat = UnityEngine.Random.Range (1000, 100000);
 				RandomFloat /= 1000f;
 				if (RandomFloat < RandomRangePercentage) {
-					MoreDamage ();
+					StartRage ();
 					RageBool = true;
 					// RageBoolOnce stops any further rolls; neither Reset nor StartAgain clears
 					// it.
@@ -155,7 +155,7 @@ public class RandomRage : MonoBehaviour
 			RageBGImage.GetComponent<Animator> ().speed = 1f + (RageTimer / 5.1f);
 			if (RageTimer > 8.75f)
 			{
-				ReduceDamage ();
+				EndRage ();
 				RageBool = false;
 				RageTimer = 0f;
 			}

@@ -117,15 +117,15 @@ public class ScrollScript : MonoBehaviour {
 		BtnClickGo.GetComponent<PlaySingleAudio>().SucessSound();
 			ObscuredPrefs.SetInt ("MultiplayerEvent", oldInt);
 
-			int Test1 = ObscuredPrefs.GetInt ("MultiplayerEvent_diffuculty");
+			int Difficulty = ObscuredPrefs.GetInt ("MultiplayerEvent_diffuculty");
 
-			Test1 += oldInt;
+			Difficulty += oldInt;
 
-			ObscuredPrefs.SetInt ("MultiplayerEvent_diffuculty", Test1);
+			ObscuredPrefs.SetInt ("MultiplayerEvent_diffuculty", Difficulty);
 
-			int opp2 = ObscuredPrefs.GetInt ("MultiplayerEvent_Started");
-			opp2 += 1;
-			ObscuredPrefs.SetInt ("MultiplayerEvent_Started", opp2);
+			int EventsStarted = ObscuredPrefs.GetInt ("MultiplayerEvent_Started");
+			EventsStarted += 1;
+			ObscuredPrefs.SetInt ("MultiplayerEvent_Started", EventsStarted);
 
 			GlobalGoldScript.GetComponent<GlobalGoldScript> ().CalcGold (0);
 
@@ -165,9 +165,9 @@ public class ScrollScript : MonoBehaviour {
 				}
 
 				DraggingBool = false;
-				float Finalest = StartCurrentValue - currentvalue;
-				if (Finalest < 0) {
-					Finalest *= -1;
+				float DragDistance = StartCurrentValue - currentvalue;
+				if (DragDistance < 0) {
+					DragDistance *= -1;
 				}
 
 

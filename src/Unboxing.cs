@@ -149,13 +149,13 @@ public class Unboxing : MonoBehaviour
 				// 100–195 and boosts 10–20, all in steps of 5.
 				int gold = Random.Range (40, 80);
 				gold *= 5;
-				int AbillityRange = Random.Range (20, 40);
-				AbillityRange *= 5;
-				AbillityesInt = AbillityRange;
+				int AbillityReward = Random.Range (20, 40);
+				AbillityReward *= 5;
+				AbillityesInt = AbillityReward;
 				Gold_Int = gold;
-				int Boosts = Random.Range (2, 5);
-				Boosts *= 5;
-				Boost_Int = Boosts;
+				int BoostReward = Random.Range (2, 5);
+				BoostReward *= 5;
+				Boost_Int = BoostReward;
 				Text_1.GetComponent<Text> ().text = AbillityesInt.ToString ();
 				Text_2.GetComponent<Text> ().text = (Gold_Int).ToString ();
 				Text_3.GetComponent<Text> ().text = (Boost_Int).ToString ();
