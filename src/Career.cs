@@ -62,8 +62,8 @@ public class Career : MonoBehaviour {
         // Swiping browses this single list for all three classes.
         for (int i = 0; i < GetComponent<LoadCustomPlayers>().All_MY_Avaible_CustomFighters.Count;i++)
         {
-            FighterStats AA = GetComponent<LoadCustomPlayers>().All_MY_Avaible_CustomFighters[i].GetComponent<FighterStats>();
-            AA.Weight_Classes();
+            FighterStats Stats = GetComponent<LoadCustomPlayers>().All_MY_Avaible_CustomFighters[i].GetComponent<FighterStats>();
+            Stats.Weight_Classes();
             Light_Weight_list.Add(GetComponent<LoadCustomPlayers>().All_MY_Avaible_CustomFighters[i]);
         }
 
@@ -498,8 +498,8 @@ public class Career : MonoBehaviour {
         Script.Gloves_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=Gloves_Name");
         // The hair colour is stored as its integer enum value and cast back, so the enum order
         // must not change.
-        int Test = ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum");
-        Script.haircolor = (FighterStats.HairColor)Test;
+        int ColorInt = ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum");
+        Script.haircolor = (FighterStats.HairColor)ColorInt;
         Script.NormalMap_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=NormalMap_Name");
         Script.SpecularMap_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=SpecularMap_Name");
         Script.Tattoo_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=Tattoo_Name");

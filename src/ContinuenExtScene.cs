@@ -37,7 +37,6 @@ public class ContinuenExtScene : MonoBehaviour {
 
     IEnumerator StartLoading()
     {
-        AsyncOperation async1 = SceneManager.LoadSceneAsync(NextSceneString);
-        yield return async1;
+        yield return SceneManager.LoadSceneAsync(NextSceneString);
     }
 }

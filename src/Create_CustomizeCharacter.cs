@@ -468,8 +468,8 @@ public class Create_CustomizeCharacter : MonoBehaviour
 		DummyFighter.Gloves_Name = ES2.Load<string>(Fighter_File_Name + ".txt?tag=Gloves_Name");
 		// Saved as an int and cast back to the enum, so the stored number has to match a HairColor
 		// member.
-		int setc = ES2.Load<int>(Fighter_File_Name + ".txt?tag=ColorEnum");
-		DummyFighter.haircolor = (FighterStats.HairColor) setc;
+		int ColorInt = ES2.Load<int>(Fighter_File_Name + ".txt?tag=ColorEnum");
+		DummyFighter.haircolor = (FighterStats.HairColor) ColorInt;
 		DummyFighter.NormalMap_Name = ES2.Load<string>(Fighter_File_Name + ".txt?tag=NormalMap_Name");
 		DummyFighter.SpecularMap_Name = ES2.Load<string>(Fighter_File_Name + ".txt?tag=SpecularMap_Name");
 		DummyFighter.Tattoo_Name = ES2.Load<string>(Fighter_File_Name + ".txt?tag=Tattoo_Name");
@@ -505,8 +505,8 @@ public class Create_CustomizeCharacter : MonoBehaviour
 		ES2.Save<string>(_CustomFighter.Shorts_Name, Fighter_File_Name + ".txt?tag=Shorts_Name");
 		ES2.Save<string>(_CustomFighter.Gloves_Name, Fighter_File_Name + ".txt?tag=Gloves_Name");
 
-		// The ColorEnum tag always starts at 14, whatever hair colour the prefab has.
-		int setc = 14;
+		// The ColorEnum tag always starts at Black (14), whatever hair colour the prefab has.
+		int setc = (int)FighterStats.HairColor.Black;
 		
 		ES2.Save<int>(setc, Fighter_File_Name + ".txt?tag=ColorEnum");
 		ES2.Save<string>(_CustomFighter.NormalMap_Name, Fighter_File_Name + ".txt?tag=NormalMap_Name");

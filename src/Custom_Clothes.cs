@@ -56,11 +56,11 @@ public class Custom_Clothes : MonoBehaviour
 
 			if (ES2.Exists("ALL_MY_GLOVES.txt?tag=" + AvaibleGloves[i].GetComponent<SkinScript>().NameString))
 			{
-				GameObject objects = Resources.Load("GlovesPrefab/" + AvaibleGloves[i].GetComponent<SkinScript>().NameString) as GameObject;
+				GameObject GlovePrefab = Resources.Load("GlovesPrefab/" + AvaibleGloves[i].GetComponent<SkinScript>().NameString) as GameObject;
 
-				if (objects)
+				if (GlovePrefab)
 				{
-					if (objects.GetComponent<SkinScript>().MuayThai == false)
+					if (GlovePrefab.GetComponent<SkinScript>().MuayThai == false)
 					{
 						AvaibleGloves_String_list.Add(AvaibleGloves[i].GetComponent<SkinScript>().NameString);
 					}

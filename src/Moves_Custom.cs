@@ -1537,12 +1537,12 @@ public class Moves_Custom : MonoBehaviour
         Transform Mesh_go = P_Mesh.transform.FindDeepChild("Mesh");
 		// The model scale is tuned for a 16:9 screen and scaled by the actual aspect ratio. At
 		// 16:9 the scale is 12; at 4:3 it is 12 / 1.778 × 1.333 = 9.
-		float Position_Screen = 1.77777777777777777f;
+		float TargetAspect = 1.77777777777777777f;
 
 
 		float aspect = (float)Screen.width / Screen.height;
 
-        P_Mesh.transform.localScale = new Vector3(12f, 12f, 12f) / Position_Screen * aspect;
+        P_Mesh.transform.localScale = new Vector3(12f, 12f, 12f) / TargetAspect * aspect;
         ChangeTextures(Mesh_go.GetComponent<SkinnedMeshRenderer>(), Script_Prefab_Player1, P_Mesh);
         P_Mesh.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("NewBoxerAC 1", typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
 		P_Mesh.GetComponent<Animator>().enabled = true;
@@ -1550,11 +1550,11 @@ public class Moves_Custom : MonoBehaviour
         // Rebind is needed after a new child with its own Animator is parented under Player_GO, so
         // the parent's Animator picks up the new hierarchy.
         Player_GO.GetComponent<Animator>().Rebind();
-        // Weight class 0 uses a different idle blend value from the other classes.
-        if((int)Script_Prefab_Player1.weightclass == 0){
-            P_Mesh.GetComponent<Animator>().GetComponent<Animator>().SetFloat("IdleFloat", 1);
+        // The lightweight class uses a different idle blend value from the other classes.
+        if(Script_Prefab_Player1.weightclass == FighterStats.WeightClass.Lightweight){
+            P_Mesh.GetComponent<Animator>().SetFloat("IdleFloat", 1);
         } else {
-            P_Mesh.GetComponent<Animator>().GetComponent<Animator>().SetFloat("IdleFloat", 0);
+            P_Mesh.GetComponent<Animator>().SetFloat("IdleFloat", 0);
         }
 	}
 

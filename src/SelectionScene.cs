@@ -71,7 +71,6 @@ public class SelectionScene : MonoBehaviour
     int WeightClass_Counter_Player2;
     public Image Player2_WeightClassImage;
 
-    static Dictionary<string, int> im;
     void Start()
     {
         // Two independent lists are filled from the same Fighters folder; AllFighters is filtered
@@ -199,8 +198,8 @@ public class SelectionScene : MonoBehaviour
             {
                 Debug.Log(P1);
                 GameObject Player1GO = Resources.Load("Fighters/" + P1) as GameObject;
-                FighterStats Player1ScriptName = Player1GO.GetComponent<FighterStats>();
-                Player1ScriptName.Weight_Classes();
+                FighterStats Player1Stats = Player1GO.GetComponent<FighterStats>();
+                Player1Stats.Weight_Classes();
                 // A second fighter sharing the saved name would rebuild Player 1 on each later
                 // match; the last match wins.
                 for (int i = 0; i < Light_Weight_list.Count; i++)
@@ -223,8 +222,8 @@ public class SelectionScene : MonoBehaviour
             if (P2 != string.Empty)
             {
                 GameObject Player2GO = Resources.Load("Fighters/" + P2) as GameObject;
-                FighterStats Player2ScriptName = Player2GO.GetComponent<FighterStats>();
-                Player2ScriptName.Weight_Classes();
+                FighterStats Player2Stats = Player2GO.GetComponent<FighterStats>();
+                Player2Stats.Weight_Classes();
                 for (int i = 0; i < Light_Weight_list_Player2.Count; i++)
                 {
                     if (Light_Weight_list_Player2[i].GetComponent<FighterStats>().Name == P2)
@@ -285,7 +284,7 @@ public class SelectionScene : MonoBehaviour
             Player2GO = Instantiate(Player2GO);
             // Writes saved data into the component on the instantiated copy.
             Load_Saved_PlayerStats_To_GO(Player2GO, "MultiplayerOpponent");
-            FighterStats Player2ScriptName = Player2GO.GetComponent<FighterStats>();
+            FighterStats Player2Stats = Player2GO.GetComponent<FighterStats>();
             CreatePlayer2(Player2GO, this.Player2GO);
             GameObject Player1GO = Instantiate(Resources.Load("Fighters/My_Multiplayer_Fighter") as GameObject);
             if (Player1GO == null)
@@ -307,7 +306,7 @@ public class SelectionScene : MonoBehaviour
             // Player 1's saved stats are keyed by the prefab's own Name, so that name must match
             // the file name used when saving.
             Load_Saved_PlayerStats_To_GO(Player1GO, Player1GO.GetComponent<FighterStats>().Name);
-            FighterStats Player1ScriptName = Player1GO.GetComponent<FighterStats>();
+            FighterStats Player1Stats = Player1GO.GetComponent<FighterStats>();
             CreatePlayer1(Player1GO, this.Player1GO);
         }
     }
@@ -334,8 +333,8 @@ public class SelectionScene : MonoBehaviour
             PlayerProps.Chinesef = ES2.Load<float>(Player_SaveFileName + ".txt?tag=Chinese");
         }
         PlayerProps.Gloves_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=Gloves_Name");
-        int colorInt0 = ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum");
-        PlayerProps.haircolor = (FighterStats.HairColor)colorInt0;
+        int ColorInt = ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum");
+        PlayerProps.haircolor = (FighterStats.HairColor)ColorInt;
         PlayerProps.NormalMap_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=NormalMap_Name");
         PlayerProps.SpecularMap_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=SpecularMap_Name");
         PlayerProps.Tattoo_Name = ES2.Load<string>(Player_SaveFileName + ".txt?tag=Tattoo_Name");
@@ -352,8 +351,8 @@ public class SelectionScene : MonoBehaviour
         PlayerProps.IdleFloat = ES2.Load<float>(Player_SaveFileName + ".txt?tag=IdleFloat");
         PlayerProps.WeightClassString = ES2.Load<string>(Player_SaveFileName + ".txt?tag=weightclass");
         PlayerProps.FightinStyle_String = ES2.Load<string>(Player_SaveFileName + ".txt?tag=fightingStyle");
-        int FightingStyleInt0 = ES2.Load<int>(Player_SaveFileName + ".txt?tag=fightingStyleInt");
-        PlayerProps.fightingStyle = (FighterStats.FightingStyle)FightingStyleInt0;
+        int FightingStyleInt = ES2.Load<int>(Player_SaveFileName + ".txt?tag=fightingStyleInt");
+        PlayerProps.fightingStyle = (FighterStats.FightingStyle)FightingStyleInt;
         PlayerProps.QuickFight = true;
         PlayerProps.YourFighter = true;
     }
@@ -1009,7 +1008,7 @@ public class SelectionScene : MonoBehaviour
 			}
 			// Ratio that would scale the opponent's current total onto the rolled target; every
 			// later per-stat factor is built from it.
-			float AddValueToSTats = (float)ShouldHave / TotalHPpower_Player2;
+			float AddValueToSTats = ShouldHave / TotalHPpower_Player2;
 			// The rounded total is not written back into any stat or UI field; the stats below are
 			// rescaled individually.
 			TotalHPpower_Player2 *= AddValueToSTats; // With this Function we just need to multiply the 5 stats with one randomized value so we only have max 5 calculations

@@ -9,7 +9,7 @@ public class TouchScriptCustomization : MonoBehaviour
 {
 	private Vector2 directionAttack;
 	private Vector2 StartVector2;
-	private Vector2 ScreenScaleV2;
+	private Vector2 CurrentTouchPos;
 	private Vector2 EndVector2;
 	private Vector2 startPosAttack;
 	private float minDistanceY;
@@ -42,10 +42,10 @@ public class TouchScriptCustomization : MonoBehaviour
 			if (directionAttack.x < 0.65f && directionAttack.y < 0.64f &&  directionAttack.y > -0.64f && EndVector2.x > minDistanceX) 
 			{
 			}
-			if (directionAttack.y > 0.65f && directionAttack.x < 0.64f &&  directionAttack.x > -0.64f && ScreenScaleV2.y > minDistanceY) 
+			if (directionAttack.y > 0.65f && directionAttack.x < 0.64f &&  directionAttack.x > -0.64f && CurrentTouchPos.y > minDistanceY) 
 			{
 			}
-			if (directionAttack.y < -0.65f && directionAttack.x < 0.64f &&  directionAttack.x > -0.64f && ScreenScaleV2.y > minDistanceY) 
+			if (directionAttack.y < -0.65f && directionAttack.x < 0.64f &&  directionAttack.x > -0.64f && CurrentTouchPos.y > minDistanceY) 
 			{
 			}
 			if (EndVector2.y < minDistanceY && EndVector2.x < minDistanceX) 
@@ -64,20 +64,20 @@ public class TouchScriptCustomization : MonoBehaviour
 			{
 				EndVector2 = Vector2.zero; 
 				directionAttack = Vector2.zero;
-				ScreenScaleV2 = Input.GetTouch (i).position;
+				CurrentTouchPos = Input.GetTouch (i).position;
 				StartVector2 = Input.GetTouch (i).position;
 				startPosAttack = Input.GetTouch (i).position;
 
 			}
 			if (Input.GetTouch (i).phase == TouchPhase.Moved) 
 			{
-				ScreenScaleV2 = Input.GetTouch (i).position;
+				CurrentTouchPos = Input.GetTouch (i).position;
 			}
 			if (Input.GetTouch (i).phase == TouchPhase.Ended) 
 			{
 				// EndVector2 keeps the signed swipe only long enough to copy into directionAttack,
 				// then becomes its absolute size so distance checks ignore the sign.
-				EndVector2 = ScreenScaleV2 - StartVector2;
+				EndVector2 = CurrentTouchPos - StartVector2;
 				directionAttack = EndVector2;
 				directionAttack.Normalize ();
 

@@ -34,7 +34,7 @@ public class ZipTest : MonoBehaviour {
 			rt = ProgressDownloadBar.GetComponent<RectTransform>();
 			StartRectSizeX = rt.sizeDelta.x;
 
-			intervalldownloadbar = StartRectSizeX / 1.0f;
+			intervalldownloadbar = StartRectSizeX;
 			rt.sizeDelta = new Vector2( 0, rt.sizeDelta.y);
 
 			StartCoroutine(Start2());
