@@ -25,12 +25,12 @@ public class Hints_AbillityShow : MonoBehaviour
     IEnumerator StartDelayHints()
     {
         yield return new WaitForSeconds(0.5f);
-        int GetCounter = ObscuredPrefs.GetInt("Show_HintsCounter");
+        int HintsCounter = ObscuredPrefs.GetInt("Show_HintsCounter");
         // The saved counter caps hints at six across all sessions, counted when shown.
-        if (GetCounter < 6)
+        if (HintsCounter < 6)
         {
-            GetCounter++;
-            ObscuredPrefs.SetInt("Show_HintsCounter", GetCounter);
+            HintsCounter++;
+            ObscuredPrefs.SetInt("Show_HintsCounter", HintsCounter);
             HintsGO.SetActive(true);
             StopCoroutine(StartDelayHints());
         }

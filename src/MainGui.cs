@@ -40,11 +40,11 @@ public class MainGui : MonoBehaviour
 
         // A non-empty saved URL means an avatar was fetched before. It is copied to the Easy Save
         // file and downloaded again.
-        string SaveSetsString = ObscuredPrefs.GetString("MyUrl");
-        if (SaveSetsString != string.Empty && SaveSetsString != null)
+        string SavedAvatarURL = ObscuredPrefs.GetString("MyUrl");
+        if (SavedAvatarURL != string.Empty && SavedAvatarURL != null)
         {
-            ES2.Save(SaveSetsString, "My_Multiplayer_Fighter.txt?tag=AvatarURL");
-            StartCoroutine(Get_Other_Player_Image(SaveSetsString));
+            ES2.Save(SavedAvatarURL, "My_Multiplayer_Fighter.txt?tag=AvatarURL");
+            StartCoroutine(Get_Other_Player_Image(SavedAvatarURL));
         }
 
 
@@ -216,8 +216,8 @@ public class MainGui : MonoBehaviour
                     }
                 }
 
-                int Med_ChallenClamn = ObscuredPrefs.GetInt("Complete_MW_Challenge");
-                if (Med_ChallenClamn == 1)
+                int MW_Challenge_Done = ObscuredPrefs.GetInt("Complete_MW_Challenge");
+                if (MW_Challenge_Done == 1)
                 {
                     if (ObscuredPrefs.GetInt("CgkIufiHweIGEAIQCw") == 0)
                     {
@@ -229,8 +229,8 @@ public class MainGui : MonoBehaviour
                     }
                 }
 
-                int Rumble_ChallCalmp = ObscuredPrefs.GetInt("Complete_Rumble_Challenge");
-                if (Rumble_ChallCalmp == 1)
+                int Rumble_Challenge_Done = ObscuredPrefs.GetInt("Complete_Rumble_Challenge");
+                if (Rumble_Challenge_Done == 1)
                 {
                     if (ObscuredPrefs.GetInt("CgkIufiHweIGEAIQDA") == 0)
                     {
@@ -408,7 +408,7 @@ public class MainGui : MonoBehaviour
         float Ratio = ((float)Wins / ((float)Wins + (float)Loses)) * 100;
         // The cast applies to Ratio before the multiply. With 75% and 6 wins, this gives (75 * 6)
         // / 2 = 225.
-        int Temp = ((int)Ratio * Wins) / 2;
+        int RatioScore = ((int)Ratio * Wins) / 2;
         int daycycle = ObscuredPrefs.GetInt("MultiplayerEvent_diffuculty");
         // A stored 0 is treated as 1 so the day cycle factor is never built from zero.
         if (daycycle == 0)
@@ -420,19 +420,19 @@ public class MainGui : MonoBehaviour
             prev_Mathces = 1;
         // A float ratio: 3 / 2 is 1.5 and 1 / 4 is 0.25, which scale both scores below.
         float day_Cycles = (float)daycycle / prev_Mathces;
-        Temp = (int)(Temp * day_Cycles);
-        Social.ReportScore(Temp, "CgkIufiHweIGEAIQEA", (bool success) =>
+        RatioScore = (int)(RatioScore * day_Cycles);
+        Social.ReportScore(RatioScore, "CgkIufiHweIGEAIQEA", (bool success) =>
         {
         });
 
-        int Winss = ObscuredPrefs.GetInt("MultiplayerWins");
+        int WinsScore = ObscuredPrefs.GetInt("MultiplayerWins");
 
         // Each win counts 25 points before the day cycle factor. For example, 6 wins at factor 1
         // gives 150.
-        Winss = Winss * 25;
-        Winss = (int)(Winss * day_Cycles);
+        WinsScore = WinsScore * 25;
+        WinsScore = (int)(WinsScore * day_Cycles);
         // This posts to the same leaderboard id as the ratio-based score above.
-        Social.ReportScore(Winss, "CgkIufiHweIGEAIQEA", (bool success) =>
+        Social.ReportScore(WinsScore, "CgkIufiHweIGEAIQEA", (bool success) =>
         {
         });
 

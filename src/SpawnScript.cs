@@ -82,7 +82,7 @@ public class SpawnScript : MonoBehaviour {
 
 	
 	public CornerMiniGame AI_CornerMinigame;
-	private int Agressiv;
+	private int DefensiveRoll;
 	
 	public List <GameObject> All_Moves_AI;
 
@@ -141,12 +141,12 @@ public class SpawnScript : MonoBehaviour {
 			{
 				MultiplayerBool = true;
 
-				int MoneyFromMulti = ObscuredPrefs.GetInt("Gold");
+				int Gold_Int = ObscuredPrefs.GetInt("Gold");
 				// Gold is only reduced here and nothing is added, so the fee is taken as soon as
 				// the match is set up.
-				MoneyFromMulti = MoneyFromMulti - EntyFee_Int[ObscuredPrefs.GetInt("MultiplayerEvent")];
+				Gold_Int = Gold_Int - EntyFee_Int[ObscuredPrefs.GetInt("MultiplayerEvent")];
 
-				ObscuredPrefs.SetInt("Gold", MoneyFromMulti);
+				ObscuredPrefs.SetInt("Gold", Gold_Int);
 
 			}
 			
@@ -307,12 +307,12 @@ public class SpawnScript : MonoBehaviour {
 		if (Height_Difference < 0) 
 		{
 			
-			Height_Difference *= (-(float)1);
+			Height_Difference *= -1f;
 			
 		}
 		// Heights are loaded as whole numbers, so any real difference passes this 0.15 check.
 		// Player 2 is then drawn closer to Player 1's height by difference / 1.75.
-		if (Height_Difference > (float)0.15) 
+		if (Height_Difference > 0.15f) 
 		{
 			
 			if (Script_Prefab_Player1.Height < Script_Prefab_Player2.Height) 
@@ -322,7 +322,7 @@ public class SpawnScript : MonoBehaviour {
 				// with P1 at 170 and P2 at 190, the gap is 20 and P2 is scaled as 190 - 11.43 =
 				// 178.57.
 				float Mesh_Height_Player1 = 0.005479452f * Script_Prefab_Player1.Height;
-				float Mesh_Height_Player2 = 0.005479452f * ((Script_Prefab_Player2.Height)-(Height_Difference/(float)1.75));
+				float Mesh_Height_Player2 = 0.005479452f * ((Script_Prefab_Player2.Height)-(Height_Difference/1.75f));
 				
 				Player1.transform.localScale = new Vector3 (Mesh_Height_Player1, Mesh_Height_Player1, Mesh_Height_Player1);
 				Player2.transform.localScale = new Vector3 (Mesh_Height_Player2, Mesh_Height_Player2, Mesh_Height_Player2);
@@ -332,7 +332,7 @@ public class SpawnScript : MonoBehaviour {
 			{
 				
 				float Mesh_Height_Player1 = 0.005479452f * Script_Prefab_Player1.Height;
-				float Mesh_Height_Player2 = 0.005479452f * ((Script_Prefab_Player2.Height)+(Height_Difference/(float)1.75));
+				float Mesh_Height_Player2 = 0.005479452f * ((Script_Prefab_Player2.Height)+(Height_Difference/1.75f));
 				
 				Player1.transform.localScale = new Vector3 (Mesh_Height_Player1, Mesh_Height_Player1, Mesh_Height_Player1);
 				Player2.transform.localScale = new Vector3 (Mesh_Height_Player2, Mesh_Height_Player2, Mesh_Height_Player2);
@@ -409,7 +409,7 @@ public class SpawnScript : MonoBehaviour {
 		
 		// Random.Range(0,750) / 135 is integer division, which gives 0 to 5 before it is
 		// multiplied by the level. The second term adds 0 to about 23.9.
-		player2AIcombat.Blockchance = player2AIcombat.Blockchance + (Random.Range(0,750) / 135 * strengthInt)  + (Random.Range(0,300) / (float)12.5); 
+		player2AIcombat.Blockchance = player2AIcombat.Blockchance + (Random.Range(0,750) / 135 * strengthInt)  + (Random.Range(0,300) / 12.5f); 
 		
 		Player2.GetComponent<HealthScript>().critcialMultiplayerregen = 0.025f * strengthInt;
 		
@@ -446,7 +446,7 @@ public class SpawnScript : MonoBehaviour {
 				{
 					// Super moves replace the default -50 * multiplier with their base damage,
 					// scaled by 1 + strength / 7000. For example, 7000 strength doubles it.
-					player2Inputscript.AttackListDmg2[All_Moves_AI[p].GetComponent<Moves>().Attack_Int] = All_Moves_AI[p].GetComponent<Moves>().BaseDamage * (1f + ((float)TotalStrengthP2 / 7000f)) * -MultiplyDmgValue_Calc;
+					player2Inputscript.AttackListDmg2[All_Moves_AI[p].GetComponent<Moves>().Attack_Int] = All_Moves_AI[p].GetComponent<Moves>().BaseDamage * (1f + (TotalStrengthP2 / 7000f)) * -MultiplyDmgValue_Calc;
 					
 				}
 			}
@@ -462,7 +462,7 @@ public class SpawnScript : MonoBehaviour {
 				
 				if(Script_Prefab_Player2.SuperKicksList[i] == All_Moves_AI[p].GetComponent<Moves>().Attack_Int) 
 				{
-					player2Inputscript.AttackListDmg2[All_Moves_AI[p].GetComponent<Moves>().Attack_Int] = All_Moves_AI[p].GetComponent<Moves>().BaseDamage * (1f + ((float)TotalStrengthP2 / 7000f)) * -MultiplyDmgValue_Calc ;
+					player2Inputscript.AttackListDmg2[All_Moves_AI[p].GetComponent<Moves>().Attack_Int] = All_Moves_AI[p].GetComponent<Moves>().BaseDamage * (1f + (TotalStrengthP2 / 7000f)) * -MultiplyDmgValue_Calc ;
 				}
 			}
 		}
@@ -479,11 +479,11 @@ public class SpawnScript : MonoBehaviour {
 			
 			// Range(0,80) returns 0 to 79, so 30 out of 80 rolls make the opponent medium
 			// defensive.
-			Agressiv = Random.Range(0,80);
-			if(Agressiv < 50)
+			DefensiveRoll = Random.Range(0,80);
+			if(DefensiveRoll < 50)
 			{
 			}
-			else if (Agressiv >= 50)
+			else if (DefensiveRoll >= 50)
 			{
 				Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 			}
@@ -499,17 +499,17 @@ public class SpawnScript : MonoBehaviour {
 			
 			// Values from 50 to 75 give medium defensive and 76 to 89 give defensive. Below 50 the
 			// opponent keeps its default stance.
-			Agressiv = Random.Range(0,90);
-			if(Agressiv < 50)
+			DefensiveRoll = Random.Range(0,90);
+			if(DefensiveRoll < 50)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 50 && Agressiv <= 75)
+				if(DefensiveRoll >= 50 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -525,17 +525,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.Player_On_Ground_Counter = 6;
 			AI_CornerMinigame.I_TackledownCounter = 2;
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 50)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 50)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 50 && Agressiv <= 75)
+				if(DefensiveRoll >= 50 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -552,17 +552,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.I_TackledownCounter = 2;
 			
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 50)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 50)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 50 && Agressiv <= 75)
+				if(DefensiveRoll >= 50 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -581,17 +581,17 @@ public class SpawnScript : MonoBehaviour {
 			
 			
 			// From level 5 up, only a quarter of rolls keep the default stance.
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -609,17 +609,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.I_TackledownCounter = 3;
 			
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -636,17 +636,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.I_TackledownCounter = 3;
 			
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -663,17 +663,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.I_TackledownCounter = 4;
 			
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -689,17 +689,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.Player_On_Ground_Counter = 9;
 			AI_CornerMinigame.I_TackledownCounter = 4;
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -716,17 +716,17 @@ public class SpawnScript : MonoBehaviour {
 			AI_CornerMinigame.I_TackledownCounter = 5;
 			
 			
-			Agressiv = Random.Range(0,100);
-			if(Agressiv < 25)
+			DefensiveRoll = Random.Range(0,100);
+			if(DefensiveRoll < 25)
 			{
 			}
 			else 
 			{
-				if(Agressiv >= 25 && Agressiv <= 75)
+				if(DefensiveRoll >= 25 && DefensiveRoll <= 75)
 				{
 					Player2.GetComponent<AIMovement>().MediumDefensiv = true;
 				} 
-				if(Agressiv > 75)
+				if(DefensiveRoll > 75)
 				{
 					Player2.GetComponent<AIMovement>().DefensivBool = true;	
 				}
@@ -908,8 +908,8 @@ public class SpawnScript : MonoBehaviour {
 		
 		// The one-time superior boost adds 50 percent on top of the permanent boost and is then
 		// cleared.
-		int Tournement_Tutorial_Int = ObscuredPrefs.GetInt("SuperiorBoost");
-		if(Tournement_Tutorial_Int == 1)
+		int SuperiorBoost_Int = ObscuredPrefs.GetInt("SuperiorBoost");
+		if(SuperiorBoost_Int == 1)
 		{
 			
 			PermanentBoost_Load = PermanentBoost_Load + 50 ;
@@ -1152,12 +1152,12 @@ public class SpawnScript : MonoBehaviour {
 			{
 				// Counts whether this child is the chosen hair or beard. Any head child that is
 				// neither is destroyed, except one named NotDestroy.
-				int Int_For_If = 0;
+				int KeptPartsCount = 0;
 				if(HeadPartsTransform.name == Playerer_Script.Hair_Name)
 				{
 					
 					HeadPartsTransform.gameObject.SetActive(true);
-					Int_For_If = Int_For_If + 1;
+					KeptPartsCount = KeptPartsCount + 1;
 					Playerer_Script.HairColorSwitch();
 					Playerer_Script.ColorSwitchFunc();
 					if(HeadPartsTransform.gameObject.GetComponent<MeshRenderer>())
@@ -1190,9 +1190,9 @@ public class SpawnScript : MonoBehaviour {
 						}
 					}
 					
-					Int_For_If = Int_For_If + 1;
+					KeptPartsCount = KeptPartsCount + 1;
 				}
-				if(Int_For_If == 0 && HeadPartsTransform.gameObject.name != "NotDestroy")
+				if(KeptPartsCount == 0 && HeadPartsTransform.gameObject.name != "NotDestroy")
 				{
 					Destroy(HeadPartsTransform.gameObject);	
 				}
@@ -1418,9 +1418,9 @@ public class SpawnScript : MonoBehaviour {
 				
 				
 				// Every fifth stage adds a step of 4 to the curve. For example, stage 4 gives
-				// Modulo 1 and a target of 420 + 96 * 4.8 = 880.8, while stage 0 gives 420.
-				int Modulo = (CareerStage + 1) / 5;
-				float DesiredAmount = 420 + 96f * (CareerStage * 0.2f + 4 * Modulo);
+				// FiveStageSteps 1 and a target of 420 + 96 * 4.8 = 880.8, while stage 0 gives 420.
+				int FiveStageSteps = (CareerStage + 1) / 5;
+				float DesiredAmount = 420 + 96f * (CareerStage * 0.2f + 4 * FiveStageSteps);
 				// All five stats are scaled by the same factor, so their sum matches the target
 				// and their proportions stay the same.
 				float KoefficientF = DesiredAmount / TotalStrength;

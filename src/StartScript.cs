@@ -359,11 +359,11 @@ public class StartScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only PlayerGOs is rebound, but the floats are written to both players each time, so calling
+    /// Only PlayerGO is rebound, but the floats are written to both players each time, so calling
     /// this for player 1 and then player 2 sets them twice.
     /// </summary>
-    void DisableAnimatorValues(GameObject PlayerGOs) {
-        PlayerGOs.GetComponent<Animator>().Rebind();
+    void DisableAnimatorValues(GameObject PlayerGO) {
+        PlayerGO.GetComponent<Animator>().Rebind();
         Player1_Animator.SetFloat("IdleFloat",        Player1_IdleFloat);
         Player2_Animator.SetFloat("IdleFloat",        Player2_IdleFloat);
         Player1_Animator.SetFloat("Speed",            Player1SpeedF);
@@ -661,12 +661,12 @@ public class StartScript : MonoBehaviour {
         Controller_Script.Filling_CD_Dodge.gameObject.SetActive(false);
         Controller_Script.Filling_CD_Block.gameObject.SetActive(false);
 
-        float skillPercents;
-        // Health restored between rounds. skillPercents is 0.275. Example: life 40 and StartLife
+        float RegenShare;
+        // Health restored between rounds. RegenShare is 0.275. Example: life 40 and StartLife
         // 100 give 40 * 0.275 / 1.5 + 100 * 0.275 / 3, which is about 7.33 + 9.17 = 16.5.
-        skillPercents          = 27.5f / 100;
-        addlife1               = Player1_HealthScript.life * skillPercents / 1.5f + Player1_HealthScript.StartLife * skillPercents / 3;
-        addlife2               = Player2_HealthScript.life * skillPercents/ 1.5f + Player2_HealthScript.StartLife * skillPercents/ 3;
+        RegenShare          = 27.5f / 100;
+        addlife1               = Player1_HealthScript.life * RegenShare / 1.5f + Player1_HealthScript.StartLife * RegenShare / 3;
+        addlife2               = Player2_HealthScript.life * RegenShare/ 1.5f + Player2_HealthScript.StartLife * RegenShare/ 3;
 
 
         // StartEnergy grows by 5% each round. It is clamped to MaxEnergyPool when one more 5% step
