@@ -14,7 +14,6 @@ namespace Host {
 		}
 
 		static readonly Type[] Btn = { typeof (Image), typeof (Button) };
-		static readonly Type[] Img = { typeof (Image) };
 
 		static void Build (bool tutorial) {
 			var controller = Resources.Load<RuntimeAnimatorController> (Prefabs.FightController);

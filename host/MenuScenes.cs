@@ -49,7 +49,7 @@ namespace Host {
 		// A model holder with a fighter model in it (as the scene's preview stand holds one).
 		static GameObject Stand (string name, string mesh = "Base") {
 			GameObject holder = Holder (name);
-			((GameObject)UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("PrefabMeshes/" + mesh))).transform.SetParent (holder.transform, false);
+			UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("PrefabMeshes/" + mesh)).transform.SetParent (holder.transform, false);
 			return holder;
 		}
 
@@ -69,11 +69,11 @@ namespace Host {
 		}
 
 		// The fighter's stat texts (fields Player1Power...), shared with Boosts, which rewrites them with the boosts applied.
-		static void StatTexts (object fighter, GameObject boosts) {
+		static void StatTexts (object target, GameObject boosts) {
 			GameObject panel = B.Obj ("Player1Stats");
 			foreach (string s in new[] { "Power", "Health", "Speed", "Stamina", "Defence", "TotalStrength" }) {
 				Text t = B.Txt (panel, s);
-				B.Set (fighter, "Player1" + s, t);
+				B.Set (target, "Player1" + s, t);
 				B.Set (boosts.GetComponent<Boosts> (), s + "_Text", t);
 			}
 		}

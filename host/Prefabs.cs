@@ -58,11 +58,11 @@ namespace Host {
 		static object[] M (params object[] v) { return v; }
 
 		public static void Register () {
-			foreach (object[] f in Fighters) { object[] d = f; Resources.Register ("Fighters/" + d[0], () => Fighter (d)); }
+			foreach (object[] d in Fighters) Resources.Register ("Fighters/" + d[0], () => Fighter (d));
 			Resources.Register ("PrefabMeshes/Base", () => Mesh ("Base"));
 			Resources.Register ("PrefabMeshes/BasePants", () => Mesh ("BasePants"));
-			foreach (object[] m in Standup) { object[] d = m; Resources.Register ("MovesPrefab/" + d[0], () => Move (d, false)); Art<Sprite> ("MoveSprites/" + d[0]); }
-			foreach (object[] m in Ground) { object[] d = m; Resources.Register ("GroundPrefabs/" + d[0], () => Move (d, true)); Art<Sprite> ("GroundSprites/" + d[0]); }
+			foreach (object[] d in Standup) { Resources.Register ("MovesPrefab/" + d[0], () => Move (d, false)); Art<Sprite> ("MoveSprites/" + d[0]); }
+			foreach (object[] d in Ground) { Resources.Register ("GroundPrefabs/" + d[0], () => Move (d, true)); Art<Sprite> ("GroundSprites/" + d[0]); }
 			foreach (FighterStats.FightingStyle s in Enum.GetValues (typeof (FighterStats.FightingStyle))) {
 				int i = (int)s;
 				Resources.Register ("Styles/" + s, () => Style (s.ToString (), i));

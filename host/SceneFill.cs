@@ -1,5 +1,5 @@
 // The scene-fill helper: after a builder, every still-unassigned inspector field of the scene's
-// game components is given what a saved scene would hold (see DESIGN.md "Scenes and resources").
+// game components is given what a saved scene would hold.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -224,15 +224,15 @@ namespace UnityEngine {
 			GameObject src = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
 			if (src == null) return original.CopyAsset ();
 			var map = new Dictionary<object, object> (ReferenceEqualityComparer.Instance);
-			var pairs = new List<Component> ();
-			GameObject root = CloneTree (src.transform, parent, map, pairs);
+			var sources = new List<Component> ();
+			GameObject root = CloneTree (src.transform, parent, map, sources);
 			root.name = src.name + "(Clone)";
 			if (position.HasValue) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
-			foreach (Component c in pairs) CopyFields (c, (Component)map[c], map);
-			foreach (Component c in pairs) Added ((Component)map[c]);
+			foreach (Component c in sources) CopyFields (c, (Component)map[c], map);
+			foreach (Component c in sources) Added ((Component)map[c]);
 			return (Object)map[original];
 		}
-		static GameObject CloneTree (Transform st, Transform parent, Dictionary<object, object> map, List<Component> pairs) {
+		static GameObject CloneTree (Transform st, Transform parent, Dictionary<object, object> map, List<Component> sources) {
 			GameObject sg = st.gameObject;
 			var go = new GameObject (sg.name, st is RectTransform ? new[] { typeof (RectTransform) } : new Type[0]);
 			go.tag = sg.tag; go.activeFlag = sg.activeFlag;
@@ -246,9 +246,9 @@ namespace UnityEngine {
 				var c = (Component)Activator.CreateInstance (sc.GetType (), true);
 				c.owner = go; c.deferred = true;
 				go.components.Add (c);
-				map[sc] = c; pairs.Add (sc);
+				map[sc] = c; sources.Add (sc);
 			}
-			for (int i = 0; i < st.childCount; i++) CloneTree (st.GetChild (i), t, map, pairs);
+			for (int i = 0; i < st.childCount; i++) CloneTree (st.GetChild (i), t, map, sources);
 			return go;
 		}
 		// Copies what Unity would serialize: every field of engine types, public fields of scripts;
@@ -369,9 +369,9 @@ namespace UnityEngine {
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : delta; } }
 
 		internal static void Reset () { now = fixedNow = 0; delta = 0; timeScale = 1f; fixedDeltaTime = 0.02f; frameCount = 0; inFixed = false; }
-		internal static void Advance (float frame) {
+		internal static void Advance (float seconds) {
 			frameCount++;
-			delta = frame * timeScale; now += delta;
+			delta = seconds * timeScale; now += delta;
 		}
 		internal static bool TakeFixedStep () {
 			inFixed = fixedNow + fixedDeltaTime <= now + 1e-6;
