@@ -300,7 +300,6 @@ public class SpawnScript : MonoBehaviour {
 		player2AIcombat.Player1SpeedF = ((0.711f) + (0.3f * Script_Prefab_Player1.Speed) / (2000f)) * 2;
 		
 		
-		playe2healthscript.PlayerSpeed = ((0.711f) + (0.3f * SpeedP2) / (2000f)) * 2;
 		
 		// The height gap is made positive so one threshold can cover both orders.
 		float Height_Difference = Script_Prefab_Player1.Height - Script_Prefab_Player2.Height;
