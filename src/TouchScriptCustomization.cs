@@ -23,8 +23,6 @@ public class TouchScriptCustomization : MonoBehaviour
 	{
 		minDistanceY = Screen.height / 20f;
 		minDistanceX= Screen.height / 20f;
-		// The rect is in the image's local space, while touch positions are in screen pixels, so
-		// Contains only lines up if both spaces share an origin and scale.
 		UI_Rect = BaseLayer.rectTransform.rect;
 		Debug.Log (UI_Rect);
 

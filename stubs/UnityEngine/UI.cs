@@ -8,8 +8,9 @@ namespace UnityEngine.UI {
 		// The nearest Canvas on this object or above it.
 		public Canvas canvas {
 			get {
-				for (Transform t = transform; t != null; t = t.parent) if (t.GetComponent<Canvas> () != null) return t.GetComponent<Canvas> ();
-				return null;
+				Canvas c = null;
+				for (Transform t = transform; t != null && c == null; t = t.parent) c = t.GetComponent<Canvas> ();
+				return c;
 			}
 		}
 	}
