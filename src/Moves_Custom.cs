@@ -256,9 +256,10 @@ public class Moves_Custom : MonoBehaviour
 
     /// <summary>
     /// Builds the fighter lists, loads every move prefab and sprite, restores the last career
-    /// fighter and reads saved move levels. The swipe-left then swipe-right at the end steps
-    /// Player1Counter down and back up. That leaves the same fighter selected, but runs a full
-    /// CreatePlayer1 refresh twice.
+    /// fighter and reads saved move levels. The swipe-left then swipe-right at the end of the
+    /// single-player path steps Player1Counter down and back up. That leaves the same fighter
+    /// selected, but runs a full CreatePlayer1 refresh twice. The multiplayer fighter has no weight
+    /// class list to swipe through.
     /// </summary>
     void Start()
     {
@@ -312,6 +313,7 @@ public class Moves_Custom : MonoBehaviour
 			{
 				if (Light_Weight_list[i].GetComponent<FighterStats>().Name == Career_Fighter_Name)
 				{
+					Player1Counter = i;
 					CreatePlayer1(Light_Weight_list[i], Player1GO);
 					i = 1000;
 					Career_Fist_Time_Int++;
@@ -323,6 +325,7 @@ public class Moves_Custom : MonoBehaviour
 			{
 				if (Middle_Weight_list[i].GetComponent<FighterStats>().Name == Career_Fighter_Name)
 				{
+					Player1Counter = i;
 					CreatePlayer1(Middle_Weight_list[i], Player1GO);
 					i = 1000;
 					Career_Fist_Time_Int++;
@@ -333,6 +336,7 @@ public class Moves_Custom : MonoBehaviour
 			{
 				if (Heavy_Weight_list[i].GetComponent<FighterStats>().Name == Career_Fighter_Name)
 				{
+					Player1Counter = i;
 					CreatePlayer1(Heavy_Weight_list[i], Player1GO);
 					i = 1000;
 					Career_Fist_Time_Int++;
@@ -377,7 +381,8 @@ public class Moves_Custom : MonoBehaviour
 				}
 			}
 	
-			
+			Player1SwipeL();
+			Player1SwipeR();
 		}
 		else
 		{
@@ -437,8 +442,6 @@ public class Moves_Custom : MonoBehaviour
 				}
 			}
 		}
-		Player1SwipeL();
-		Player1SwipeR();
 	}
 
     /// <summary>
@@ -656,8 +659,8 @@ public class Moves_Custom : MonoBehaviour
                     BeepSoundGO.GetComponent<PlaySingleAudio>().SucessSound();
                 }
             } else {
-                // Preset fighter path. The move comes from All_CustomStyles, but combo and bar
-                // values are still read from the current AllStyles entry at the same slot index.
+                // Preset fighter path. The move, its combo flag and its bar values come from
+                // All_CustomStyles.
                 int GoldInt = ObscuredPrefs.GetInt("Gold");
                 if (ES2.Exists("ALL_MY_MOVES" + Script_Prefab_Player1.Name + ".txt?tag=" + All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().Name))
                 {
@@ -668,7 +671,7 @@ public class Moves_Custom : MonoBehaviour
                 {
                     load_Level_Move_Int = 1;
                 }
-                string Compare_Move_String = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().Name;
+                string Compare_Move_String = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().Name;
                 Debug.Log(Compare_Move_String);
                 if (Compare_Move_String == "Clinch" || Compare_Move_String == "Knee Clinch")
                 {
@@ -709,7 +712,7 @@ public class Moves_Custom : MonoBehaviour
                             float Damage_Calc_float = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage;
                             Damage_Calc_float *= 0.1f + (1.0f * Script_Prefab_Player1.Power / 2000f) + ((1.0f * Script_Prefab_Player1.Power / 2000f) * 0.5f * Script_Prefab_Player1.Speed / 2000f);
                             Damage_Calc_float *= 1f + (load_Level_Move_Int / 6.666f);
-                            if(AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().ComboBool == false)
+                            if(All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().ComboBool == false)
                             {
                                 Base_Damage_Text.text = Damage_Calc_float.ToString("0");
                             } else
@@ -718,23 +721,23 @@ public class Moves_Custom : MonoBehaviour
                             }  
 
                             Move_Name_Text.text = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().Name;
-                            if (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().ComboBool)
+                            if (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().ComboBool)
                             {
-                                DamageBarMax.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage;
-                                DamageBar.fillAmount = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage / 10f) * load_Level_Move_Int;
+                                DamageBarMax.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage;
+                                DamageBar.fillAmount = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage / 10f) * load_Level_Move_Int;
                             } else {
-                                DamageBarMax.fillAmount = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage;
-                                DamageBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage / 10f) * load_Level_Move_Int;
+                                DamageBarMax.fillAmount = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage;
+                                DamageBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage / 10f) * load_Level_Move_Int;
                             }
-                            StaminaBarMax.fillAmount = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost;
+                            StaminaBarMax.fillAmount = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost;
 
-                            StaminaBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) / Max_Base_StaminaCost + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int);
+                            StaminaBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) / Max_Base_StaminaCost + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int);
 
-                            KnockoutBarMax.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue) / Max_KnockoutValueF;
-                            KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
+                            KnockoutBarMax.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue) / Max_KnockoutValueF;
+                            KnockoutBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
-                            StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-                            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
+                            StaminaCostText.text = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+                            KnockoutPotentialText.text = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
                             AllBtns_Sequences[Selected_StandupBtn].SetActive(true);
                             AllBtns_Sequences[Selected_StandupBtn].GetComponent<UI_Sequence>().BlizzardFunc();
 
@@ -774,9 +777,10 @@ public class Moves_Custom : MonoBehaviour
 	#endregion
 
 	/// <summary>
-	/// Steps to the previous fighting style, wrapping around. In weight class 1 the range stops at
-	/// index 4: anything below 4 wraps to the last style, so only styles 4 and up are reachable
-	/// there. For preset fighters this only rebuilds their fixed buttons.
+	/// Steps to the previous fighting style, wrapping around over every style in weight classes 0
+	/// and 2. In weight class 1 the range stops at index 4: anything below 4 wraps to the last
+	/// style, so only styles 4 and up are reachable there. For preset fighters this only rebuilds
+	/// their fixed buttons.
 	/// </summary>
 	public void SwipeStyleL()
 	{
@@ -784,7 +788,7 @@ public class Moves_Custom : MonoBehaviour
         if (MY_OwnFighters_Bool)
         {
             StyleCounterInt--;
-            if (WeightClass_Counter == 0)
+            if (WeightClass_Counter == 0 || WeightClass_Counter == 2)
             {
                 if (StyleCounterInt < 0)
                 {
@@ -927,7 +931,7 @@ public class Moves_Custom : MonoBehaviour
         if (MY_OwnFighters_Bool) {
             StyleCounterInt++;
 
-            if(WeightClass_Counter == 0){
+            if(WeightClass_Counter == 0 || WeightClass_Counter == 2){
                 if (StyleCounterInt > AllStyles.Count - 1) {
                     StyleCounterInt = 0;
                 }
@@ -1313,7 +1317,7 @@ public class Moves_Custom : MonoBehaviour
             {
                 Clinch_Btn_GO.SetActive(false);
                 UpgradeBtnGO.SetActive(true);
-                if (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().ComboBool == false)
+                if (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().ComboBool == false)
                 {
                     Base_Damage_Text.text = Damage_Calc_float.ToString("0");
                 }
@@ -1326,28 +1330,28 @@ public class Moves_Custom : MonoBehaviour
             Move_Name_Text.text = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().Name;
 
 
-            if (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().ComboBool)
+            if (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().ComboBool)
             {
-                DamageBarMax.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage;
-                DamageBar.fillAmount = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage / 10f) * load_Level_Move_Int;
+                DamageBarMax.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage;
+                DamageBar.fillAmount = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage * 3f) / Max_Base_Damage / 10f) * load_Level_Move_Int;
 
             }
             else
             {
-                DamageBarMax.fillAmount = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage;
-                DamageBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage / 10f) * load_Level_Move_Int;
+                DamageBarMax.fillAmount = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage;
+                DamageBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().BaseDamage / Max_Base_Damage / 10f) * load_Level_Move_Int;
             }
 
 
-            StaminaBarMax.fillAmount = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost;
+            StaminaBarMax.fillAmount = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost;
 
-            StaminaBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) / Max_Base_StaminaCost + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int);
+            StaminaBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) / Max_Base_StaminaCost + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int);
 
-            KnockoutBarMax.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue) / Max_KnockoutValueF;
-            KnockoutBar.fillAmount = (AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
+            KnockoutBarMax.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue) / Max_KnockoutValueF;
+            KnockoutBar.fillAmount = (All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) / Max_KnockoutValueF + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int);
 
-            StaminaCostText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
-            KnockoutPotentialText.text = ((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
+            StaminaCostText.text = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / 2f) + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().EnergyCost / Max_Base_StaminaCost) / 20f) * load_Level_Move_Int)).ToString("0");
+            KnockoutPotentialText.text = ((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / 2f) + (((All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().KnockoutValue / Max_KnockoutValueF) / 20f) * load_Level_Move_Int)).ToString("0");
             All_StandUp_Btns[ButtonInt].GetComponent<Image>().color = Color.white;
             if (Compare_Move_String == "Clinch" || Compare_Move_String == "Knee Clinch")
             {

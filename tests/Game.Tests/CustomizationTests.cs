@@ -143,6 +143,11 @@ public class CustomizationTests : GameTest {
 		Do ("call MovesShop Moves_Custom.SwipeStyleL");
 		Do ("call MovesShop Moves_Custom.SwipeStyleL");
 		Assert.Equal ("STANDARD", Tag (LW, "fightingStyle"));
+		// The heavyweight class wraps over every style, as the lightweight one does.
+		Do ("call MovesShop Moves_Custom.ChangeWeightClass 2");
+		Do ("call MovesShop Moves_Custom.SwipeStyleL");
+		Do ("call MovesShop Moves_Custom.SwipeStyleL");
+		Assert.Equal ("OLD_SCHOOLD", Shown ("Moves_Custom/Fighting_Style_Text"));
 		NoExceptions ();
 	}
 
@@ -161,6 +166,33 @@ public class CustomizationTests : GameTest {
 		Do ("call MovesShop Moves_Custom.ChangeWeightClass 1");
 		Do ("call MovesShop Moves_Custom.Player1SwipeR");
 		Assert.Equal ("Bruno", Shown ("Moves_Custom/Player1Name"));
+		NoExceptions ();
+	}
+
+	// An owned preset lightweight sorts before the saved fighter: the shop still opens on the saved
+	// one, and the preset's buttons show and upgrade its own moves.
+	[Fact]
+	public void APresetFighterShowsAndUpgradesItsOwnMovesAndTheSavedFighterStaysShown () {
+		Boot ("MainMenu");
+		Frames (2);
+		File.Copy (Path.Combine (Data, "ES2", LW + ".txt"), Path.Combine (Data, "ES2", "HoshinoGeneric.txt"));
+		ES2.Save ("HoshinoGeneric", "HoshinoGeneric.txt?tag=Name");
+		ES2.Save ("Kaito", "HoshinoGeneric.txt?tag=ShownName");
+		ES2.Save (2, "HoshinoGeneric.txt?tag=fightingStyleInt");   // FREESTYLE: Overhand Right, Uppercut Combo, Head Kick, Leg Kick
+		ES2.Save ("HoshinoGeneric", "ALL_MY_FIGHTERS.txt?tag=HoshinoGeneric");
+		Do ("scene MovesShop");
+		Assert.Equal ("Rookie", Shown ("Moves_Custom/Player1Name"));
+		Assert.Equal (LW, ObscuredPrefs.GetString ("Current_Career_Fighter"));
+		Do ("call MovesShop Moves_Custom.Player1SwipeR");
+		Assert.Equal ("Kaito", Shown ("Moves_Custom/Player1Name"));
+		// Uppercut Combo (stamina 15) hits three times; the shown style's slot 1 is Overhand Right (22).
+		Do ("call MovesShop Moves_Custom.Move_StandUp_Btn_Pressed 1");
+		Assert.Equal ("Uppercut Combo", Shown ("Moves_Custom/Move_Name_Text"));
+		Assert.Equal ("9<size=80><color=white>x3</color></size>", Shown ("Moves_Custom/Base_Damage_Text"));
+		Assert.Equal ("8", Shown ("Moves_Custom/StaminaCostText"));
+		Do ("call MovesShop Moves_Custom.UpgradeMove");
+		Assert.Equal (2, ES2.Load<int> ("ALL_MY_MOVESHoshinoGeneric.txt?tag=Uppercut Combo"));
+		Assert.Equal ("10<size=80><color=white>x3</color></size>", Shown ("Moves_Custom/Base_Damage_Text"));
 		NoExceptions ();
 	}
 
