@@ -861,8 +861,8 @@ public class SelectionScene : MonoBehaviour
             float TotalHPpower_Player2 = Script_Prefab_Player2.Health + Script_Prefab_Player2.Stamina + Script_Prefab_Player2.Power + Script_Prefab_Player2.Defense + Script_Prefab_Player2.Speed;
             int ChallangeStage = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("My_Slected_Opponent_Stage_Tournament");
             string currentGameMode = ES2.Load<string>("Current_GameMode.txt?tag=Name");
-            // No branch handles "HW_Tournament" here, so in that mode the opponent keeps its
-            // prefab stats; "Rumble_Tournament" uses the keys ending in HW_Tournament and _HW.
+            // "HW_Tournament" and "Rumble_Tournament" share the keys ending in HW_Tournament and
+            // _HW.
             if ("LW_Tournament" == currentGameMode)
             {
                 int Last_Stage = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("My_Last_Opponent_Stage_LW_Tournament");
@@ -929,7 +929,7 @@ public class SelectionScene : MonoBehaviour
 
             }
 
-            if ("Rumble_Tournament" == currentGameMode)
+            if ("HW_Tournament" == currentGameMode || "Rumble_Tournament" == currentGameMode)
             {
                 int Last_Stage = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("My_Last_Opponent_Stage_HW_Tournament");
                 if (ChallangeStage == 0 && Last_Stage != ChallangeStage)

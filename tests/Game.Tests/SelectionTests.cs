@@ -113,6 +113,17 @@ public class SelectionTests : GameTest {
 		Assert.InRange (ObscuredPrefs.GetFloat ("TournamentStrength_LW"), -0.15f, -0.10f);
 		Assert.InRange (ObscuredPrefs.GetInt ("Player2_Tournament_Strength"), 0, 9);
 		Assert.Equal ("Stone", Comp<SelectionScene> ().Player2SurName.text);
+
+		// The heavyweight tournament scales by its own offset too.
+		ES2.Save ("My_LW_Fighter", "MY_Tournament_Heavyweight.txt?tag=Name");
+		ES2.Save ("IvanGeneric", "MY_Tournament_Heavyweight.txt?tag=MyOpponent");
+		Mode ("HW_Tournament");
+		Open ("TournamentShow");
+		float hw = ObscuredPrefs.GetFloat ("TournamentStrength_HW");
+		Assert.InRange (hw, 0.15f, 0.20f);
+		FighterStats ivan = Stats ("IvanGeneric");
+		float k = (500f / Total (ivan)) * (1 + hw);
+		Assert.Equal ((ivan.Health * k + ivan.Stamina * k + ivan.Power * k + ivan.Defense * k + ivan.Speed * k).ToString ("0"), Comp<SelectionScene> ().Player2TotalStrength.text);
 		NoExceptions ();
 	}
 
