@@ -239,14 +239,14 @@ public class AI_Options : MonoBehaviour
 
 		switch (ShadowINT) {
 
-		// Value 2 swaps in the no-shadow light but labels shadows ON; the saved value 2 means that
-		// labelling.
+		// Value 2 swaps in the no-shadow light, so shadows are OFF; value 1 keeps the main light,
+		// and its shadows, ON.
 		case 2: 
 			if (Mainlight) {
 				Mainlight.SetActive (false);
 				NO_ShadowLight.SetActive (true);
 			} 
-			Shadow_Text.text = "ON";
+			Shadow_Text.text = "OFF";
 			break;
 
 		case 1:
@@ -254,7 +254,7 @@ public class AI_Options : MonoBehaviour
 				Mainlight.SetActive (true);
 				NO_ShadowLight.SetActive (false);
 			}
-			Shadow_Text.text = "OFF";
+			Shadow_Text.text = "ON";
 			break;
 
 		default:

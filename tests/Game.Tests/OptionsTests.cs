@@ -30,7 +30,7 @@ public class OptionsTests : GameTest {
 		Assert.False (Obj ("JoyStick").activeSelf);
 		Assert.Contains ("Canvas/Options/Quality: LOW", Host.Commands.Screen ());
 		Assert.Equal (960, Screen.width);
-		Assert.Equal ("ON", Label ("Shadow"));
+		Assert.Equal ("OFF", Label ("Shadow"));
 		Assert.True (Obj ("NoShadowLight").activeSelf && !Obj ("Directional Light").activeSelf);
 		Assert.Equal ("OFF", Label ("Music"));
 		Assert.True (Obj ("LoopSound(Clone)").GetComponent<AudioSource> ().mute);
@@ -51,7 +51,7 @@ public class OptionsTests : GameTest {
 
 		// A restart keeps them; a QualitySetting of 0 reads as unset: HIGH, saved as 1.
 		Fight ();
-		Assert.Equal (new[] { "MEDIUM", "OFF", "ON", "ON" }, new[] { "Quality", "Shadow", "Music", "Sound" }.Select (Label));
+		Assert.Equal (new[] { "MEDIUM", "ON", "ON", "ON" }, new[] { "Quality", "Shadow", "Music", "Sound" }.Select (Label));
 		ObscuredPrefs.SetInt ("QualitySetting", 0);
 		Fight ();
 		Assert.Equal ("HIGH", Label ("Quality"));
