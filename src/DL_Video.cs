@@ -46,7 +46,7 @@ public class DL_Video : MonoBehaviour
 
     IEnumerator Start2()
     {
-        string url = "http://www.intro-video.example/MuayThai2Intro/Intro.mp4";
+        string url = "https://www.intro-video.example/MuayThai2Intro/Intro.mp4";
         www = new WWW(url);
         yield return www;
         // On a failed download nothing is written, and the fallback below enables the components

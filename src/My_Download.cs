@@ -63,7 +63,7 @@ public class My_Download : MonoBehaviour {
 
 		Texture2D tex = new Texture2D (4, 4, TextureFormat.ETC2_RGB, false);
 		// Files are fetched as Seq0, Seq1, … in order, with no known end.
-		GeneratedURL =  "http://www.downloads.example/"  + ProjectFolderString + "/" + SubFolderOnServer[FolderCounter] + "/Seq" + DownloadingInt.ToString() + ".jpg";
+		GeneratedURL =  "https://www.downloads.example/"  + ProjectFolderString + "/" + SubFolderOnServer[FolderCounter] + "/Seq" + DownloadingInt.ToString() + ".jpg";
 		Debug.Log ("DL: " + GeneratedURL);
 			// Start a download of the given URL
 			WWW www = new WWW(GeneratedURL); 

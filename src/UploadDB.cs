@@ -70,7 +70,7 @@ public class UploadDB : MonoBehaviour {
 			WWWForm form = new WWWForm();
 			form.AddField( "DeviceID", android_id);
 			
-			WWW download = new WWW("http://www.boxing-sync.example/Boxing2_PHP/SupportMMA.php", form);
+			WWW download = new WWW("https://www.boxing-sync.example/Boxing2_PHP/SupportMMA.php", form);
 			
 			StartCoroutine(CheckSupport(download));
 		}
@@ -100,7 +100,7 @@ public class UploadDB : MonoBehaviour {
 				form.AddField( "GameProgress", PlayerProgress);
                 form.AddField("Fighters", FightersString);
                 form.AddField("Others", MovesString);
-                WWW download = new WWW("http://www.boxing-sync.example/Boxing2_PHP/UpdateMMA.php", form);
+                WWW download = new WWW("https://www.boxing-sync.example/Boxing2_PHP/UpdateMMA.php", form);
                 StartCoroutine(Update2(download));
 			}
 			
@@ -632,7 +632,7 @@ public class UploadDB : MonoBehaviour {
 		form.AddField( "DeviceID", android_id);
 		form.AddField( "GameProgress", PlayerProgress);
 
-		WWW download11 = new WWW("http://www.boxing-sync.example/Boxing2_PHP/InsertMMA.php", form);
+		WWW download11 = new WWW("https://www.boxing-sync.example/Boxing2_PHP/InsertMMA.php", form);
 		
 		StartCoroutine(Register(download11));
 	}
@@ -662,7 +662,7 @@ public class UploadDB : MonoBehaviour {
 				WWWForm form = new WWWForm();
 				form.AddField( "DeviceID", android_id);
 				
-				WWW download10 = new WWW("http://www.boxing-sync.example/Boxing2_PHP/DownloadMMA.php", form);
+				WWW download10 = new WWW("https://www.boxing-sync.example/Boxing2_PHP/DownloadMMA.php", form);
 				Debug.Log("Register");
 				StartCoroutine(DownloadFunc(download10));
 			}
@@ -914,7 +914,7 @@ public class UploadDB : MonoBehaviour {
 			WWWForm form = new WWWForm();
 			form.AddField( "DeviceID", android_id);
 			
-			WWW download21 = new WWW("http://www.boxing-sync.example/Boxing2_PHP/DownloadMMA_Others.php", form);
+			WWW download21 = new WWW("https://www.boxing-sync.example/Boxing2_PHP/DownloadMMA_Others.php", form);
 			
 			StartCoroutine(DownloadFuncMoves(download21));
 		}
@@ -1017,7 +1017,7 @@ public class UploadDB : MonoBehaviour {
 			WWWForm form = new WWWForm();
 			form.AddField( "DeviceID", android_id);
 			
-			WWW download12 = new WWW("http://www.boxing-sync.example/Boxing2_PHP/DownloadMMA_Fighter.php", form);
+			WWW download12 = new WWW("https://www.boxing-sync.example/Boxing2_PHP/DownloadMMA_Fighter.php", form);
 			
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("Current_Career_Fighter", "My_LW_Fighter");
 

@@ -191,7 +191,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 						
 						
 						
-						WWW w2 = new WWW("http://www.game-server.example/Boxing2_PHP/UpdateMMA_Multiplayer.php", form);
+						WWW w2 = new WWW("https://www.game-server.example/Boxing2_PHP/UpdateMMA_Multiplayer.php", form);
 
 						StartCoroutine(Update2 (w2));
 					}
@@ -580,7 +580,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 			
 			form.AddField("MultiplayerFighter", FightersString);
 			
-			WWW w = new WWW("http://www.game-server.example/Boxing2_PHP/InsertMMA_Multiplayer.php", form);
+			WWW w = new WWW("https://www.game-server.example/Boxing2_PHP/InsertMMA_Multiplayer.php", form);
 			
 			StartCoroutine(Register(w));
 		}
@@ -603,7 +603,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 
 	
 	public void GetOppoent () {
-		WWW w2 = new WWW("http://www.game-server.example/Boxing2_PHP/DownloadMMA_Fighter_MaxCount.php");
+		WWW w2 = new WWW("https://www.game-server.example/Boxing2_PHP/DownloadMMA_Fighter_MaxCount.php");
 		StartCoroutine(DownloadMaxID (w2));
 	}
 	
@@ -631,7 +631,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 			form.AddField ("UniqueID", OpponentID);
 			
 			
-			WWW w = new WWW ("http://www.game-server.example/Boxing2_PHP/DownloadMMA_Fighter_Opponent.php", form);
+			WWW w = new WWW ("https://www.game-server.example/Boxing2_PHP/DownloadMMA_Fighter_Opponent.php", form);
 			
 			StartCoroutine (DownloadFuncFighter (w));
 		}

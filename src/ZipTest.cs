@@ -66,7 +66,7 @@ public class ZipTest : MonoBehaviour {
 	}
 
 	IEnumerator Start2() {
-		string url  = "http://www.downloads.example/MuayThai2Files.zip";
+		string url  = "https://www.downloads.example/MuayThai2Files.zip";
 
 		www = new WWW(url);
 		yield return www;
