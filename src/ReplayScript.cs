@@ -21,8 +21,8 @@ public class ReplayScript : MonoBehaviour {
 	bool CelebrateOnce;
 
 	/// <summary>
-	/// Hands both fighters to InputScript with the AI turned off, then copies the winner flag to
-	/// all three replay cameras.
+	/// Hands both fighters to InputScript with the AI turned off, then copies player 1's KO flag
+	/// (true when player 1 was beaten) to all three replay cameras.
 	/// </summary>
 	public void FirsCamStart(bool Player1KO)
 	{
