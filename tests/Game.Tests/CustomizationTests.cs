@@ -16,6 +16,18 @@ public class CustomizationTests : GameTest {
 	static void Customization () { Boot ("Customization"); Frames (2); }
 	// The first start (MainMenu) creates the career fighter; then the moves shop.
 	static void Shop () { Boot ("MainMenu"); Frames (2); Do ("scene MovesShop"); }
+	// After the first start, a fighter owned with a copy of the career fighter's save (its name,
+	// shown name and style int changed); then the moves shop.
+	void OwnedCopyInTheShop (string name, string shown, int style) {
+		Boot ("MainMenu");
+		Frames (2);
+		File.Copy (Path.Combine (Data, "ES2", LW + ".txt"), Path.Combine (Data, "ES2", name + ".txt"));
+		ES2.Save (name, name + ".txt?tag=Name");
+		ES2.Save (shown, name + ".txt?tag=ShownName");
+		ES2.Save (style, name + ".txt?tag=fightingStyleInt");
+		ES2.Save (name, "ALL_MY_FIGHTERS.txt?tag=" + name);
+		Do ("scene MovesShop");
+	}
 
 	[Fact]
 	public void ChoosingAClassSeedsItsFileOnceShowsItAndRefreshesThePanels () {
@@ -153,13 +165,7 @@ public class CustomizationTests : GameTest {
 
 	[Fact]
 	public void AnOwnedMiddleweightIsSwipedInTheMiddleweightClass () {
-		Boot ("MainMenu");
-		Frames (2);
-		File.Copy (Path.Combine (Data, "ES2", LW + ".txt"), Path.Combine (Data, "ES2", "BrunoGeneric.txt"));
-		ES2.Save ("BrunoGeneric", "BrunoGeneric.txt?tag=Name");
-		ES2.Save ("Bruno", "BrunoGeneric.txt?tag=ShownName");
-		ES2.Save ("BrunoGeneric", "ALL_MY_FIGHTERS.txt?tag=BrunoGeneric");
-		Do ("scene MovesShop");
+		OwnedCopyInTheShop ("BrunoGeneric", "Bruno", 0);
 		Moves_Custom m = Comp<Moves_Custom> ();
 		Assert.Equal (LW, Assert.Single (m.Light_Weight_list).GetComponent<FighterStats> ().Name);
 		Assert.Equal ("BrunoGeneric", Assert.Single (m.Middle_Weight_list).GetComponent<FighterStats> ().Name);
@@ -173,14 +179,7 @@ public class CustomizationTests : GameTest {
 	// one, and the preset's buttons show and upgrade its own moves.
 	[Fact]
 	public void APresetFighterShowsAndUpgradesItsOwnMovesAndTheSavedFighterStaysShown () {
-		Boot ("MainMenu");
-		Frames (2);
-		File.Copy (Path.Combine (Data, "ES2", LW + ".txt"), Path.Combine (Data, "ES2", "HoshinoGeneric.txt"));
-		ES2.Save ("HoshinoGeneric", "HoshinoGeneric.txt?tag=Name");
-		ES2.Save ("Kaito", "HoshinoGeneric.txt?tag=ShownName");
-		ES2.Save (2, "HoshinoGeneric.txt?tag=fightingStyleInt");   // FREESTYLE: Overhand Right, Uppercut Combo, Head Kick, Leg Kick
-		ES2.Save ("HoshinoGeneric", "ALL_MY_FIGHTERS.txt?tag=HoshinoGeneric");
-		Do ("scene MovesShop");
+		OwnedCopyInTheShop ("HoshinoGeneric", "Kaito", 2);   // FREESTYLE: Overhand Right, Uppercut Combo, Head Kick, Leg Kick
 		Assert.Equal ("Rookie", Shown ("Moves_Custom/Player1Name"));
 		Assert.Equal (LW, ObscuredPrefs.GetString ("Current_Career_Fighter"));
 		Do ("call MovesShop Moves_Custom.Player1SwipeR");
